@@ -9,7 +9,6 @@ using System.Text.RegularExpressions;
 using OBSAVEL.ComponentModel;
 using OBSAVEL.Text;
 using OBSAVEL.Reporting.Design.Data;
-using PredicateType = OBSAVEL.Reporting.Design.WhereClauseTerm.PredicateType;
 using DBNull = System.DBNull;
 
 namespace OBSAVEL.Reporting.Design

@@ -27,7 +27,7 @@ namespace OBSAVEL.Reporting.Design {
 		public ReportColumnParameterValueList() {}
 		[Generated()]
 		public ReportColumnParameterValueList(IDataReader data) {
-			Load(typeof(ReportColumnParameterValue), data);
+			Load(this, typeof(ReportColumnParameterValue), data);
 		}
 		[Generated()]
 		public ReportColumnParameterValueList(ListLoader loader) : base(loader) {}

@@ -6,7 +6,6 @@ using System.Text;
 using OBSAVEL.ComponentModel;
 using OBSAVEL.Data;
 using OBSAVEL.Data.Queries;
-using OBSAVEL.Reporting.Data;
 using OBSAVEL.Reporting.Design.Data;
 using OBSAVEL.Text;
 using ExoGraph;

@@ -111,7 +111,7 @@ namespace OBSAVEL.Reporting.Design {
 			// Throws an invalid cast if the underlying list holds a column of another type at this
 			// index.
 			get { return (ReportOrderColumn)( (ReportColumn)base[index] ); }
-			set { base[index] = value; }
+			set { ((BusinessObjectList)this)[index] = value; }
 		}
 
 		[OBSAVEL.ComponentModel.Generated]

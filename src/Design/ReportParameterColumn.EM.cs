@@ -2,6 +2,7 @@
 
 namespace OBSAVEL.Reporting.Design
 {
+	using OBSAVEL.ComponentModel;
 
 
 	/// <summary>

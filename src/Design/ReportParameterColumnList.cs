@@ -8,7 +8,6 @@ using OBSAVEL.ComponentModel;
 using OBSAVEL.Data;
 using OBSAVEL.Text;
 
-using OBSAVEL.Reporting.Report;
 
 namespace OBSAVEL.Reporting.Design
 {
@@ -69,7 +68,7 @@ namespace OBSAVEL.Reporting.Design
 		public virtual ReportParameterColumn this[int index]
 		{
 			get { return (ReportParameterColumn)base[index]; }
-			set { base[index] = (ReportColumn)value; }
+			set { ((BusinessObjectList)this)[index] = (ReportColumn)value; }
 		}
 
 		[GeneratedAttribute()]

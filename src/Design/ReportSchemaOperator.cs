@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlTypes;
 using OBSAVEL.ComponentModel;
-using OBSAVEL.ComponentModel.BusinessObject;
+using static OBSAVEL.ComponentModel.TransactionalBase;
 using OBSAVEL.Reporting.Design.Data;
 using ExoGraph;
 using System.Collections.Generic;

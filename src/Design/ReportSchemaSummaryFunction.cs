@@ -240,12 +240,13 @@ namespace OBSAVEL.Reporting.Design
 		void IComposed<IGraphInstance>.SetImplementation(InstanceCredentials credentials, IGraphInstance implementation) { 
 			GetInstanceCredentials().AssertEquals(credentials); graphInstance = implementation; }
 
+		private static readonly InjectionGraphTypeProvider.InjectionGraphType.InstanceAspect instanceAspect = new InjectionGraphTypeProvider.InjectionGraphType.InstanceAspect();
 		private void InitializeAspectsHelper()
 		{
 			// The credentials must be created first, because the composition aspect receives them
 			// while building the implementation object.
 			instanceCredentials = InstanceCredentials.MakeNew();
-			graphInstance = (IGraphInstance)((ICompositionAspect)Aspect_InMRTS9CQZHJVPJZ4V74M40HE8O).CreateImplementationObject(new InstanceBoundLaosEventArgs(this) { InstanceCredentials = GetInstanceCredentials() });
+			graphInstance = (IGraphInstance)((ICompositionAspect)instanceAspect).CreateImplementationObject(new InstanceBoundLaosEventArgs(this) { InstanceCredentials = GetInstanceCredentials() });
 		}
 
 		/// <summary>

@@ -241,6 +241,7 @@ namespace OBSAVEL.Reporting.Design
 		    m__Implementation = implementation;
 		}
 		
+		private static readonly InjectionGraphTypeProvider.InjectionGraphType.InstanceAspect instanceAspect = new InjectionGraphTypeProvider.InjectionGraphType.InstanceAspect();
 		void InitializeComposition()
 		{
 		    this.m__Composition = InstanceCredentials.MakeNew();
@@ -249,7 +250,7 @@ namespace OBSAVEL.Reporting.Design
 		    // The aspect builds the graph implementation with these credentials. GetImplementation
 		    // and SetImplementation reject any other credentials, so the credentials must be
 		    // created before this call.
-		    this.m__Implementation = (IGraphInstance)(((ICompositionAspect)LaosImplementation.GraphInstanceAspect).CreateImplementationObject(eventArgs));
+		    this.m__Implementation = (IGraphInstance)(((ICompositionAspect)instanceAspect).CreateImplementationObject(eventArgs));
 		}
 		
 		protected virtual void InitializeAspects()

@@ -48,7 +48,7 @@ namespace OBSAVEL.Reporting.Design {
                 return (ReportSelectColumn) base[index];
             }
             set {
-                base[index] = value;
+                ((BusinessObjectList)this)[index] = value;
             }
         }
 

@@ -187,7 +187,7 @@ InitializeComposition();
 			get
 			{
 				OnPropertyGet();
-				return (ReportList) reports;
+				return reports.Object;
 			}
 		}
 		
@@ -419,6 +419,7 @@ InitializeComposition();
 	}
 	#endregion
 	
+	private static readonly InjectionGraphTypeProvider.InjectionGraphType.InstanceAspect instanceAspect = new InjectionGraphTypeProvider.InjectionGraphType.InstanceAspect();
 	/// <summary> Creates the credentials and the composed graph instance. </summary>
 	private void InitializeComposition() {
 		// composition aspects
@@ -426,7 +427,7 @@ InitializeComposition();
 		// The credentials created on the line above are passed in here. GetImplementation and
 		// SetImplementation later assert against these same credentials, so they must exist before
 		// this call.
-		this._injectionGraphInstance = (IGraphInstance)((ICompositionAspect)AspectImplementation.InjectionGraphInstanceAspect).CreateImplementationObject(new InstanceBoundLaosEventArgs( this ) { InstanceCredentials = GetInstanceCredentials() });
+		this._injectionGraphInstance = (IGraphInstance)((ICompositionAspect)instanceAspect).CreateImplementationObject(new InstanceBoundLaosEventArgs( this ) { InstanceCredentials = GetInstanceCredentials() });
 	}
 
 

@@ -4,7 +4,7 @@ using System.Data;
 
 using OBSAVEL.Data;
 using OBSAVEL.ComponentModel;
-using OBSAVEL.ComponentModel.BusinessObject;
+using static OBSAVEL.ComponentModel.TransactionalBase;
 
 namespace OBSAVEL.Reporting.Design
 {

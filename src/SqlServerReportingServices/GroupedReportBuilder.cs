@@ -35,7 +35,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 				grouping.AddGrouping("=Fields!" + query.GetDisplayColumnAlias(group) + ".Value");
 				// Sort direction follows each group column, and groups sort in the order they are
 				// listed.
-				grouping.AddSortBy("=Fields!" + query.GetDisplayColumnAlias(group) + ".Value", group.IsAscending ? RdlSortDirection.ASC : RdlSortDirection.DESC);
+				grouping.AddSortBy("=Fields!" + query.GetDisplayColumnAlias(group) + ".Value", group.IsAscending ? RdlSortDirection.Ascending : RdlSortDirection.Descending);
 			}
 			// Builds an RDL expression such as =String.Format("Region: {0}, Year: {1}",
 			// Fields!A.Value, Fields!B.Value) to be evaluated at render time.

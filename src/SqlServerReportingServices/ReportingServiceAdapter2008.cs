@@ -7,24 +7,24 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 	using System.Text;
 	using OBSAVEL.Reporting;
 	
-	using ReportService = OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.ReportingService;
+	using ReportService2008Proxy = OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.ReportingService;
 	using ExecService = OBSAVEL.Reporting.SqlServerReportingServices.ReportExecutionService2008.ReportExecutionService;
 	
 	[Serializable]
 	class ReportingServiceAdapter2008 : ReportingServiceAdapter, ISerializable
 	{
-		private ReportService transactedService;
+		private ReportService2008Proxy transactedService;
         
 		public ReportingServiceAdapter2008()
 		{
 		}
 		
-		private ReportService GetReportingService()
+		private ReportService2008Proxy GetReportingService()
 		{
 			// While a batch is open every call reuses the batched proxy, so its changes join the
 			// batch instead of applying at once.
 			if (this.transactedService != null) return this.transactedService;
-			ReportService service = new ReportService();
+			ReportService2008Proxy service = new ReportService2008Proxy();
 			service.Credentials = this.Credentials;
 			if (this.ServiceUrl!=null) service.Url = this.ServiceUrl;
 			service.ServerInfoHeaderValue = new OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.ServerInfoHeader();
@@ -57,7 +57,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 			int pos = resolvedPath.LastIndexOf('/');
 			string name = resolvedPath.Substring(pos + 1);
 			string parentPath = resolvedPath.Substring(0, pos);
-			ReportService service = GetReportingService();
+			ReportService2008Proxy service = GetReportingService();
 			// The definition text is sent as ASCII bytes, so characters outside ASCII do not reach
 			// the server as written.
 			service.CreateReport(name, parentPath, true, System.Text.Encoding.ASCII.GetBytes(rdl), new OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.Property[0]);
@@ -130,7 +130,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		
 		public override IDictionary<string, string> GetProperties(string path)
 		{
-			ReportService service = GetReportingService();
+			ReportService2008Proxy service = GetReportingService();
 			OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.Property[] cmproperties = service.GetProperties(path, null);
 			Dictionary<string, string> properties = new Dictionary<string, string>(cmproperties.Length);
 			foreach(OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.Property p in cmproperties)
@@ -149,13 +149,13 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 				p.Value = e.Value;
 				cmproperties[i++] = p;
 			}			
-			ReportService service = GetReportingService();
+			ReportService2008Proxy service = GetReportingService();
 			service.SetProperties(path, cmproperties);
 		}
 		
 		public override void DeleteItem(string path)
 		{
-			ReportService service = GetReportingService();
+			ReportService2008Proxy service = GetReportingService();
 			// A path with no '/' makes LastIndexOf return -1 and Substring throw.
 			string parentPath = path.Substring(0, path.LastIndexOf("/"));
 			string name = path.Substring(path.LastIndexOf("/") + 1);
@@ -169,7 +169,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		
 		public override List<SqlReportParameter> GetReportParameters(SqlReport report, ReportParameterList paramsToRefresh)
 		{
-			ReportService service = GetReportingService();
+			ReportService2008Proxy service = GetReportingService();
 			
 			OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.ParameterValue[] paramsToRefreshOrNull = null;
 			if (paramsToRefresh != null)
@@ -258,7 +258,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		
 		public override List<string> EnsureFolder(string folderPath)
 		{
-			ReportService service = GetReportingService();
+			ReportService2008Proxy service = GetReportingService();
 			
 			List<string> log = new List<string>();
 			
@@ -290,7 +290,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		
 		public override void CreateDataSource(string name, string path, string userName, string password, string extension, string connectionString)
 		{
-			ReportService service = GetReportingService();
+			ReportService2008Proxy service = GetReportingService();
 			OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.DataSourceDefinition def 
 				= new OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.DataSourceDefinition();
 			// Credentials are stored with the data source only when a user name is given;
@@ -314,7 +314,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		
 		public override void CreateReport(string title, string path, bool overWrite, byte[] reportDefinition)
 		{
-			ReportService service = GetReportingService();
+			ReportService2008Proxy service = GetReportingService();
 			service.CreateReport(title, path, overWrite, reportDefinition, new OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.Property[0]);
 		}
 		
@@ -322,7 +322,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		{
 			List<DownloadedReport> downloadedReports = new List<DownloadedReport>();
 			
-			ReportService service = GetReportingService();
+			ReportService2008Proxy service = GetReportingService();
 			OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.CatalogItem[] objs 
 				= service.FindItems(path, OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.BooleanOperatorEnum.Or, new OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.SearchCondition[0]);
 			if (objs != null)
@@ -342,7 +342,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		
 		internal override void CreateTransaction()
 		{
-			ReportService service = GetReportingService();
+			ReportService2008Proxy service = GetReportingService();
 			OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.BatchHeader header = new OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.BatchHeader();
 			header.BatchID = service.CreateBatch();
 			service.BatchHeaderValue = header;
@@ -375,7 +375,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		
 		public override void TestConnection()
 		{
-			ReportService service = GetReportingService();
+			ReportService2008Proxy service = GetReportingService();
 			OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.BatchHeader header = new OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.BatchHeader();
 			header.BatchID = service.CreateBatch();
 			service.BatchHeaderValue = header;

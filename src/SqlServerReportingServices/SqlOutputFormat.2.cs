@@ -1,5 +1,6 @@
 using OBSAVEL.Reporting.Design;
 using System;
+using System.Text;
 
 namespace OBSAVEL.Reporting.SqlServerReportingServices
 {

@@ -110,7 +110,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
             if (columns.Count == 0) return;
             
             foreach (ReportOrderColumn column in columns)
-                el.AddSortBy("=Fields!" + query.GetDisplayColumnAlias(column) + ".Value", column.IsAscending ? RdlSortDirection.Asc : RdlSortDirection.Desc);
+                el.AddSortBy("=Fields!" + query.GetDisplayColumnAlias(column) + ".Value", column.IsAscending ? RdlSortDirection.Ascending : RdlSortDirection.Descending);
         }
 
         protected string GetDataType(ReportSchemaDataType dataType)

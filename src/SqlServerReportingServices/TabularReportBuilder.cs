@@ -3,6 +3,7 @@ using System.IO;
 using System.Web.UI.WebControls;
 using OBSAVEL.ComponentModel;
 using OBSAVEL.Reporting.Design;
+using OBSAVEL.Web.UI;
 
 namespace OBSAVEL.Reporting.SqlServerReportingServices
 {

@@ -3,7 +3,7 @@ using System.Data;
 
 using OBSAVEL.ComponentModel;
 using OBSAVEL.Data;
-using OBSAVEL.ComponentModel.BusinessObject;
+using static OBSAVEL.ComponentModel.TransactionalBase;
 
 namespace OBSAVEL.Reporting.Design.Data
 {

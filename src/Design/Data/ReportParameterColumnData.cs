@@ -1,5 +1,5 @@
 using System;
-using OBSAVEL.ComponentModel.BusinessObject;
+using static OBSAVEL.ComponentModel.TransactionalBase;
 using OBSAVEL.Data;
 using OBSAVEL.ComponentModel;
 using System.Data;

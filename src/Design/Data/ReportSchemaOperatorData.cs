@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using OBSAVEL.ComponentModel.BusinessObject;
+using static OBSAVEL.ComponentModel.TransactionalBase;
 using OBSAVEL.ComponentModel;
 using OBSAVEL.Data;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using OBSAVEL.ComponentModel;
-using OBSAVEL.ComponentModel.BusinessObject;
+using static OBSAVEL.ComponentModel.TransactionalBase;
 using OBSAVEL.Data;
 
 namespace OBSAVEL.Reporting.Design.Data

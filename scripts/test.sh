@@ -1,0 +1,5 @@
+#!/usr/bin/env bash
+# Builds everything and runs the tests (the README's test command).
+set -euo pipefail
+cd "$(dirname "$0")/.."
+dotnet test OBSAVEL.Reporting.slnx "$@"
