@@ -7,5 +7,16 @@ namespace OBSAVEL.Web.UI
 	public class CancelButton : Control
 	{
 		public string CssClass { get; set; }
+
+		protected override void Render(HtmlTextWriter writer)
+		{
+			writer.AddAttribute(HtmlTextWriterAttribute.Type, "button");
+			writer.AddAttribute(HtmlTextWriterAttribute.Value, "Cancel");
+			if (!string.IsNullOrEmpty(CssClass))
+				writer.AddAttribute(HtmlTextWriterAttribute.Class, CssClass);
+			writer.AddAttribute(HtmlTextWriterAttribute.Onclick, "window.close();");
+			writer.RenderBeginTag(HtmlTextWriterTag.Input);
+			writer.RenderEndTag();
+		}
 	}
 }

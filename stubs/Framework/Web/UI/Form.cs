@@ -3,11 +3,25 @@ using System.Web.UI;
 
 namespace OBSAVEL.Web.UI
 {
-	/// <summary>Holds Fields; UpdateSource writes their posted values back to the objects they are bound to.</summary>
+	/// <summary>Holds Fields (also inside grids); UpdateSource writes their posted values back to the objects they are bound to.</summary>
 	public class Form : BaseControl, INamingContainer
 	{
+		/// <summary>Writes the values of the Fields within; with recursive, also those inside nested naming containers (grid rows).</summary>
 		public void UpdateSource(bool recursive)
 		{
+			UpdateSource(this, recursive);
+		}
+
+		static void UpdateSource(Control parent, bool recursive)
+		{
+			foreach (Control control in parent.Controls)
+			{
+				Field field = control as Field;
+				if (field != null)
+					field.UpdateSource();
+				else if (recursive || !(control is INamingContainer))
+					UpdateSource(control, recursive);
+			}
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace OBSAVEL.Web.UI
 		/// <summary>Resolves an application-relative URL ("~/..."); other URLs are returned as they are.</summary>
 		public static string Url(string url)
 		{
-			if (url == null || !url.StartsWith("~"))
+			if (url == null || !url.StartsWith("~/"))
 				return url;
 
 			// The query (which may hold format placeholders) is kept apart from the path.
