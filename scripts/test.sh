@@ -2,4 +2,5 @@
 # Builds everything and runs the tests (the README's test command).
 set -euo pipefail
 cd "$(dirname "$0")/.."
+bash scripts/db.sh >/dev/null
 dotnet test OBSAVEL.Reporting.slnx "$@"

@@ -1,32 +1,38 @@
 // Stand-in for the maker's framework (OBSAVEL.ComponentModel): the members that business objects override and call.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Runtime.Serialization;
 
 namespace OBSAVEL.ComponentModel
 {
-	public abstract partial class BusinessObject
+	public abstract partial class BusinessObject : IDeserializationCallback
 	{
 		bool isNew = true;
 		bool isInitialized;
 		bool isCommittable = true;
-		readonly ObjectEvents events = new ObjectEvents();
+		bool isDirty;
+		bool isDeleted;
+		[NonSerialized]
+		ObjectEvents events;
+		[NonSerialized]
+		List<Rule> pendingRules;
+		[ThreadStatic]
+		static int commitDepth;
 
-		protected BusinessObject() { }
-		protected BusinessObject(object id) { throw new NotSupportedException(); }
+		/// <summary>A new object, inserted by its first commit.</summary>
+		protected BusinessObject() { SetOwners(); }
 
-		internal static void ResetScope() { throw new NotSupportedException(); }
-
-		public static IDictionary Cache { get { throw new NotSupportedException(); } }
-		public static BusinessObject GetInstance(Type type, string id) { throw new NotSupportedException(); }
-		public static BusinessObject GetInstance(Type type, params object[] ids) { throw new NotSupportedException(); }
-		public static Reference<T> CreateListReference<T>(CachedDataLoader loader) where T : class { throw new NotSupportedException(); }
-		public static Reference<T> CreateListReference<T>(ListLoader loader, string ownerPropertyName) where T : class { throw new NotSupportedException(); }
+		/// <summary>An object that is kept in the database; the subclass sets its id and registers it.</summary>
+		protected BusinessObject(object id) { isNew = false; SetOwners(); }
 
 		protected abstract ITransactionProvider Transaction { get; }
 		protected virtual void OnInit(IDataRecord data) { }
-		protected virtual IDataReader GetData(IdentifierList ids) { throw new NotSupportedException(); }
+		protected virtual IDataReader GetData(IdentifierList ids) { throw new NotSupportedException(GetType().FullName + " does not load itself."); }
 		protected virtual void OnInsert() { }
 		protected virtual void OnUpdate() { }
 		protected virtual void OnDelete() { }
@@ -34,9 +40,41 @@ namespace OBSAVEL.ComponentModel
 		protected virtual void OnDeserialization() { }
 		protected virtual void InitializeAspects() { }
 
-		protected void Register() { throw new NotSupportedException(); }
-		protected void OnPropertyGet() { throw new NotSupportedException(); }
-		protected object OnPropertySet(string name, object value) { throw new NotSupportedException(); }
+		/// <summary>Puts this object in the thread's scope under its id, as an object that is kept in the database.</summary>
+		protected void Register()
+		{
+			isNew = false;
+			Scope[ScopeKey(GetMeta(GetType()), KeyOf(GetId()))] = this;
+		}
+
+		/// <summary>Runs the rules of the last property set, then loads the object if it is not loaded yet.</summary>
+		protected void OnPropertyGet()
+		{
+			RunPendingRules();
+			if (!isNew && !isInitialized)
+				LoadBatch();
+		}
+
+		/// <summary>Returns the value to store: marks the object changed, raises BeforePropertySet and queues the OnModify rules of the property.</summary>
+		protected object OnPropertySet(string name, object value)
+		{
+			OnPropertyGet();
+			if (events != null)
+				value = events.RaiseBeforePropertySet(this, name, value);
+			isDirty = true;
+			foreach (Rule rule in GetMeta(GetType()).Rules)
+			{
+				if (rule.When == ExoRule.RuleInvocationType.OnModify && Array.IndexOf(rule.Predicates, name) >= 0)
+				{
+					if (pendingRules == null)
+						pendingRules = new List<Rule>();
+					if (!pendingRules.Contains(rule))
+						pendingRules.Add(rule);
+				}
+			}
+			return value;
+		}
+
 		protected T OnPropertySet<T>(string name, T value) { return (T)OnPropertySet(name, (object)value); }
 		protected object OnGet(string name, object current) { OnPropertyGet(); return current; }
 		protected object OnSet(string name, object oldValue, object newValue) { return OnPropertySet(name, newValue); }
@@ -45,12 +83,186 @@ namespace OBSAVEL.ComponentModel
 		public bool IsNew { get { return isNew; } }
 		public bool IsInitialized { get { return isInitialized; } }
 		public virtual Permission CanView { get { return Permission.Grant; } }
-		public ObjectEvents Events { get { return events; } }
-		public virtual object GetId() { throw new NotSupportedException(); }
+		public ObjectEvents Events { get { return events ?? (events = new ObjectEvents()); } }
+
+		/// <summary>The value of the [Id] property; an <see cref="Identifier"/> when there are several.</summary>
+		public virtual object GetId()
+		{
+			PropertyInfo[] properties = GetMeta(GetType()).IdProperties;
+			object[] values = new object[properties.Length];
+			for (int i = 0; i < values.Length; i++)
+			{
+				values[i] = properties[i].GetValue(this, null);
+				if (values[i] is BusinessObject)
+					values[i] = ((BusinessObject)values[i]).GetId();
+			}
+			return values.Length == 1 ? values[0] : new Identifier(values);
+		}
+
 		public string ToIdString() { return Convert.ToString(GetId()); }
-		public object Clone(bool asNew, bool deep) { throw new NotSupportedException(); }
-		public void Delete() { throw new NotSupportedException(); }
-		public void CommitChanges() { throw new NotSupportedException(); }
+
+		/// <summary>Marks the object to be deleted, with the lists it owns, by the next commit.</summary>
+		public void Delete() { isDeleted = true; }
+
+		/// <summary>A copy of this object. Lists marked [Clone] get copies of their items, made new when the attribute says so; [ConstClone] fields are shared.</summary>
+		public object Clone(bool asNew, bool deep)
+		{
+			OnPropertyGet();
+			BusinessObject clone = (BusinessObject)MemberwiseClone();
+			clone.events = null;
+			clone.pendingRules = null;
+			clone.isDeleted = false;
+			clone.isInitialized = true;
+			if (asNew)
+			{
+				clone.isNew = true;
+				clone.isDirty = true;
+				if (clone is GuidBusinessObject)
+					((GuidBusinessObject)clone).Id = Guid.Empty;
+			}
+			foreach (FieldInfo field in GetMeta(GetType()).OwnedFields)
+			{
+				BusinessObjectList list = field.GetValue(this) as BusinessObjectList;
+				if (list == null || field.IsDefined(typeof(ConstCloneAttribute), false))
+					continue;
+				CloneAttribute attribute = deep ? (CloneAttribute)Attribute.GetCustomAttribute(field, typeof(CloneAttribute)) : null;
+				field.SetValue(clone, list.CloneFor(clone, attribute));
+			}
+			return clone;
+		}
+
+		/// <summary>Saves the object and the lists it owns in one transaction.</summary>
+		public void CommitChanges()
+		{
+			ITransactionProvider transaction = commitDepth == 0 ? Transaction : null;
+			commitDepth++;
+			try
+			{
+				if (transaction != null)
+					transaction.Begin();
+				Save(new HashSet<object>(new Identity()), false);
+				if (transaction != null)
+					transaction.Commit();
+			}
+			catch
+			{
+				if (transaction != null)
+					transaction.Rollback();
+				throw;
+			}
+			finally
+			{
+				commitDepth--;
+			}
+		}
+
+		/// <summary>Inserts, updates or deletes this object, then does the same for the items of its lists.</summary>
+		internal void Save(HashSet<object> done, bool delete)
+		{
+			if (!isCommittable || !done.Add(this))
+				return;
+			if (delete || isDeleted)
+			{
+				isDeleted = false;
+				if (isNew)
+					return;
+				OnBeforeDelete();
+				foreach (BusinessObjectList list in OwnedLists())
+					list.Save(this, done, true);
+				OnDelete();
+				BusinessObject registered;
+				string key = ScopeKey(GetMeta(GetType()), KeyOf(GetId()));
+				if (Scope.TryGetValue(key, out registered) && registered == this)
+					Scope.Remove(key);
+				return;
+			}
+			OnPropertyGet();
+			RunRules(ExoRule.RuleInvocationType.BeforeBusinessOperation);
+			if (isNew)
+			{
+				OnInsert();
+				Register();
+				isInitialized = true;
+			}
+			else if (isDirty)
+				OnUpdate();
+			isDirty = false;
+			foreach (BusinessObjectList list in OwnedLists())
+				list.Save(this, done, false);
+		}
+
+		/// <summary>The lists that this object loads and keeps.</summary>
+		IEnumerable<BusinessObjectList> OwnedLists()
+		{
+			foreach (FieldInfo field in GetMeta(GetType()).OwnedFields)
+			{
+				BusinessObjectList list = field.GetValue(this) as BusinessObjectList;
+				if (list != null && list.Owner == this && list.IsOwned)
+					yield return list;
+			}
+		}
+
+		/// <summary>Makes this object the owner of the lists and references in its fields.</summary>
+		void SetOwners()
+		{
+			foreach (FieldInfo field in GetMeta(GetType()).OwnedFields)
+			{
+				IOwned owned = field.GetValue(this) as IOwned;
+				if (owned != null)
+					owned.Owner = this;
+			}
+		}
+
+		void RunPendingRules()
+		{
+			if (pendingRules == null)
+				return;
+			List<Rule> rules = pendingRules;
+			pendingRules = null;
+			foreach (Rule rule in rules)
+				rule.Run(this);
+		}
+
+		void RunRules(ExoRule.RuleInvocationType when)
+		{
+			RunPendingRules();
+			foreach (Rule rule in GetMeta(GetType()).Rules)
+				if (rule.When == when)
+					rule.Run(this);
+		}
+
+		void IDeserializationCallback.OnDeserialization(object sender)
+		{
+			OnDeserialization();
+			SetOwners();
+		}
+
+		/// <summary>A rule that a class declares as a static ExoRule.Rule&lt;T&gt; field.</summary>
+		sealed class Rule
+		{
+			public ExoRule.RuleInvocationType When;
+			public string[] Predicates;
+			public Delegate Action;
+
+			public void Run(BusinessObject target)
+			{
+				try
+				{
+					Action.DynamicInvoke(target);
+				}
+				catch (TargetInvocationException e)
+				{
+					ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				}
+			}
+		}
+
+		/// <summary>Compares objects by reference.</summary>
+		sealed class Identity : IEqualityComparer<object>
+		{
+			bool IEqualityComparer<object>.Equals(object x, object y) { return ReferenceEquals(x, y); }
+			int IEqualityComparer<object>.GetHashCode(object o) { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(o); }
+		}
 
 		#region ICustomTypeDescriptor
 		AttributeCollection ICustomTypeDescriptor.GetAttributes() { return TypeDescriptor.GetAttributes(this, true); }
@@ -74,7 +286,7 @@ namespace OBSAVEL.ComponentModel
 	{
 		Guid id;
 		protected GuidBusinessObject() { }
-		protected GuidBusinessObject(Guid id) : base(id) { }
+		protected GuidBusinessObject(Guid id) : base(id) { this.id = id; Register(); }
 		public Guid Id { get { return id; } set { id = value; } }
 		public override object GetId() { return id; }
 	}

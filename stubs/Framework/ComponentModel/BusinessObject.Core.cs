@@ -1,4 +1,4 @@
-// Stand-in for the maker's framework (OBSAVEL.ComponentModel): business objects, loaded and kept through the data layer.
+// Stand-in for the maker's framework (OBSAVEL.ComponentModel): the nested types of business objects.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -6,6 +6,12 @@ using System.Data;
 
 namespace OBSAVEL.ComponentModel
 {
+	/// <summary>Something that a business object owns through one of its fields.</summary>
+	internal interface IOwned
+	{
+		object Owner { get; set; }
+	}
+
 	/// <summary>An object of the domain that loads itself lazily and keeps itself through its data class.</summary>
 	[Serializable]
 	public abstract partial class BusinessObject : TransactionalBase, ICustomTypeDescriptor
@@ -20,22 +26,34 @@ namespace OBSAVEL.ComponentModel
 			public int Order { get; private set; }
 		}
 
-		/// <summary>A lazily created object.</summary>
+		/// <summary>A lazily created object; the object whose field holds it is its owner.</summary>
 		[Serializable]
-		public class Reference<T> where T : class
+		public class Reference<T> : IOwned where T : class
 		{
-			readonly Func<T> create;
+			readonly Func<object, T> create;
+			object owner;
 			T value;
-			public Reference(Func<T> create) { this.create = create; }
-			public T Object { get { return value ?? (value = create()); } }
+			internal Reference(Func<object, T> create) { this.create = create; }
+			public T Object { get { return value ?? (value = create(owner)); } }
+			object IOwned.Owner { get { return owner; } set { owner = value; } }
 		}
 
 		/// <summary>The events of one object.</summary>
 		[Serializable]
 		public class ObjectEvents
 		{
+			[field: NonSerialized]
 			public event PropertySetEventHandler BeforePropertySet;
-			internal void RaiseBeforePropertySet(object sender, PropertySetEventArgs e) { if (BeforePropertySet != null) BeforePropertySet(sender, e); }
+
+			/// <summary>Lets the handlers see and change the value that is about to be stored.</summary>
+			internal object RaiseBeforePropertySet(object sender, string name, object value)
+			{
+				if (BeforePropertySet == null)
+					return value;
+				PropertySetEventArgs e = new PropertySetEventArgs(TypeDescriptor.GetProperties(sender.GetType())[name], value);
+				BeforePropertySet(sender, e);
+				return e.Value;
+			}
 		}
 	}
 }
