@@ -4,14 +4,18 @@ namespace OBSAVEL.Reporting.Design {
 	using OBSAVEL.Reporting.Design.Data;
 
 	/// <summary>
-	/// A column shown in the report, with an optional summary in the footer.
-	/// The column record itself is kept by <see cref="ReportColumn"/>; storing
-	/// <see cref="SummaryFunction"/> comes with the [data] issue.
+	/// A column shown in the report, with an optional summary in the footer. The column record is
+	/// kept by <see cref="ReportColumn"/>, the summary function through its association records.
 	/// </summary>
 	[Serializable, TypeId( (char)'S' )]
 	public class ReportSelectColumn : ReportColumn {
 
 		private ReportSchemaSummaryFunction summaryFunction;
+
+		/// <summary>
+		/// The summary function as last read or written, so that a change replaces its association record.
+		/// </summary>
+		private ReportSchemaSummaryFunction savedSummaryFunction;
 
 		private ReportSelectColumn() {
 		}
@@ -34,6 +38,37 @@ namespace OBSAVEL.Reporting.Design {
 			set {
 				summaryFunction = (ReportSchemaSummaryFunction)OnPropertySet( "SummaryFunction", value );
 			}
+		}
+
+		protected override System.Data.IDataReader GetData( BusinessObject.IdentifierList ids ) {
+			return ReportSelectColumnData.GetRecords( ids );
+		}
+
+		protected override void OnInit( System.Data.IDataRecord data ) {
+			base.OnInit( data );
+			summaryFunction = savedSummaryFunction = ReportSchemaSummaryFunction.GetInstance( data.GetChar( data.GetOrdinal( "summaryFunction" ) ) );
+		}
+
+		protected override void OnInsert() {
+			base.OnInsert();
+			// A new or cloned column has no association record yet.
+			savedSummaryFunction = null;
+			SaveSummaryFunction();
+		}
+
+		protected override void OnUpdate() {
+			base.OnUpdate();
+			SaveSummaryFunction();
+		}
+
+		private void SaveSummaryFunction() {
+			if ( summaryFunction == savedSummaryFunction ) return;
+			BusinessObject.Identifier id = new BusinessObject.Identifier( Id );
+			if ( savedSummaryFunction != null )
+				ReportSchemaSummaryFunctionData.DeleteRecordsForReportSelectColumnSummaryFunctionAssociation( id, new BusinessObject.IdentifierList( new object[] { savedSummaryFunction.Id } ) );
+			if ( summaryFunction != null )
+				ReportSchemaSummaryFunctionData.InsertRecordsForReportSelectColumnSummaryFunctionAssociation( id, new BusinessObject.IdentifierList( new object[] { summaryFunction.Id } ) );
+			savedSummaryFunction = summaryFunction;
 		}
 
 		protected override ITransactionProvider Transaction {

@@ -187,12 +187,8 @@ create table vc3reporting.reportfiltercolumn (
 	nullable boolean not null default false
 );
 
-create table vc3reporting.reportselectcolumn (
-	id uuid primary key references vc3reporting.reportcolumn on delete cascade deferrable initially deferred
-);
-
 create table vc3reporting.reportselectcolumnsummaryfunction (
-	reportSelectColumn uuid not null references vc3reporting.reportselectcolumn on delete cascade deferrable initially deferred,
+	reportSelectColumn uuid not null references vc3reporting.reportcolumn on delete cascade deferrable initially deferred,
 	summaryFunction char(1) not null references vc3reporting.reportschemasummaryfunction on delete cascade deferrable initially deferred,
 	primary key (reportSelectColumn, summaryFunction)
 );
@@ -907,14 +903,14 @@ begin
 	delete from vc3reporting.reportfiltercolumn t where t.id = id;
 end $$;
 
--- ReportSelectColumn ('S'): rows are the reportcolumn row; its summary function is kept through the
--- ReportSchemaSummaryFunction_*ForReportSelectColumnSummaryFunctionAssociation functions, and also given here as summaryFunction.
+-- ReportSelectColumn ('S'): its rows are the reportcolumn rows; its summary function is kept through the
+-- ReportSchemaSummaryFunction_*ForReportSelectColumnSummaryFunctionAssociation functions and given here as summaryFunction.
 
 create function vc3reporting.ReportSelectColumn_GetRecords(ids uuid[])
 	returns table (id uuid, sequence integer, report uuid, type char(1), schemaColumn uuid, reportTypeTable uuid, summaryFunction char(1)) language sql stable as $$
 	select c.id, c.sequence, c.report, c.type, c.schemaColumn, c.reportTypeTable,
 		(select a.summaryFunction from vc3reporting.reportselectcolumnsummaryfunction a where a.reportSelectColumn = c.id order by a.summaryFunction limit 1)
-	from vc3reporting.reportcolumn c join vc3reporting.reportselectcolumn s on s.id = c.id
+	from vc3reporting.reportcolumn c
 	where c.id = any(ids) order by c.sequence, c.id
 $$;
 
@@ -922,27 +918,10 @@ create function vc3reporting.ReportSelectColumn_GetRecordsByReport(ids uuid[])
 	returns table (id uuid, sequence integer, report uuid, type char(1), schemaColumn uuid, reportTypeTable uuid, summaryFunction char(1)) language sql stable as $$
 	select c.id, c.sequence, c.report, c.type, c.schemaColumn, c.reportTypeTable,
 		(select a.summaryFunction from vc3reporting.reportselectcolumnsummaryfunction a where a.reportSelectColumn = c.id order by a.summaryFunction limit 1)
-	from vc3reporting.reportcolumn c join vc3reporting.reportselectcolumn s on s.id = c.id
+	from vc3reporting.reportcolumn c
 	where c.report = any(ids) and c.type = 'S' order by c.report, c.sequence, c.id
 $$;
 
--- Runs after ReportColumn_InsertRecord, with the id that made.
-create function vc3reporting.ReportSelectColumn_InsertRecord(id uuid) returns void language plpgsql as $$
-#variable_conflict use_variable
-begin
-	insert into vc3reporting.reportselectcolumn (id) values (id);
-end $$;
-
--- The select column's own row has nothing to change.
-create function vc3reporting.ReportSelectColumn_UpdateRecord(id uuid) returns void language plpgsql as $$
-begin
-end $$;
-
-create function vc3reporting.ReportSelectColumn_DeleteRecord(id uuid) returns void language plpgsql as $$
-#variable_conflict use_variable
-begin
-	delete from vc3reporting.reportselectcolumn t where t.id = id;
-end $$;
 
 -- ReportColumnParameterValue
 
