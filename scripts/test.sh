@@ -3,4 +3,5 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/db.sh >/dev/null
+bash scripts/reportserver.sh
 dotnet test OBSAVEL.Reporting.slnx "$@"

@@ -36,9 +36,8 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		{
 			ExecService service = new ExecService();
 			service.Credentials = this.Credentials;
-			// The check is on ServiceUrl but the value used is ExecutionServiceUrl; both must be
-			// configured for execution calls to work.
-			if (!string.IsNullOrEmpty(this.ServiceUrl))
+			// The execution calls need their own URL, so a missing ExecutionServiceUrl is an error.
+			if (!string.IsNullOrEmpty(this.ExecutionServiceUrl))
 				service.Url = this.ExecutionServiceUrl;
 			else
 				throw new ApplicationException("The executionUrl value must be set in the configuration file for Sql Reporting Services 2008");

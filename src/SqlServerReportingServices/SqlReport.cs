@@ -227,6 +227,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
                             SqlHtmlOutputFormat htmlFragment3_2 = new SqlHtmlOutputFormat("HtmlFragment3.2");
                             htmlFragment3_2.Toolbar = false;
                             htmlFragment3_2.HtmlFragment = true;
+                            htmlFragment3_2.HtmlVersion = HtmlVersion.HTML32;
                             supportedFormats.Add(htmlFragment3_2);
                             SqlHtmlOutputFormat htmlFragment = new SqlHtmlOutputFormat("HtmlFragment");
                             htmlFragment.Toolbar = false;
@@ -235,6 +236,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
                             SqlHtmlOutputFormat htmlFragment5 = new SqlHtmlOutputFormat("HtmlFragment5");
                             htmlFragment5.Toolbar = false;
                             htmlFragment5.HtmlFragment = true;
+                            htmlFragment5.HtmlVersion = HtmlVersion.HTML50;
                             supportedFormats.Add(htmlFragment5);
                             SqlMhtmlOutputFormat mhtmlFragment = new SqlMhtmlOutputFormat("MHtmlFragment");
                             mhtmlFragment.MHTMLFragment = true;

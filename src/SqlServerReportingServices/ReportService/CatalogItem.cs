@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
+using System.Web.Services.Protocols;
 using OBSAVEL.ComponentModel;
 
 namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService
@@ -11,13 +14,29 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService
 	{
 		private DateTime modifiedDate;
 
+		/// <summary>
+		/// For the proxy, which fills Name, Path and Type from a response.
+		/// </summary>
 		public CatalogItem()
 		{
 		}
 
-		public CatalogItem(string path)
+		/// <summary>
+		/// The item at the path, app-relative ("~/x") or as kept on the server; it loads itself on first use.
+		/// </summary>
+		public CatalogItem(string path) : base(path)
 		{
-			this.pathField = path;
+			this.pathField = ReportingServiceUtil.ResolvePath(path);
+			this.nameField = pathField.Substring(pathField.LastIndexOf('/') + 1);
+		}
+
+		/// <summary>
+		/// The id: the app-relative form of the path, which SqlReport.GetInstance looks up.
+		/// </summary>
+		[Id]
+		protected string Key
+		{
+			get { return ReportingServiceUtil.ToAppRelativePath(pathField); }
 		}
 
 		/// <summary>
@@ -25,7 +44,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService
 		/// </summary>
 		public DateTime ModifiedDate
 		{
-			get { return modifiedDate; }
+			get { OnPropertyGet(); return modifiedDate; }
 		}
 
 		protected override ITransactionProvider Transaction
@@ -33,9 +52,50 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService
 			get { return null; }
 		}
 
-		public override object GetId()
+		/// <summary>
+		/// One row per id (the framework loads every unloaded item of the scope at once), holding the server's
+		/// properties of the item and the id in column "id". An item that the server does not hold gives no row,
+		/// so it becomes new.
+		/// </summary>
+		protected override IDataReader GetData(IdentifierList ids)
 		{
-			return pathField;
+			ReportingServiceAdapter adapter = ReportingServiceAdapter.Create();
+			DataTable rows = new DataTable();
+			foreach (Identifier id in ids)
+			{
+				IDictionary<string, string> properties;
+				try
+				{
+					properties = adapter.GetProperties(ReportingServiceUtil.ResolvePath((string)id.Values[0]));
+				}
+				catch (SoapException)
+				{
+					continue;
+				}
+				properties["id"] = (string)id.Values[0];
+				foreach (string name in properties.Keys)
+					if (!rows.Columns.Contains(name))
+						rows.Columns.Add(name);
+				DataRow row = rows.NewRow();
+				foreach (KeyValuePair<string, string> property in properties)
+					row[property.Key] = property.Value;
+				rows.Rows.Add(row);
+			}
+			return rows.CreateDataReader();
+		}
+
+		protected override void OnInit(IDataRecord data)
+		{
+			this.nameField = Convert.ToString(data["Name"]);
+			this.modifiedDate = DateTime.Parse(Convert.ToString(data["ModifiedDate"]), CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
+		/// Removes the item from the server.
+		/// </summary>
+		protected override void OnDelete()
+		{
+			ReportingServiceAdapter.Create().DeleteItem(Path);
 		}
 	}
 }
