@@ -73,12 +73,14 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService
 					continue;
 				}
 				properties["id"] = (string)id.Values[0];
-				foreach (string name in properties.Keys)
-					if (!rows.Columns.Contains(name))
-						rows.Columns.Add(name);
+				PropertyDataReader record = new PropertyDataReader(properties);
+				record.Read();
+				for (int i = 0; i < record.FieldCount; i++)
+					if (!rows.Columns.Contains(record.GetName(i)))
+						rows.Columns.Add(record.GetName(i));
 				DataRow row = rows.NewRow();
-				foreach (KeyValuePair<string, string> property in properties)
-					row[property.Key] = property.Value;
+				for (int i = 0; i < record.FieldCount; i++)
+					row[record.GetName(i)] = record.GetValue(i);
 				rows.Rows.Add(row);
 			}
 			return rows.CreateDataReader();
@@ -88,6 +90,15 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService
 		{
 			this.nameField = Convert.ToString(data["Name"]);
 			this.modifiedDate = DateTime.Parse(Convert.ToString(data["ModifiedDate"]), CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
+		/// Removes the item from the server at once: there is no transaction to wait for.
+		/// </summary>
+		public new void Delete()
+		{
+			base.Delete();
+			CommitChanges();
 		}
 
 		/// <summary>

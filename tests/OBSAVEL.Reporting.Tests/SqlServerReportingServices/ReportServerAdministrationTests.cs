@@ -48,11 +48,10 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 			adapter.DeleteItem(folder + "/ds");
 			Assert.Throws<SoapException>(() => adapter.GetProperties(folder + "/ds"));
 
-			// A report deletes itself on the server when it is committed as deleted.
+			// A report deletes itself on the server at once, as Report.OnDelete asks of its published report.
 			StandInReportServer.Use(version);
-			SqlReport report = SqlReport.GetInstance(folder + "/Sales");
+			IReport report = SqlReport.GetInstance(folder + "/Sales");
 			report.Delete();
-			report.CommitChanges();
 			Assert.Empty(adapter.DownloadReport("/" + name));
 		}
 	}
