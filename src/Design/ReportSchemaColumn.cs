@@ -157,8 +157,8 @@ namespace OBSAVEL.Reporting.Design
 			    }
 
 				// A static expression gives the same result for every report, so it is cached per
-				// column. A dynamic one is kept in BusinessObject.Cache under a single fixed key
-				// that all columns share.
+				// column. A dynamic one is kept in BusinessObject.Cache under a key of its own for
+				// each column.
 				if (CanCacheAllowedValues)
 				{
 				    // Without a lock two threads can each build a cache and run the query; the
@@ -170,7 +170,7 @@ namespace OBSAVEL.Reporting.Design
 				}
 				else
 				{
-				    return (AllowedValuesInfo)BusinessObject.Cache["ReportSchemaColumn.AllowedValuesCache"];
+				    return (AllowedValuesInfo)BusinessObject.Cache["ReportSchemaColumn.AllowedValuesCache." + Id];
 				}
 			}
 			set
@@ -179,7 +179,7 @@ namespace OBSAVEL.Reporting.Design
 				// CachedObject loads itself.
 				if (!CanCacheAllowedValues)
 				{
-					BusinessObject.Cache["ReportSchemaColumn.AllowedValuesCache"] = value;
+					BusinessObject.Cache["ReportSchemaColumn.AllowedValuesCache." + Id] = value;
 				}
 			}
 		}
@@ -224,6 +224,8 @@ namespace OBSAVEL.Reporting.Design
 			
 			// The query must return at least two columns: column 0 is the value id and column 1 is
 			// the display name, whatever their names are.
+			// A column with fixed entries only has no query.
+			if (!DataConverter.IsNull(expression))
 			using (IDataReader reader = ReportSchemaColumnData.GetAllowedValues(expression))
 			{
 			    avi.IdField = reader.GetName(0);
@@ -267,10 +269,9 @@ namespace OBSAVEL.Reporting.Design
 					groups[groups.Length - 1].Values.Add(value);
 					values.Add(value);
 				}
-				
-				avi.Values = values;
-				avi.Groups = groups[0].Values;
 			}
+			avi.Values = values;
+			avi.Groups = groups[0].Values;
 			
 			// Fixed entries are added after the query results. Insert(0) puts them at the front of
 			// the deepest group, in reverse of their list order, and only into the group built for

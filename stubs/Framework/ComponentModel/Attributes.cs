@@ -82,7 +82,7 @@ namespace OBSAVEL.ComponentModel
 		public bool Fields { get; set; }
 	}
 
-	/// <summary>The field keeps its value unchanged in a clone.</summary>
+	/// <summary>The field belongs to the original alone: a clone starts with its default value.</summary>
 	[AttributeUsage(AttributeTargets.All)]
 	public class ConstCloneAttribute : Attribute { }
 

@@ -104,7 +104,7 @@ namespace OBSAVEL.ComponentModel
 		/// <summary>Marks the object to be deleted, with the lists it owns, by the next commit.</summary>
 		public void Delete() { isDeleted = true; }
 
-		/// <summary>A copy of this object. Lists marked [Clone] get copies of their items, made new when the attribute says so; [ConstClone] fields are shared.</summary>
+		/// <summary>A copy of this object. Lists marked [Clone] get copies of their items, made new when the attribute says so; [ConstClone] fields are not copied.</summary>
 		public object Clone(bool asNew, bool deep)
 		{
 			OnPropertyGet();
@@ -128,6 +128,10 @@ namespace OBSAVEL.ComponentModel
 				CloneAttribute attribute = deep ? (CloneAttribute)Attribute.GetCustomAttribute(field, typeof(CloneAttribute)) : null;
 				field.SetValue(clone, list.CloneFor(clone, attribute));
 			}
+			for (Type type = GetType(); type != typeof(BusinessObject); type = type.BaseType)
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (field.IsDefined(typeof(ConstCloneAttribute), false))
+						field.SetValue(clone, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
 			return clone;
 		}
 

@@ -75,7 +75,9 @@ namespace OBSAVEL.Reporting.Tests.Design
 			Assert.Contains(report.Id, Report.GetReports().Cast<Report>().Select(r => r.Id));
 			Assert.Contains(report.Id, loaded.Type.Reports.Cast<Report>().Select(r => r.Id));
 
+			Assert.NotEmpty(loaded.Tables);
 			Report copy = loaded.SaveAs(report.Title + " copy");
+			Assert.Same(copy, copy.Tables[0].Report);
 			Context.ResetThreadScopeContext();
 			Report copied = Report.GetInstance(copy.Id);
 			Assert.NotEqual(report.Id, copied.Id);
