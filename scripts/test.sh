@@ -4,4 +4,5 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/db.sh >/dev/null
 bash scripts/reportserver.sh
+bash scripts/start.sh >/dev/null
 dotnet test OBSAVEL.Reporting.slnx "$@"

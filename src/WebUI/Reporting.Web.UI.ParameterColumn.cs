@@ -61,7 +61,7 @@ Owner.Page.ClientScript.RegisterClientScriptBlock(typeof(ParameterColumn), "Upda
 						if(params != '')
 							control.value = control.value + ' - ' + params;
 
-						control.value = control.value.substring(0,$(control).attr('maxLength')-1)
+						if ($(control).attr('maxLength') > 0) control.value = control.value.substring(0,$(control).attr('maxLength')-1)
 					}
 
 					if ($(control).attr('parameter') != null && control.value.length > 0)
@@ -72,7 +72,7 @@ Owner.Page.ClientScript.RegisterClientScriptBlock(typeof(ParameterColumn), "Upda
 				for (var node = 0; node < tags.length; node++)
 				{
 					var control = tags[node];
-					if (control.attributes.item('parameter') != null)
+					if ($(control).attr('parameter') != null)
 					{
 						var value = control.options[control.selectedIndex].text;
 						if (value.length > 0)

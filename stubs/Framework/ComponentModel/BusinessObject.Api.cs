@@ -40,11 +40,11 @@ namespace OBSAVEL.ComponentModel
 		protected virtual void OnDeserialization() { }
 		protected virtual void InitializeAspects() { }
 
-		/// <summary>Puts this object in the thread's scope under its id, as an object that is kept in the database.</summary>
+		/// <summary>Puts this object in its scope under its id, as an object that is kept in the database.</summary>
 		protected void Register()
 		{
 			isNew = false;
-			Scope[ScopeKey(GetMeta(GetType()), KeyOf(GetId()))] = this;
+			ScopeOf(GetType())[ScopeKey(GetMeta(GetType()), KeyOf(GetId()))] = this;
 		}
 
 		/// <summary>Runs the rules of the last property set, then loads the object if it is not loaded yet.</summary>
@@ -176,8 +176,8 @@ namespace OBSAVEL.ComponentModel
 				OnDelete();
 				BusinessObject registered;
 				string key = ScopeKey(GetMeta(GetType()), KeyOf(GetId()));
-				if (Scope.TryGetValue(key, out registered) && registered == this)
-					Scope.Remove(key);
+				if (ScopeOf(GetType()).TryGetValue(key, out registered) && registered == this)
+					ScopeOf(GetType()).Remove(key);
 				return;
 			}
 			OnPropertyGet();

@@ -23,19 +23,27 @@ namespace OBSAVEL.ComponentModel
 		/// <summary>Objects shared by the whole process, by name; a missing name gives null.</summary>
 		public static IDictionary Cache { get { return cache; } }
 
-		/// <summary>The objects loaded in this request, or in this thread outside a request, by root type and id.</summary>
-		static Dictionary<string, BusinessObject> Scope
+		/// <summary>Objects of the types marked [ReadOnlyScope], shared by the whole process until CacheManager.Clear.</summary>
+		static readonly ConcurrentDictionary<string, BusinessObject> readOnlyScope = new ConcurrentDictionary<string, BusinessObject>();
+
+		static BusinessObject()
 		{
-			get
-			{
-				HttpContext http = HttpContext.Current;
-				if (http == null)
-					return threadScope ?? (threadScope = new Dictionary<string, BusinessObject>());
-				Dictionary<string, BusinessObject> scope = (Dictionary<string, BusinessObject>)http.Items[ScopeItem];
-				if (scope == null)
-					http.Items[ScopeItem] = scope = new Dictionary<string, BusinessObject>();
-				return scope;
-			}
+			CacheManager.CacheCleared += delegate { readOnlyScope.Clear(); };
+		}
+
+		/// <summary>Where objects of the type are kept: the process-wide scope for [ReadOnlyScope] types, else the objects loaded
+		/// in this request, or in this thread outside a request, by root type and id.</summary>
+		static IDictionary<string, BusinessObject> ScopeOf(Type type)
+		{
+			if (GetMeta(type).ReadOnly)
+				return readOnlyScope;
+			HttpContext http = HttpContext.Current;
+			if (http == null)
+				return threadScope ?? (threadScope = new Dictionary<string, BusinessObject>());
+			Dictionary<string, BusinessObject> scope = (Dictionary<string, BusinessObject>)http.Items[ScopeItem];
+			if (scope == null)
+				http.Items[ScopeItem] = scope = new Dictionary<string, BusinessObject>();
+			return scope;
 		}
 
 		internal static void ResetScope()
@@ -67,7 +75,7 @@ namespace OBSAVEL.ComponentModel
 					return null;
 			}
 			BusinessObject instance;
-			if (Scope.TryGetValue(ScopeKey(meta, KeyOf(key)), out instance))
+			if (ScopeOf(type).TryGetValue(ScopeKey(meta, KeyOf(key)), out instance))
 				return instance;
 			if (!meta.Eager)
 				return Create(type, key);
@@ -93,7 +101,7 @@ namespace OBSAVEL.ComponentModel
 			for (int i = 0; i < key.Length; i++)
 				key[i] = ToKey(row.GetValue(Ordinal(row, meta.KeyColumns[i])), meta.KeyTypes[i]);
 			BusinessObject instance;
-			if (!Scope.TryGetValue(ScopeKey(meta, KeyOf(key)), out instance))
+			if (!ScopeOf(type).TryGetValue(ScopeKey(meta, KeyOf(key)), out instance))
 				return Init(Create(Subclass(type, row), key), row);
 			if (instance.isNew || instance.isInitialized)
 				return instance;
@@ -126,7 +134,7 @@ namespace OBSAVEL.ComponentModel
 		{
 			Type type = GetType();
 			List<BusinessObject> batch = new List<BusinessObject> { this };
-			foreach (BusinessObject instance in Scope.Values)
+			foreach (BusinessObject instance in ScopeOf(type).Values)
 				if (instance.GetType() == type && !instance.isNew && !instance.isInitialized && instance != this)
 					batch.Add(instance);
 			IdentifierList ids = new IdentifierList();
@@ -273,6 +281,8 @@ namespace OBSAVEL.ComponentModel
 			public readonly PropertyInfo TypeIdProperty;
 			/// <summary>Loaded at once by GetInstance, to learn the subclass.</summary>
 			public readonly bool Eager;
+			/// <summary>Kept in the process-wide scope: the class is marked [ReadOnlyScope].</summary>
+			public readonly bool ReadOnly;
 			/// <summary>Instance fields holding lists or references that the object owns.</summary>
 			public readonly FieldInfo[] OwnedFields;
 			public readonly Rule[] Rules;
@@ -293,6 +303,7 @@ namespace OBSAVEL.ComponentModel
 					IdProperties.Select(p => ((IdAttribute)Attribute.GetCustomAttribute(p, typeof(IdAttribute))).Name ?? p.Name).ToArray();
 				TypeIdProperty = properties.FirstOrDefault(p => Attribute.IsDefined(p, typeof(TypeIdAttribute)));
 				Eager = TypeIdProperty != null && Attribute.IsDefined(type, typeof(InheritanceSchemeAttribute), true);
+				ReadOnly = Attribute.IsDefined(Root, typeof(ReadOnlyScopeAttribute), true);
 				List<FieldInfo> fields = new List<FieldInfo>();
 				List<Rule> rules = new List<Rule>();
 				for (Type t = type; t != typeof(BusinessObject); t = t.BaseType)

@@ -64,6 +64,8 @@ namespace OBSAVEL.ComponentModel
 
 			public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
 			{
+				if (value == null)
+					return null;
 				string text = value as string;
 				if (text == null)
 					return inner.ConvertFrom(context, culture, value);

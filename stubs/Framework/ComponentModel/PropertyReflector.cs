@@ -21,6 +21,12 @@ namespace OBSAVEL.ComponentModel
 			get { return steps[steps.Length - 1].PropertyType; }
 		}
 
+		/// <summary>The last property of the path (the one descriptor of a wrapped descriptor).</summary>
+		public PropertyDescriptor Property
+		{
+			get { return steps[steps.Length - 1]; }
+		}
+
 		/// <summary>Resolves the path from the source object; null when a name of the path is unknown.</summary>
 		public static PropertyReflector GetProperty(object source, string path)
 		{

@@ -18,6 +18,12 @@ namespace OBSAVEL.Reporting.Tests.Design
 		public const char TypeId = 'X';
 		public readonly Guid CustomerTableId, OrdersTableId;
 
+		/// <summary>The configuration that the tests read, whichever test runs first (see StandInReportServer).</summary>
+		static ReportTypeFixture()
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SqlServerReportingServices.StandInReportServer).TypeHandle);
+		}
+
 		public ReportTypeFixture()
 		{
 			Execute(
@@ -66,6 +72,8 @@ namespace OBSAVEL.Reporting.Tests.Design
 
 			CustomerTableId = customer.Id;
 			OrdersTableId = orders.Id;
+			// The report type learns its primary table when it loads again.
+			CacheManager.Clear();
 			Context.ResetThreadScopeContext();
 		}
 

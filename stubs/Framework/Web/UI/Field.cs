@@ -73,7 +73,7 @@ namespace OBSAVEL.Web.UI
 			if (reflector != null)
 			{
 				owner = item;
-				property = Descriptor(reflector);
+				property = reflector.Property;
 			}
 			else
 			{
@@ -227,12 +227,15 @@ namespace OBSAVEL.Web.UI
 			return businessObject != null ? businessObject.ToIdString() : Convert.ToString(value, CultureInfo.InvariantCulture);
 		}
 
-		/// <summary>The option text of a valid value; a bool uses the property's [BooleanFormat].</summary>
+		/// <summary>The option text of a valid value: a bool uses the property's [BooleanFormat], an object its Name if it has one.</summary>
 		string Text(object value)
 		{
 			BooleanFormatAttribute format = Find<BooleanFormatAttribute>();
 			if (value is bool && format != null)
 				return (bool)value ? format.TrueText : format.FalseText;
+			PropertyDescriptor name = value == null ? null : TypeDescriptor.GetProperties(value).Find("Name", false);
+			if (name != null && name.PropertyType == typeof(string))
+				return (string)name.GetValue(value);
 			return Convert.ToString(value);
 		}
 
@@ -256,17 +259,6 @@ namespace OBSAVEL.Web.UI
 					return (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), c, method);
 			}
 			throw new InvalidOperationException("No control above the field has a public method " + name + "(object, EventArgs).");
-		}
-
-		/// <summary>The descriptor a one-step PropertyReflector wraps.</summary>
-		static PropertyDescriptor Descriptor(PropertyReflector reflector)
-		{
-			// PropertyReflector does not expose its descriptor; its steps are read here.
-			FieldInfo steps = typeof(PropertyReflector).GetField("steps", BindingFlags.NonPublic | BindingFlags.Instance);
-			if (steps == null)
-				throw new NotSupportedException("PropertyReflector does not keep its property descriptors in 'steps'.");
-			PropertyDescriptor[] path = (PropertyDescriptor[])steps.GetValue(reflector);
-			return path[path.Length - 1];
 		}
 
 		protected override void Render(HtmlTextWriter writer)
