@@ -4,13 +4,15 @@ namespace OBSAVEL.Reporting.Design {
 	using OBSAVEL.Reporting.Design.Data;
 
 	/// <summary>
-	/// A column shown in the report, with an optional summary in the footer. The column record is
-	/// kept by <see cref="ReportColumn"/>, the summary function through its association records.
+	/// A column shown in the report under its label, with an optional summary in the footer. The column
+	/// record is kept by <see cref="ReportColumn"/>, the summary function through its association records.
 	/// </summary>
 	[Serializable, TypeId( (char)'S' )]
 	public class ReportSelectColumn : ReportColumn {
 
 		private ReportSchemaSummaryFunction summaryFunction;
+
+		private string label;
 
 		/// <summary>
 		/// The summary function as last read or written, so that a change replaces its association record.
@@ -24,6 +26,20 @@ namespace OBSAVEL.Reporting.Design {
 		}
 
 		public ReportSelectColumn( Guid id ) : base( id ) {
+		}
+
+		/// <summary>
+		/// The heading of the column: the label given to it, else the column's name.
+		/// </summary>
+		[Length( 100 )]
+		public override string Label {
+			get {
+				OnPropertyGet();
+				return DataConverter.IsNull( label ) ? base.Label : label;
+			}
+			set {
+				label = (string)OnPropertySet( "Label", value );
+			}
 		}
 
 		/// <summary>
@@ -46,11 +62,13 @@ namespace OBSAVEL.Reporting.Design {
 
 		protected override void OnInit( System.Data.IDataRecord data ) {
 			base.OnInit( data );
+			label = data.GetString( data.GetOrdinal( "label" ) );
 			summaryFunction = savedSummaryFunction = ReportSchemaSummaryFunction.GetInstance( data.GetChar( data.GetOrdinal( "summaryFunction" ) ) );
 		}
 
 		protected override void OnInsert() {
 			base.OnInsert();
+			ReportSelectColumnData.InsertRecord( label, Id );
 			// A new or cloned column has no association record yet.
 			savedSummaryFunction = null;
 			SaveSummaryFunction();
@@ -58,7 +76,13 @@ namespace OBSAVEL.Reporting.Design {
 
 		protected override void OnUpdate() {
 			base.OnUpdate();
+			ReportSelectColumnData.UpdateRecord( label, Id );
 			SaveSummaryFunction();
+		}
+
+		protected override void OnDelete() {
+			ReportSelectColumnData.DeleteRecord( Id );
+			base.OnDelete();
 		}
 
 		private void SaveSummaryFunction() {

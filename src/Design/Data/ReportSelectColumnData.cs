@@ -4,7 +4,7 @@ namespace OBSAVEL.Reporting.Design.Data {
     using OBSAVEL.Data;
 
     /// <summary>
-    /// Data access for select columns; their rows are the <see cref="ReportColumnData"/> ones.
+    /// Data access for select columns: their label row beside the <see cref="ReportColumnData"/> one.
     /// </summary>
     public class ReportSelectColumnData : DataLayerBase {
 
@@ -15,6 +15,68 @@ namespace OBSAVEL.Reporting.Design.Data {
             get {
                 return current.TransactionProvider;
             }
+        }
+
+        public static void InsertRecord(
+            string label, 
+            Guid id
+        ) {
+            System.Data.IDbDataParameter[] dbParameters = new System.Data.IDbDataParameter[2];
+            dbParameters[0] = current.CreateParameter(
+                 "@label",
+                System.Data.DbType.AnsiString,
+                100,
+                label
+            );
+            dbParameters[1] = current.CreateParameter(
+                 "@id",
+                System.Data.DbType.Guid,
+                id
+            );
+
+            current.ExecuteNonQuery(
+                "VC3Reporting.ReportSelectColumn_InsertRecord", 
+                dbParameters
+            );
+        }
+
+        public static void UpdateRecord(
+            string label, 
+            Guid id
+        ) {
+            System.Data.IDbDataParameter[] dbParameters = new System.Data.IDbDataParameter[2];
+            dbParameters[0] = current.CreateParameter(
+                 "@label",
+                System.Data.DbType.AnsiString,
+                100,
+                label
+            );
+            dbParameters[1] = current.CreateParameter(
+                 "@id",
+                System.Data.DbType.Guid,
+                id
+            );
+
+            current.ExecuteNonQuery(
+                "VC3Reporting.ReportSelectColumn_UpdateRecord", 
+                dbParameters
+            );
+        }
+
+        public static void DeleteRecord(
+            Guid id
+        ) {
+            System.Data.IDbDataParameter[] dbParameters = new System.Data.IDbDataParameter[1];
+            dbParameters[0] = current.CreateParameter(
+                 "@id",
+                System.Data.DbType.Guid,
+                id
+            );
+
+            current.ExecuteNonQuery(
+                "VC3Reporting.ReportSelectColumn_DeleteRecord", 
+                dbParameters
+            );
         }
 
         public static System.Data.IDataReader GetRecords(

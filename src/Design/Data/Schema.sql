@@ -187,6 +187,11 @@ create table vc3reporting.reportfiltercolumn (
 	nullable boolean not null default false
 );
 
+create table vc3reporting.reportselectcolumn (
+	id uuid primary key references vc3reporting.reportcolumn on delete cascade deferrable initially deferred,
+	label varchar(100)
+);
+
 create table vc3reporting.reportselectcolumnsummaryfunction (
 	reportSelectColumn uuid not null references vc3reporting.reportcolumn on delete cascade deferrable initially deferred,
 	summaryFunction char(1) not null references vc3reporting.reportschemasummaryfunction on delete cascade deferrable initially deferred,
@@ -903,25 +908,43 @@ begin
 	delete from vc3reporting.reportfiltercolumn t where t.id = id;
 end $$;
 
--- ReportSelectColumn ('S'): its rows are the reportcolumn rows; its summary function is kept through the
+-- ReportSelectColumn ('S'): the reportcolumn row with the label of its own row; its summary function is kept through the
 -- ReportSchemaSummaryFunction_*ForReportSelectColumnSummaryFunctionAssociation functions and given here as summaryFunction.
 
 create function vc3reporting.ReportSelectColumn_GetRecords(ids uuid[])
-	returns table (id uuid, sequence integer, report uuid, type char(1), schemaColumn uuid, reportTypeTable uuid, summaryFunction char(1)) language sql stable as $$
-	select c.id, c.sequence, c.report, c.type, c.schemaColumn, c.reportTypeTable,
+	returns table (id uuid, sequence integer, report uuid, type char(1), schemaColumn uuid, reportTypeTable uuid, label varchar, summaryFunction char(1)) language sql stable as $$
+	select c.id, c.sequence, c.report, c.type, c.schemaColumn, c.reportTypeTable, s.label,
 		(select a.summaryFunction from vc3reporting.reportselectcolumnsummaryfunction a where a.reportSelectColumn = c.id order by a.summaryFunction limit 1)
-	from vc3reporting.reportcolumn c
+	from vc3reporting.reportcolumn c join vc3reporting.reportselectcolumn s on s.id = c.id
 	where c.id = any(ids) order by c.sequence, c.id
 $$;
 
 create function vc3reporting.ReportSelectColumn_GetRecordsByReport(ids uuid[])
-	returns table (id uuid, sequence integer, report uuid, type char(1), schemaColumn uuid, reportTypeTable uuid, summaryFunction char(1)) language sql stable as $$
-	select c.id, c.sequence, c.report, c.type, c.schemaColumn, c.reportTypeTable,
+	returns table (id uuid, sequence integer, report uuid, type char(1), schemaColumn uuid, reportTypeTable uuid, label varchar, summaryFunction char(1)) language sql stable as $$
+	select c.id, c.sequence, c.report, c.type, c.schemaColumn, c.reportTypeTable, s.label,
 		(select a.summaryFunction from vc3reporting.reportselectcolumnsummaryfunction a where a.reportSelectColumn = c.id order by a.summaryFunction limit 1)
-	from vc3reporting.reportcolumn c
+	from vc3reporting.reportcolumn c join vc3reporting.reportselectcolumn s on s.id = c.id
 	where c.report = any(ids) and c.type = 'S' order by c.report, c.sequence, c.id
 $$;
 
+-- Runs after ReportColumn_InsertRecord, with the id that made.
+create function vc3reporting.ReportSelectColumn_InsertRecord(label varchar, id uuid) returns void language plpgsql as $$
+#variable_conflict use_variable
+begin
+	insert into vc3reporting.reportselectcolumn (id, label) values (id, label);
+end $$;
+
+create function vc3reporting.ReportSelectColumn_UpdateRecord(label varchar, id uuid) returns void language plpgsql as $$
+#variable_conflict use_variable
+begin
+	update vc3reporting.reportselectcolumn t set label = label where t.id = id;
+end $$;
+
+create function vc3reporting.ReportSelectColumn_DeleteRecord(id uuid) returns void language plpgsql as $$
+#variable_conflict use_variable
+begin
+	delete from vc3reporting.reportselectcolumn t where t.id = id;
+end $$;
 
 -- ReportColumnParameterValue
 

@@ -44,6 +44,7 @@ namespace OBSAVEL.Reporting.Tests.Design
 			ReportSelectColumn total = (ReportSelectColumn)report.SelectColumns.Add("Total");
 			report.SelectColumns.Add(fixture.Type.PrimaryTable.Columns[1]);
 			total.SummaryFunction = (ReportSchemaSummaryFunction)total.Column.DataType.SummaryFunctions[0];
+			total.Label = "Order total";
 			total.ParameterValues[0].ValueExpression = "60";
 			ReportFilterColumn state = (ReportFilterColumn)report.FilterColumns[report.FilterColumns.Add(fixture.Type.PrimaryTable.Columns["State"])];
 			state.Values.Add("WA");
@@ -64,7 +65,7 @@ namespace OBSAVEL.Reporting.Tests.Design
 			Context.ResetThreadScopeContext();
 			Report loaded = Report.GetInstance(report.Id);
 			Assert.NotSame(report, loaded);
-			Assert.Equal(new[] { "Total", "Name" }, loaded.SelectColumns.Cast<ReportColumn>().Select(c => c.Name));
+			Assert.Equal(new[] { "Order total", "Name" }, loaded.SelectColumns.Cast<ReportColumn>().Select(c => c.Label));
 			Assert.Equal("60", loaded.SelectColumns[0].ParameterValues[0].ValueExpression);
 			Assert.Equal(total.SummaryFunction.Id, ((ReportSelectColumn)loaded.SelectColumns[0]).SummaryFunction.Id);
 			Assert.Equal(new[] { "WA", "OR" }.OrderBy(v => v), ((ReportFilterColumn)loaded.FilterColumns[0]).Values.Cast<ReportFilterValue>().Select(v => v.ValueExpression).OrderBy(v => v));
