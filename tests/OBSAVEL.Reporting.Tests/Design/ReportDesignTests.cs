@@ -49,9 +49,11 @@ namespace OBSAVEL.Reporting.Tests.Design
 			ReportFilterColumn state = (ReportFilterColumn)report.FilterColumns[report.FilterColumns.Add(fixture.Type.PrimaryTable.Columns["State"])];
 			state.Values.Add("WA");
 			state.Values.Add("OR");
+			state.Operator = (ReportSchemaOperator)state.Column.DataType.Operators[1];
 			ReportParameterColumn status = (ReportParameterColumn)report.ParameterColumns.Add("Status");
 			Assert.Same(status.Column.DataType.Operators[0], status.Operator);
 			report.GroupColumns.Add("State");
+			report.ColumnGroupColumns.Add("Total");
 			ReportOrderColumn byName = (ReportOrderColumn)report.OrderColumns.Add("Name");
 			byName.IsAscending = false;
 			report.OrderColumns.Add("Total");
@@ -69,8 +71,10 @@ namespace OBSAVEL.Reporting.Tests.Design
 			Assert.Equal("60", loaded.SelectColumns[0].ParameterValues[0].ValueExpression);
 			Assert.Equal(total.SummaryFunction.Id, ((ReportSelectColumn)loaded.SelectColumns[0]).SummaryFunction.Id);
 			Assert.Equal(new[] { "WA", "OR" }.OrderBy(v => v), ((ReportFilterColumn)loaded.FilterColumns[0]).Values.Cast<ReportFilterValue>().Select(v => v.ValueExpression).OrderBy(v => v));
+			Assert.Same(state.Operator, ((ReportFilterColumn)loaded.FilterColumns[0]).Operator);
 			Assert.Equal("Status", loaded.ParameterColumns[0].Name);
 			Assert.IsType<ReportGroupColumn>(loaded.GroupColumns[0]);
+			Assert.IsType<ReportColumnGroupColumn>(loaded.ColumnGroupColumns[0]);
 			Assert.False(((ReportOrderColumn)loaded.OrderColumns[0]).IsAscending);
 			Assert.Equal(new[] { "Name", "Total" }, loaded.OrderColumns.Cast<ReportColumn>().Select(c => c.Name));
 			Assert.Contains(report.Id, Report.GetReports().Cast<Report>().Select(r => r.Id));
