@@ -19,7 +19,7 @@
 <h2>Sort</h2>
 <rpt:ReportColumnEditor ID="orderColumns" runat="server"/>
 </obs:Form>
-<p><asp:Button ID="save" runat="server" Text="Save" OnClick="Save"/> <asp:Label ID="message" runat="server"/></p>
+<p><asp:Button ID="save" runat="server" Text="Save" OnClick="Save"/> <asp:Button ID="publish" runat="server" Text="Publish" OnClick="Publish"/> <asp:Label ID="message" runat="server"/></p>
 </form>
 </body>
 </html>
@@ -49,5 +49,14 @@ void Save(object sender, EventArgs e)
 	editor.UpdateSource(true);
 	report.CommitChanges();
 	message.Text = "Saved.";
+}
+
+// Publishes the design as it stands to the report server (its path is "~/" + title there), and saves it with that path.
+void Publish(object sender, EventArgs e)
+{
+	editor.UpdateSource(true);
+	report.Publish();
+	report.CommitChanges();
+	message.Text = "Published to " + Server.HtmlEncode(OBSAVEL.Reporting.SqlServerReportingServices.ReportingServiceUtil.ResolvePath(report.Path)) + " on the report server.";
 }
 </script>

@@ -331,7 +331,7 @@ namespace OBSAVEL.Reporting.Design
 
             foreach (WhereClauseTerm subTerm in terms)
             {
-                if( subTerm is WhereClauseTableFilter )
+                if( subTerm is WhereClauseTableFilter && ((WhereClauseTableFilter)subTerm).Expression != "" )
                 {
                     QueryPartition partition = partitioning.FindPartition(((WhereClauseTableFilter)subTerm).Table);
                     // Filters on tables in the from-clause partition are written inline. Filters
