@@ -19,6 +19,10 @@ Type and format <asp:DropDownList ID="newType" runat="server"/>
 <asp:Label ID="message" runat="server"/>
 </p>
 </form>
+<form action="View.aspx" method="get">
+<h2>View a report of the report server</h2>
+<p>Name <input name="report"/> <input type="submit" value="View"/></p>
+</form>
 </body>
 </html>
 <script runat="server">
@@ -40,7 +44,8 @@ void Page_Load(object sender, EventArgs e)
 string Line(Report report)
 {
 	return "<a href=\"Design.aspx?id=" + report.Id + "\">" + Server.HtmlEncode(report.Title) + "</a> ("
-		+ Server.HtmlEncode(report.Type.Name) + ", " + Server.HtmlEncode(report.Format.Name) + ")";
+		+ Server.HtmlEncode(report.Type.Name) + ", " + Server.HtmlEncode(report.Format.Name) + ")"
+		+ (report.Path == null ? "" : " <a href=\"View.aspx?report=" + Server.UrlEncode(report.Path.TrimStart('~', '/')) + "\">view</a>");
 }
 
 void Create(object sender, EventArgs e)

@@ -44,7 +44,9 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
         /// Null until Parameters is first read. contextualParameters is filled at the same time and
         /// holds values taken from the report context rather than user input.
         /// </summary>
+        [ConstClone]
         private ReportParameterList parameters;
+        [ConstClone]
         private ReportParameterList contextualParameters;
         
         /// <summary>

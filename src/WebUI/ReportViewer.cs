@@ -31,7 +31,7 @@ namespace OBSAVEL.Reporting.WebUI {
         }
 
         public ReportViewerParameterList Parameters {
-            get { return this.parameters; }
+            get { return this.parameters ?? (this.Parameters = new ReportViewerParameterList()); }
             set {
                 if (this.parameters != null) this.parameters.ControlsToSync = null;
                 if (value != null) value.ControlsToSync = this.Controls;
@@ -68,7 +68,7 @@ namespace OBSAVEL.Reporting.WebUI {
                     IReportParameter parameter;
                     foreach (string attributeKey in this.Attributes.Keys) {
                         parameter = this.report.Parameters[attributeKey];
-                        if (parameter != null) parameter.Values.Add(this.Attributes[attributeKey]);
+                        if (parameter != null) parameter.Value = new ReportParameterValue(this.Attributes[attributeKey]);
                     }
                 }
                 
@@ -125,7 +125,7 @@ namespace OBSAVEL.Reporting.WebUI {
         private static void RenderReport(HtmlTextWriter writer, IReport report, OutputFormat renderFormat, string requestId, string linkTarget) {
             if (renderFormat is IHtmlOutputFormat) {
                 IHtmlOutputFormat resourceControledFormat = (IHtmlOutputFormat)renderFormat.Clone();
-                resourceControledFormat.ResourceUrl = "?" + OBSAVEL.Web.UI.Format.QueryString("__report__={0}&__req__={1}", report.Id, requestId) + "&" + Page.Request.QueryString + "&__resource__=";
+                resourceControledFormat.ResourceUrl = "?" + OBSAVEL.Web.UI.Format.QueryString("__report__={0}&__req__={1}", report.Id, requestId) + "&" + Regex.Replace(Page.Request.QueryString.ToString(), "__(report|client|req)__=[^&]*", "") + "&__resource__=";
                 if (linkTarget != null) resourceControledFormat.LinkTarget = linkTarget;
                 renderFormat = (OutputFormat) resourceControledFormat;    
             }

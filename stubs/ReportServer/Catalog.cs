@@ -211,7 +211,7 @@ namespace ReportServer
 		}
 
 		/// <summary>The page of the session's report, and one stream id per embedded image of its RDL.</summary>
-		public static byte[] Render(string sessionId, string format, out string mimeType, out string extension, out string[] streamIds)
+		public static byte[] Render(string sessionId, string format, string deviceInfo, out string mimeType, out string extension, out string[] streamIds)
 		{
 			Session session;
 			lock (sync)
@@ -224,6 +224,7 @@ namespace ReportServer
 			XmlNamespaceManager ns;
 			XmlDocument rdl = Rdl(session.Path, out ns);
 			streamIds = rdl.SelectNodes("/r:Report/r:EmbeddedImages/r:EmbeddedImage/@Name", ns).Cast<XmlNode>().Select(n => n.Value).ToArray();
+			string streamRoot = Regex.Match(deviceInfo ?? "", @"<StreamRoot>(?:<!\[CDATA\[)?(.*?)(?:\]\]>)?</StreamRoot>").Groups[1].Value;
 			StringBuilder page = new StringBuilder("<html><body>");
 			page.Append("<h1>").Append(HttpUtility.HtmlEncode(session.Path)).Append("</h1>");
 			page.Append("<p>Format: ").Append(HttpUtility.HtmlEncode(format)).Append("</p>");
@@ -235,7 +236,7 @@ namespace ReportServer
 				page.Append("<th>").Append(HttpUtility.HtmlEncode(value.InnerText)).Append("</th>");
 			page.Append("</tr></table>");
 			foreach (string id in streamIds)
-				page.Append("<img src=\"").Append(HttpUtility.HtmlAttributeEncode(id)).Append("\"/>");
+				page.Append("<img src=\"").Append(HttpUtility.HtmlAttributeEncode(streamRoot + id)).Append("\"/>");
 			page.Append("</body></html>");
 			return Encoding.UTF8.GetBytes(page.ToString());
 		}

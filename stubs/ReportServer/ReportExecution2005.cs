@@ -40,7 +40,7 @@ namespace ReportServer
 		{
 			Encoding = "utf-8";
 			Warnings = null;
-			return Catalog.Render(ExecutionID, Format, out MimeType, out Extension, out StreamIds);
+			return Catalog.Render(ExecutionID, Format, DeviceInfo, out MimeType, out Extension, out StreamIds);
 		}
 
 		[WebMethod]

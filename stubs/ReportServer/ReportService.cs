@@ -136,7 +136,7 @@ namespace ReportServer
 			Encoding = "utf-8";
 			ParametersUsed = Parameters;
 			Warnings = null;
-			return Catalog.Render(sessionId, Format, out MimeType, out extension, out StreamIds);
+			return Catalog.Render(sessionId, Format, DeviceInfo, out MimeType, out extension, out StreamIds);
 		}
 
 		[WebMethod]

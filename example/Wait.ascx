@@ -1,0 +1,2 @@
+<%@ Control Language="C#" %>
+<p class="wait">Rendering the report&hellip;</p>
