@@ -34,12 +34,14 @@ namespace OBSAVEL.Reporting.Tests.WebUI
 			picker = site.Post(picker, null, null, "columns$" + Product, "on", "columns$" + Region, "on", picker.Input("name", "value=\"Add\""), "Add");
 			design = site.Post(design, picker.Find("__doPostBack\\('([^']*)'"), picker.Find("__doPostBack\\('[^']*', '([^']*)'"));
 
-			// A filter value (with an empty one, which is left out) and a ticked allowed value, then Save.
-			design = site.Post(design, null, null, "editor$filterColumns$ctl01$values", "Widget, ,", "editor$filterColumns$ctl02$values", "N", "save", "Save");
+			// A label, a filter value (with an empty one, which is left out) and a ticked allowed value, then Save.
+			string label = design.Find("name=\"(editor\\$selectColumns\\$ctl01\\$[^\"]*)\" width=\"300px\"");
+			design = site.Post(design, null, null, label, "Item", "editor$filterColumns$ctl01$values", "Widget, ,", "editor$filterColumns$ctl02$values", "N", "save", "Save");
 			Assert.Contains("Saved.", design.Html);
 
 			SitePage reloaded = new ExampleSite().Get(design.Address.PathAndQuery);
 			Assert.Matches("(?s)<td>Product<a>.*<td>Customer Name<a>.*<td>Customer Active</td>.*id=\"editor_filterColumns\".*<td>Product<a>.*<td>Customer Region<a>", reloaded.Html);
+			Assert.Equal("Item", reloaded.Input("value", "name=\"" + label + "\""));
 			Assert.Equal("Widget", reloaded.Input("value", "name=\"editor$filterColumns$ctl01$values\""));
 			Assert.Contains("checked", reloaded.Input("checked", "value=\"N\""));
 		}
