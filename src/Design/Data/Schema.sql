@@ -202,14 +202,16 @@ create table vc3reporting.reportcolumnparametervalue (
 	id uuid primary key default gen_random_uuid(),
 	valueExpression varchar(100),
 	reportColumn uuid not null references vc3reporting.reportcolumn on delete cascade deferrable initially deferred,
-	schemaTableParameter uuid references vc3reporting.reportschematableparameter deferrable initially deferred
+	schemaTableParameter uuid references vc3reporting.reportschematableparameter deferrable initially deferred,
+	added bigserial -- keeps the order in which the values were made
 );
 
 create table vc3reporting.reportfiltervalue (
 	id uuid primary key default gen_random_uuid(),
 	valueExpression varchar(100),
 	filterColumn uuid not null references vc3reporting.reportcolumn on delete cascade deferrable initially deferred,
-	isDynamic boolean not null default false
+	isDynamic boolean not null default false,
+	added bigserial -- keeps the order in which the values were made
 );
 
 -- ReportColumnType
@@ -953,7 +955,7 @@ create function vc3reporting.ReportColumnParameterValue_GetRecords(ids uuid[]) r
 $$;
 
 create function vc3reporting.ReportColumnParameterValue_GetRecordsByReportColumn(ids uuid[]) returns setof vc3reporting.reportcolumnparametervalue language sql stable as $$
-	select t.* from vc3reporting.reportcolumnparametervalue t where t.reportColumn = any(ids) order by t.reportColumn, t.id
+	select t.* from vc3reporting.reportcolumnparametervalue t where t.reportColumn = any(ids) order by t.reportColumn, t.added
 $$;
 
 create function vc3reporting.ReportColumnParameterValue_InsertRecord(valueExpression text, reportColumn uuid, schemaTableParameter uuid) returns uuid language plpgsql as $$
@@ -986,7 +988,7 @@ create function vc3reporting.ReportFilterValue_GetRecords(ids uuid[]) returns se
 $$;
 
 create function vc3reporting.ReportFilterValue_GetRecordsByFilterColumn(ids uuid[]) returns setof vc3reporting.reportfiltervalue language sql stable as $$
-	select t.* from vc3reporting.reportfiltervalue t where t.filterColumn = any(ids) order by t.filterColumn, t.id
+	select t.* from vc3reporting.reportfiltervalue t where t.filterColumn = any(ids) order by t.filterColumn, t.added
 $$;
 
 create function vc3reporting.ReportFilterValue_InsertRecord(valueExpression text, filterColumn uuid, isDynamic boolean) returns uuid language plpgsql as $$

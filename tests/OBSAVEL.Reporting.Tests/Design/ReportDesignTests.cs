@@ -70,7 +70,7 @@ namespace OBSAVEL.Reporting.Tests.Design
 			Assert.Equal(new[] { "Order total", "Name" }, loaded.SelectColumns.Cast<ReportColumn>().Select(c => c.Label));
 			Assert.Equal("60", loaded.SelectColumns[0].ParameterValues[0].ValueExpression);
 			Assert.Equal(total.SummaryFunction.Id, ((ReportSelectColumn)loaded.SelectColumns[0]).SummaryFunction.Id);
-			Assert.Equal(new[] { "WA", "OR" }.OrderBy(v => v), ((ReportFilterColumn)loaded.FilterColumns[0]).Values.Cast<ReportFilterValue>().Select(v => v.ValueExpression).OrderBy(v => v));
+			Assert.Equal(new[] { "WA", "OR" }, ((ReportFilterColumn)loaded.FilterColumns[0]).Values.Cast<ReportFilterValue>().Select(v => v.ValueExpression));
 			Assert.Same(state.Operator, ((ReportFilterColumn)loaded.FilterColumns[0]).Operator);
 			Assert.Equal("Status", loaded.ParameterColumns[0].Name);
 			Assert.IsType<ReportGroupColumn>(loaded.GroupColumns[0]);
