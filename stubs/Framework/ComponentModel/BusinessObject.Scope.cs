@@ -17,11 +17,25 @@ namespace OBSAVEL.ComponentModel
 		const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		[ThreadStatic]
 		static Dictionary<string, BusinessObject> threadScope;
-		static readonly Hashtable cache = Hashtable.Synchronized(new Hashtable());
+		const string CacheItem = "OBSAVEL.ComponentModel.BusinessObject.Cache";
+		[ThreadStatic]
+		static Hashtable threadCache;
 		static readonly ConcurrentDictionary<Type, Meta> metas = new ConcurrentDictionary<Type, Meta>();
 
-		/// <summary>Objects shared by the whole process, by name; a missing name gives null.</summary>
-		public static IDictionary Cache { get { return cache; } }
+		/// <summary>Objects kept for this request, or this thread outside a request, by name; a missing name gives null. ResetThreadScopeContext empties it.</summary>
+		public static IDictionary Cache
+		{
+			get
+			{
+				HttpContext http = HttpContext.Current;
+				if (http == null)
+					return threadCache ?? (threadCache = new Hashtable());
+				Hashtable cache = (Hashtable)http.Items[CacheItem];
+				if (cache == null)
+					http.Items[CacheItem] = cache = new Hashtable();
+				return cache;
+			}
+		}
 
 		/// <summary>Objects of the types marked [ReadOnlyScope], shared by the whole process until CacheManager.Clear.</summary>
 		static readonly ConcurrentDictionary<string, BusinessObject> readOnlyScope = new ConcurrentDictionary<string, BusinessObject>();
@@ -49,8 +63,12 @@ namespace OBSAVEL.ComponentModel
 		internal static void ResetScope()
 		{
 			if (HttpContext.Current != null)
+			{
 				HttpContext.Current.Items.Remove(ScopeItem);
+				HttpContext.Current.Items.Remove(CacheItem);
+			}
 			threadScope = null;
+			threadCache = null;
 		}
 
 		/// <summary>The object with the id in its text form: "guid", "c", or "guid,guid" for a two-part id.</summary>

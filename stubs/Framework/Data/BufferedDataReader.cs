@@ -74,7 +74,7 @@ namespace OBSAVEL.Data
 			return ordinal;
 		}
 
-		public object GetValue(int i) { object value = Raw(i); return value is DBNull ? null : value; }
+		public object GetValue(int i) { return Raw(i); }
 		public bool IsDBNull(int i) { return Raw(i) is DBNull; }
 		public object this[int i] { get { return GetValue(i); } }
 		public object this[string name] { get { return GetValue(GetOrdinal(name)); } }
