@@ -11,8 +11,6 @@ namespace OBSAVEL.Reporting
 	[Serializable]
 	public class ReportParameterValueList : CollectionBase
 	{
-		private bool clearing;
-
 		public event ListChangeEventHandler Changed;
 
 		public ReportParameterValue this[int index]
@@ -67,26 +65,9 @@ namespace OBSAVEL.Reporting
 			OnChanged(index, value, -1, null);
 		}
 
-		protected override void OnRemoveComplete(int index, object value)
-		{
-			OnChanged(-1, null, index, value);
-		}
-
-		protected override void OnSetComplete(int index, object oldValue, object newValue)
-		{
-			OnChanged(index, newValue, index, oldValue);
-		}
-
-		protected override void OnClear()
-		{
-			clearing = Count > 0;
-		}
-
 		protected override void OnClearComplete()
 		{
-			// Clearing an empty list changes nothing.
-			if (clearing) OnChanged(-1, null, -1, null);
-			clearing = false;
+			OnChanged(-1, null, -1, null);
 		}
 
 		private void OnChanged(int addedIndex, object addedValue, int removedIndex, object removedValue)

@@ -9,3 +9,4 @@ namespace OBSAVEL.ComponentModel.Design { static class Namespace { } }
 namespace OBSAVEL.ComponentModel.Rules { static class Namespace { } }
 namespace OBSAVEL.ComponentModel.DataPortal { static class Namespace { } }
 namespace OBSAVEL.ComponentModel.Aop { static class Namespace { } }
+namespace OBSAVEL.Util.ExportPackage { static class Namespace { } }

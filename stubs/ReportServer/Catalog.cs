@@ -24,10 +24,8 @@ namespace ReportServer
 		{
 			public string Path;
 			public ItemTypeEnum Type;
-			public DateTime CreationDate = DateTime.Now;
 			public DateTime ModifiedDate = DateTime.Now;
 			public byte[] Definition;
-			public DataSourceDefinition DataSource;
 			public Dictionary<string, string> Properties = new Dictionary<string, string>();
 		}
 
@@ -43,7 +41,7 @@ namespace ReportServer
 			{ "HTML3.2", new[] { "text/html", "htm" } }, { "HTML4.0", new[] { "text/html", "htm" } }, { "HTML5", new[] { "text/html", "htm" } },
 			{ "MHTML", new[] { "multipart/related", "mhtml" } }, { "EXCEL", new[] { "application/vnd.ms-excel", "xls" } },
 			{ "ASPPT", new[] { "application/vnd.ms-powerpoint", "ppt" } }, { "PDF", new[] { "application/pdf", "pdf" } },
-			{ "IMAGE", new[] { "image/tiff", "tif" } }, { "CSV", new[] { "text/plain", "csv" } }
+			{ "IMAGE", new[] { "image/tiff", "tif" } }
 		};
 
 		static readonly object sync = new object();
@@ -63,10 +61,10 @@ namespace ReportServer
 				Add(name, parent, ItemTypeEnum.Report, overwrite).Definition = definition;
 		}
 
-		public static void CreateDataSource(string name, string parent, bool overwrite, DataSourceDefinition definition)
+		public static void CreateDataSource(string name, string parent, bool overwrite)
 		{
 			lock (sync)
-				Add(name, parent, ItemTypeEnum.DataSource, overwrite).DataSource = definition;
+				Add(name, parent, ItemTypeEnum.DataSource, overwrite);
 		}
 
 		/// <summary>Removes the item and everything under it.</summary>
@@ -86,7 +84,7 @@ namespace ReportServer
 				return Below(Get(path, ItemTypeEnum.Folder).Path, recursive).ToArray();
 		}
 
-		/// <summary>The items under the folder, at any depth, that meet any of the conditions (all of them when there is none).</summary>
+		/// <summary>The items under the folder, at any depth, whose property equals that of any of the conditions (all of them when there is none).</summary>
 		public static CatalogItem[] FindItems(string folder, SearchCondition[] conditions)
 		{
 			lock (sync)
@@ -196,10 +194,11 @@ namespace ReportServer
 			lock (sync)
 			{
 				Session session;
-				if (sessionId != null && sessions.TryGetValue(sessionId, out session) && session.Path == Get(path, ItemTypeEnum.Report).Path)
+				string report = Get(path, ItemTypeEnum.Report).Path;
+				if (sessionId != null && sessions.TryGetValue(sessionId, out session) && session.Path == report)
 					return sessionId;
 				sessionId = Guid.NewGuid().ToString("N");
-				sessions[sessionId] = new Session { Path = Get(path, ItemTypeEnum.Report).Path, Parameters = parameters };
+				sessions[sessionId] = new Session { Path = report, Parameters = parameters };
 				return sessionId;
 			}
 		}
@@ -296,7 +295,6 @@ namespace ReportServer
 			properties["Name"] = item.Path == "/" ? "" : item.Path.Substring(item.Path.LastIndexOf('/') + 1);
 			properties["Path"] = item.Path;
 			properties["Type"] = item.Type.ToString();
-			properties["CreationDate"] = XmlConvert.ToString(item.CreationDate, XmlDateTimeSerializationMode.RoundtripKind);
 			properties["ModifiedDate"] = XmlConvert.ToString(item.ModifiedDate, XmlDateTimeSerializationMode.RoundtripKind);
 			foreach (KeyValuePair<string, string> property in item.Properties)
 				properties[property.Key] = property.Value;
@@ -306,11 +304,7 @@ namespace ReportServer
 		static bool Matches(Dictionary<string, string> properties, SearchCondition condition)
 		{
 			string value;
-			if (condition.Name == null || !properties.TryGetValue(condition.Name, out value) || value == null)
-				return false;
-			if (condition.ConditionSpecified && condition.Condition == ConditionEnum.Equals)
-				return String.Equals(value, condition.Value, StringComparison.OrdinalIgnoreCase);
-			return value.IndexOf(condition.Value ?? "", StringComparison.OrdinalIgnoreCase) >= 0;
+			return properties.TryGetValue(condition.Name, out value) && String.Equals(value, condition.Value, StringComparison.OrdinalIgnoreCase);
 		}
 
 		static XmlDocument Rdl(string path, out XmlNamespaceManager ns)

@@ -95,7 +95,7 @@ namespace ReportServer
 		[SoapHeader("ServerInfoHeaderValue", Direction = SoapHeaderDirection.Out)]
 		public void CreateDataSource(string DataSource, string Parent, bool Overwrite, DataSourceDefinition Definition, Property[] Properties)
 		{
-			Catalog.Call(BatchHeaderValue, () => Catalog.CreateDataSource(DataSource, Parent, Overwrite, Definition));
+			Catalog.Call(BatchHeaderValue, () => Catalog.CreateDataSource(DataSource, Parent, Overwrite));
 		}
 
 		[WebMethod]
@@ -131,7 +131,7 @@ namespace ReportServer
 			out string Encoding, out string MimeType, out ParameterValue[] ParametersUsed, out Warning[] Warnings, [XmlArrayItem("StreamId")] out string[] StreamIds)
 		{
 			string sessionId = Catalog.OpenSession(SessionHeaderValue == null ? null : SessionHeaderValue.SessionId, Report, Parameters);
-			SessionHeaderValue = new SessionHeader { SessionId = sessionId, IsNewExecution = SessionHeaderValue == null || SessionHeaderValue.SessionId != sessionId };
+			SessionHeaderValue = new SessionHeader { SessionId = sessionId };
 			string extension;
 			Encoding = "utf-8";
 			ParametersUsed = Parameters;

@@ -17,7 +17,6 @@ namespace ReportServer
 	public class SessionHeader : SoapHeader
 	{
 		public string SessionId;
-		public bool IsNewExecution;
 	}
 
 	public class ExecutionHeader : SoapHeader
@@ -43,12 +42,7 @@ namespace ReportServer
 
 	public class SearchCondition : Property
 	{
-		public ConditionEnum Condition;
-		[XmlIgnore]
-		public bool ConditionSpecified;
 	}
-
-	public enum ConditionEnum { Contains, Equals }
 
 	public enum BooleanOperatorEnum { And, Or }
 
@@ -61,15 +55,10 @@ namespace ReportServer
 
 	public class Warning
 	{
-		public string Code;
-		public string Message;
 	}
 
 	public class DataSourceCredentials
 	{
-		public string DataSourceName;
-		public string UserName;
-		public string Password;
 	}
 
 	public class ReportParameter
@@ -101,15 +90,7 @@ namespace ReportServer
 
 	public class DataSourceDefinition
 	{
-		public string Extension;
-		public string ConnectString;
-		public CredentialRetrievalEnum CredentialRetrieval;
-		public bool WindowsCredentials;
-		public string UserName;
-		public string Password;
 	}
-
-	public enum CredentialRetrievalEnum { Prompt, Store, Integrated, None }
 
 	public class ExecutionInfo
 	{

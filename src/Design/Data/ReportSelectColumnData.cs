@@ -95,21 +95,6 @@ namespace OBSAVEL.Reporting.Design.Data {
         }
 
         public static System.Data.IDataReader GetRecordsByReport(
-            Guid[] ids 
-        ) {
-            System.Data.IDbDataParameter[] dbParameters = new System.Data.IDbDataParameter[1];
-            dbParameters[0] = current.CreateParameter(
-                 "@ids",
-                ids
-            );
-
-            return current.ExecuteReader(
-                "VC3Reporting.ReportSelectColumn_GetRecordsByReport", 
-                dbParameters
-            );
-        }
-
-        public static System.Data.IDataReader GetRecordsByReport(
             OBSAVEL.ComponentModel.BusinessObject.IdentifierList ids 
         ) {
             System.Data.IDbDataParameter[] dbParameters = new System.Data.IDbDataParameter[1];

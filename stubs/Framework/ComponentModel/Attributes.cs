@@ -62,8 +62,7 @@ namespace OBSAVEL.ComponentModel
 	[AttributeUsage(AttributeTargets.All)]
 	public class LabelAttribute : Attribute
 	{
-		public LabelAttribute(string label) { Label = label; }
-		public string Label { get; private set; }
+		public LabelAttribute(string label) { }
 	}
 
 	[AttributeUsage(AttributeTargets.All)]
@@ -89,25 +88,20 @@ namespace OBSAVEL.ComponentModel
 	[AttributeUsage(AttributeTargets.All)]
 	public class TracePropertySetAttribute : Attribute
 	{
-		public TracePropertySetAttribute(bool trace) { Trace = trace; }
-		public bool Trace { get; private set; }
+		public TracePropertySetAttribute(bool trace) { }
 	}
 
 	[AttributeUsage(AttributeTargets.All)]
 	public class RequiredIfAttribute : Attribute
 	{
-		public RequiredIfAttribute(string property) { Property = property; }
-		public string Property { get; private set; }
+		public RequiredIfAttribute(string property) { }
 	}
 
 	/// <summary>The text format a property's value must have, or the formatter that shows it.</summary>
 	[AttributeUsage(AttributeTargets.All)]
 	public class FormatAttribute : Attribute
 	{
-		public FormatAttribute(string description, string regex) { Description = description; Regex = regex; }
-		public FormatAttribute(Formatter formatter) { Formatter = formatter; }
-		public string Description { get; private set; }
-		public string Regex { get; private set; }
-		public Formatter Formatter { get; private set; }
+		public FormatAttribute(string description, string regex) { }
+		public FormatAttribute(Formatter formatter) { }
 	}
 }

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Runtime.Serialization;
 
 namespace OBSAVEL.ComponentModel
@@ -20,7 +19,7 @@ namespace OBSAVEL.ComponentModel
 		[NonSerialized]
 		ObjectEvents events;
 		[NonSerialized]
-		List<Rule> pendingRules;
+		List<ExoRule.IRule> pendingRules;
 		[ThreadStatic]
 		static int commitDepth;
 
@@ -44,7 +43,7 @@ namespace OBSAVEL.ComponentModel
 		protected void Register()
 		{
 			isNew = false;
-			ScopeOf(GetType())[ScopeKey(GetMeta(GetType()), KeyOf(GetId()))] = this;
+			ScopeOf(GetType())[ScopeKey()] = this;
 		}
 
 		/// <summary>Runs the rules of the last property set, then loads the object if it is not loaded yet.</summary>
@@ -60,14 +59,14 @@ namespace OBSAVEL.ComponentModel
 		{
 			OnPropertyGet();
 			if (events != null)
-				value = events.RaiseBeforePropertySet(this, name, value);
+				events.RaiseBeforePropertySet(this, name, value);
 			isDirty = true;
-			foreach (Rule rule in GetMeta(GetType()).Rules)
+			foreach (ExoRule.IRule rule in GetMeta(GetType()).Rules)
 			{
-				if (rule.When == ExoRule.RuleInvocationType.OnModify && Array.IndexOf(rule.Predicates, name) >= 0)
+				if (rule.InvocationType == ExoRule.RuleInvocationType.OnModify && Array.IndexOf(rule.Predicates, name) >= 0)
 				{
 					if (pendingRules == null)
-						pendingRules = new List<Rule>();
+						pendingRules = new List<ExoRule.IRule>();
 					if (!pendingRules.Contains(rule))
 						pendingRules.Add(rule);
 				}
@@ -123,10 +122,8 @@ namespace OBSAVEL.ComponentModel
 			foreach (FieldInfo field in GetMeta(GetType()).OwnedFields)
 			{
 				BusinessObjectList list = field.GetValue(this) as BusinessObjectList;
-				if (list == null || field.IsDefined(typeof(ConstCloneAttribute), false))
-					continue;
-				CloneAttribute attribute = deep ? (CloneAttribute)Attribute.GetCustomAttribute(field, typeof(CloneAttribute)) : null;
-				field.SetValue(clone, list.CloneFor(clone, attribute));
+				if (list != null)
+					field.SetValue(clone, list.CloneFor(clone, (CloneAttribute)Attribute.GetCustomAttribute(field, typeof(CloneAttribute))));
 			}
 			for (Type type = GetType(); type != typeof(BusinessObject); type = type.BaseType)
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -144,7 +141,7 @@ namespace OBSAVEL.ComponentModel
 			{
 				if (transaction != null)
 					transaction.Begin();
-				Save(new HashSet<object>(new Identity()), false);
+				Save(new HashSet<object>(), false);
 				if (transaction != null)
 					transaction.Commit();
 			}
@@ -175,7 +172,7 @@ namespace OBSAVEL.ComponentModel
 					list.Save(this, done, true);
 				OnDelete();
 				BusinessObject registered;
-				string key = ScopeKey(GetMeta(GetType()), KeyOf(GetId()));
+				string key = ScopeKey();
 				if (ScopeOf(GetType()).TryGetValue(key, out registered) && registered == this)
 					ScopeOf(GetType()).Remove(key);
 				return;
@@ -221,17 +218,17 @@ namespace OBSAVEL.ComponentModel
 		{
 			if (pendingRules == null)
 				return;
-			List<Rule> rules = pendingRules;
+			List<ExoRule.IRule> rules = pendingRules;
 			pendingRules = null;
-			foreach (Rule rule in rules)
+			foreach (ExoRule.IRule rule in rules)
 				rule.Run(this);
 		}
 
 		void RunRules(ExoRule.RuleInvocationType when)
 		{
 			RunPendingRules();
-			foreach (Rule rule in GetMeta(GetType()).Rules)
-				if (rule.When == when)
+			foreach (ExoRule.IRule rule in GetMeta(GetType()).Rules)
+				if (rule.InvocationType == when)
 					rule.Run(this);
 		}
 
@@ -239,33 +236,6 @@ namespace OBSAVEL.ComponentModel
 		{
 			OnDeserialization();
 			SetOwners();
-		}
-
-		/// <summary>A rule that a class declares as a static ExoRule.Rule&lt;T&gt; field.</summary>
-		sealed class Rule
-		{
-			public ExoRule.RuleInvocationType When;
-			public string[] Predicates;
-			public Delegate Action;
-
-			public void Run(BusinessObject target)
-			{
-				try
-				{
-					Action.DynamicInvoke(target);
-				}
-				catch (TargetInvocationException e)
-				{
-					ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-				}
-			}
-		}
-
-		/// <summary>Compares objects by reference.</summary>
-		sealed class Identity : IEqualityComparer<object>
-		{
-			bool IEqualityComparer<object>.Equals(object x, object y) { return ReferenceEquals(x, y); }
-			int IEqualityComparer<object>.GetHashCode(object o) { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(o); }
 		}
 
 		#region ICustomTypeDescriptor

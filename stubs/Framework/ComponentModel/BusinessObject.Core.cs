@@ -39,20 +39,14 @@ namespace OBSAVEL.ComponentModel
 		}
 
 		/// <summary>The events of one object.</summary>
-		[Serializable]
 		public class ObjectEvents
 		{
-			[field: NonSerialized]
 			public event PropertySetEventHandler BeforePropertySet;
 
-			/// <summary>Lets the handlers see and change the value that is about to be stored.</summary>
-			internal object RaiseBeforePropertySet(object sender, string name, object value)
+			internal void RaiseBeforePropertySet(object sender, string name, object value)
 			{
-				if (BeforePropertySet == null)
-					return value;
-				PropertySetEventArgs e = new PropertySetEventArgs(TypeDescriptor.GetProperties(sender.GetType())[name], value);
-				BeforePropertySet(sender, e);
-				return e.Value;
+				if (BeforePropertySet != null)
+					BeforePropertySet(sender, new PropertySetEventArgs(TypeDescriptor.GetProperties(sender.GetType())[name], value));
 			}
 		}
 	}

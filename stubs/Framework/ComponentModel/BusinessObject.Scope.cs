@@ -93,7 +93,7 @@ namespace OBSAVEL.ComponentModel
 					return null;
 			}
 			BusinessObject instance;
-			if (ScopeOf(type).TryGetValue(ScopeKey(meta, KeyOf(key)), out instance))
+			if (ScopeOf(type).TryGetValue(ScopeKey(meta, key), out instance))
 				return instance;
 			if (!meta.Eager)
 				return Create(type, key);
@@ -115,11 +115,9 @@ namespace OBSAVEL.ComponentModel
 		internal static BusinessObject FromRow(Type type, IDataRecord row)
 		{
 			Meta meta = GetMeta(type);
-			object[] key = new object[meta.KeyTypes.Length];
-			for (int i = 0; i < key.Length; i++)
-				key[i] = ToKey(row.GetValue(Ordinal(row, meta.KeyColumns[i])), meta.KeyTypes[i]);
+			object[] key = RowKey(meta, row);
 			BusinessObject instance;
-			if (!ScopeOf(type).TryGetValue(ScopeKey(meta, KeyOf(key)), out instance))
+			if (!ScopeOf(type).TryGetValue(ScopeKey(meta, key), out instance))
 				return Init(Create(Subclass(type, row), key), row);
 			if (instance.isNew || instance.isInitialized)
 				return instance;
@@ -169,10 +167,7 @@ namespace OBSAVEL.ComponentModel
 				{
 					while (data != null && data.Read())
 					{
-						object[] key = new object[meta.KeyTypes.Length];
-						for (int i = 0; i < key.Length; i++)
-							key[i] = ToKey(data.GetValue(Ordinal(data, meta.KeyColumns[i])), meta.KeyTypes[i]);
-						foreach (BusinessObject instance in byKey[KeyOf(key)])
+						foreach (BusinessObject instance in byKey[KeyOf(RowKey(meta, data))])
 							if (batch.Remove(instance))
 								Init(instance, data);
 					}
@@ -261,6 +256,15 @@ namespace OBSAVEL.ComponentModel
 			return value;
 		}
 
+		/// <summary>The id in a row: the values of the key columns as their key types.</summary>
+		static object[] RowKey(Meta meta, IDataRecord row)
+		{
+			object[] key = new object[meta.KeyTypes.Length];
+			for (int i = 0; i < key.Length; i++)
+				key[i] = ToKey(row.GetValue(Ordinal(row, meta.KeyColumns[i])), meta.KeyTypes[i]);
+			return key;
+		}
+
 		/// <summary>The text form of an id: its parts joined with ",".</summary>
 		static string KeyOf(object id)
 		{
@@ -268,9 +272,15 @@ namespace OBSAVEL.ComponentModel
 			return String.Join(",", values.Select(v => Convert.ToString(v)));
 		}
 
-		static string ScopeKey(Meta meta, string key)
+		static string ScopeKey(Meta meta, object id)
 		{
-			return meta.Root.FullName + ":" + key;
+			return meta.Root.FullName + ":" + KeyOf(id);
+		}
+
+		/// <summary>This object's key in its scope.</summary>
+		string ScopeKey()
+		{
+			return ScopeKey(GetMeta(GetType()), GetId());
 		}
 
 		static int Ordinal(IDataRecord row, string name)
@@ -303,7 +313,7 @@ namespace OBSAVEL.ComponentModel
 			public readonly bool ReadOnly;
 			/// <summary>Instance fields holding lists or references that the object owns.</summary>
 			public readonly FieldInfo[] OwnedFields;
-			public readonly Rule[] Rules;
+			public readonly ExoRule.IRule[] Rules;
 			readonly Lazy<Dictionary<string, Type>> subclasses;
 			public BusinessObject Prototype;
 
@@ -323,23 +333,12 @@ namespace OBSAVEL.ComponentModel
 				Eager = TypeIdProperty != null && Attribute.IsDefined(type, typeof(InheritanceSchemeAttribute), true);
 				ReadOnly = Attribute.IsDefined(Root, typeof(ReadOnlyScopeAttribute), true);
 				List<FieldInfo> fields = new List<FieldInfo>();
-				List<Rule> rules = new List<Rule>();
+				List<ExoRule.IRule> rules = new List<ExoRule.IRule>();
 				for (Type t = type; t != typeof(BusinessObject); t = t.BaseType)
 				{
 					fields.AddRange(t.GetFields(Members | BindingFlags.DeclaredOnly).Where(f => typeof(IOwned).IsAssignableFrom(f.FieldType)));
-					foreach (FieldInfo field in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					{
-						if (!field.FieldType.IsGenericType || field.FieldType.GetGenericTypeDefinition() != typeof(ExoRule.Rule<>))
-							continue;
-						object rule = field.GetValue(null);
-						Type ruleType = rule.GetType();
-						rules.Add(new Rule
-						{
-							When = (ExoRule.RuleInvocationType)ruleType.GetProperty("InvocationType").GetValue(rule, null),
-							Predicates = (string[])ruleType.GetProperty("Predicates").GetValue(rule, null) ?? new string[0],
-							Action = (Delegate)ruleType.GetProperty("Action").GetValue(rule, null)
-						});
-					}
+					rules.AddRange(t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.Where(f => typeof(ExoRule.IRule).IsAssignableFrom(f.FieldType)).Select(f => (ExoRule.IRule)f.GetValue(null)));
 				}
 				OwnedFields = fields.ToArray();
 				Rules = rules.ToArray();
@@ -353,19 +352,11 @@ namespace OBSAVEL.ComponentModel
 			static Dictionary<string, Type> FindSubclasses(Type root)
 			{
 				Dictionary<string, Type> found = new Dictionary<string, Type>();
-				foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+				foreach (Type type in root.Assembly.GetTypes())
 				{
-					if (assembly != root.Assembly && !assembly.GetReferencedAssemblies().Any(a => a.Name == root.Assembly.GetName().Name))
-						continue;
-					Type[] types;
-					try { types = assembly.GetTypes(); }
-					catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-					foreach (Type type in types)
-					{
-						TypeIdAttribute typeId = (TypeIdAttribute)Attribute.GetCustomAttribute(type, typeof(TypeIdAttribute), false);
-						if (typeId != null && typeId.Id != null && root.IsAssignableFrom(type) && !type.IsAbstract)
-							found[Convert.ToString(typeId.Id)] = type;
-					}
+					TypeIdAttribute typeId = (TypeIdAttribute)Attribute.GetCustomAttribute(type, typeof(TypeIdAttribute), false);
+					if (typeId != null && typeId.Id != null && root.IsAssignableFrom(type) && !type.IsAbstract)
+						found[Convert.ToString(typeId.Id)] = type;
 				}
 				return found;
 			}

@@ -19,7 +19,6 @@ namespace OBSAVEL.ComponentModel
 			public IdentifierList(IEnumerable ids) { foreach (object id in ids) Add(id); }
 			public void Add(object id) { items.Add(id is Identifier ? id : new Identifier(id)); }
 			public int Count { get { return items.Count; } }
-			public Identifier this[int index] { get { return (Identifier)items[index]; } }
 			public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
 		}
 
@@ -49,8 +48,7 @@ namespace OBSAVEL.ComponentModel
 	[Serializable]
 	public class LoadingHint
 	{
-		public LoadingHint(Type[] items) { Items = items; }
-		public Type[] Items { get; private set; }
+		public LoadingHint(Type[] items) { }
 	}
 
 	public enum SerializationOptimizations { None, Optimization, NoDefaultConstructors }

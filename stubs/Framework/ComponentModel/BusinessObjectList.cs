@@ -123,8 +123,7 @@ namespace OBSAVEL.ComponentModel
 		public void Sort(params IComparer[] comparers)
 		{
 			EnsureLoaded();
-			List<object> sorted = items.Cast<object>().ToList();
-			items = new ArrayList(sorted.OrderBy(item => item, Comparer<object>.Create(delegate (object x, object y)
+			items = new ArrayList(items.Cast<object>().OrderBy(item => item, Comparer<object>.Create(delegate (object x, object y)
 			{
 				foreach (IComparer comparer in comparers)
 				{
@@ -172,9 +171,9 @@ namespace OBSAVEL.ComponentModel
 				loaded = false;
 				throw;
 			}
-			if (items.Count > 0 && SequenceProperty((BusinessObject)items[0]) != null)
+			PropertyInfo sequence = items.Count > 0 ? SequenceProperty((BusinessObject)items[0]) : null;
+			if (sequence != null)
 			{
-				PropertyInfo sequence = SequenceProperty((BusinessObject)items[0]);
 				items = new ArrayList(items.Cast<object>().OrderBy(item => sequence.GetValue(item, null)).ToList());
 				committed = new ArrayList(items);
 			}
@@ -283,7 +282,6 @@ namespace OBSAVEL.ComponentModel
 			copy.updater = updater;
 			copy.adder = adder;
 			copy.remover = remover;
-			copy.LoadingHint = LoadingHint;
 			copy.Owner = owner;
 			copy.loaded = clone != null;
 			if (clone != null)

@@ -52,16 +52,6 @@ namespace OBSAVEL.ComponentModel
 				this.formatter = formatter;
 			}
 
-			public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
-			{
-				return sourceType == typeof(string) || inner.CanConvertFrom(context, sourceType);
-			}
-
-			public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
-			{
-				return destinationType == typeof(string) || inner.CanConvertTo(context, destinationType);
-			}
-
 			public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
 			{
 				if (value == null)

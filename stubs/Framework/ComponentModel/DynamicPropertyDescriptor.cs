@@ -48,16 +48,6 @@ namespace OBSAVEL.ComponentModel
 				this.info = info;
 			}
 
-			public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
-			{
-				return sourceType == typeof(string);
-			}
-
-			public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
-			{
-				return destinationType == typeof(string);
-			}
-
 			public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
 			{
 				return info.ConvertFromString((string)value);

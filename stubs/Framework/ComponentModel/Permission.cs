@@ -3,7 +3,7 @@ using System;
 
 namespace OBSAVEL.ComponentModel
 {
-	/// <summary>Grant or Deny. a &amp; b grants only when both grant; converts to bool, so "x.CanView == true" works.</summary>
+	/// <summary>Whether something is granted: a &amp; b grants only when both grant; converts to bool, so "x.CanView == true" works.</summary>
 	[Serializable]
 	public struct Permission
 	{
@@ -15,7 +15,6 @@ namespace OBSAVEL.ComponentModel
 		}
 
 		public static readonly Permission Grant = new Permission(true);
-		public static readonly Permission Deny = new Permission(false);
 
 		public static Permission operator &(Permission a, Permission b)
 		{
@@ -25,11 +24,6 @@ namespace OBSAVEL.ComponentModel
 		public static implicit operator bool(Permission permission)
 		{
 			return permission.granted;
-		}
-
-		public override string ToString()
-		{
-			return granted ? "Grant" : "Deny";
 		}
 	}
 }

@@ -38,7 +38,7 @@ namespace OBSAVEL.ComponentModel
 			Type type = source.GetType();
 			for (int i = 0; i < names.Length; i++)
 			{
-				PropertyDescriptor step = current != null ? TypeDescriptor.GetProperties(current).Find(names[i].Trim(), true) : Find(type, names[i].Trim());
+				PropertyDescriptor step = (current != null ? TypeDescriptor.GetProperties(current) : TypeDescriptor.GetProperties(type)).Find(names[i].Trim(), true);
 				if (step == null)
 					return null;
 				steps.Add(step);
@@ -66,22 +66,6 @@ namespace OBSAVEL.ComponentModel
 				current = step.GetValue(current);
 			}
 			return current;
-		}
-
-		/// <summary>Finds a property on a type, including the interfaces an interface extends.</summary>
-		static PropertyDescriptor Find(Type type, string name)
-		{
-			PropertyDescriptor property = TypeDescriptor.GetProperties(type).Find(name, true);
-			if (property == null && type.IsInterface)
-			{
-				foreach (Type baseInterface in type.GetInterfaces())
-				{
-					property = TypeDescriptor.GetProperties(baseInterface).Find(name, true);
-					if (property != null)
-						break;
-				}
-			}
-			return property;
 		}
 
 		static object TryGetValue(PropertyDescriptor property, object component)

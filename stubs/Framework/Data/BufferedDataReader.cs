@@ -8,39 +8,26 @@ namespace OBSAVEL.Data
 {
 	/// <summary>
 	/// The first result of a reader, read to the end when made, so it holds no connection. NULL reads as DataConverter's null values:
-	/// GetString gives StringNull, GetGuid GuidNull, GetChar '\0', GetInt32 Int32.MinValue, GetValue null; GetChar of a text gives its first char.
+	/// GetString gives StringNull, GetGuid GuidNull, GetChar '\0', GetInt32 Int32.MinValue, GetValue DBNull; GetChar of a text gives its first char.
 	/// </summary>
 	sealed class BufferedDataReader : IDataReader
 	{
 		readonly string[] names;
-		readonly Type[] types;
-		readonly string[] typeNames;
 		readonly List<object[]> rows = new List<object[]>();
-		readonly int recordsAffected;
 		int position = -1;
 		bool closed;
 
 		public BufferedDataReader(IDataReader reader)
 		{
-			int count = reader.FieldCount;
-			names = new string[count];
-			types = new Type[count];
-			typeNames = new string[count];
-			for (int i = 0; i < count; i++)
-			{
+			names = new string[reader.FieldCount];
+			for (int i = 0; i < names.Length; i++)
 				names[i] = reader.GetName(i);
-				types[i] = reader.GetFieldType(i);
-				typeNames[i] = reader.GetDataTypeName(i);
-			}
 			while (reader.Read())
 			{
-				object[] row = new object[count];
+				object[] row = new object[names.Length];
 				reader.GetValues(row);
 				rows.Add(row);
 			}
-			while (reader.NextResult())
-				while (reader.Read()) { }
-			recordsAffected = reader.RecordsAffected;
 		}
 
 		object Raw(int i)
@@ -56,12 +43,12 @@ namespace OBSAVEL.Data
 		public void Dispose() { Close(); }
 		public bool IsClosed { get { return closed; } }
 		public int Depth { get { return 0; } }
-		public int RecordsAffected { get { return recordsAffected; } }
+		public int RecordsAffected { get { throw new NotSupportedException(); } }
 		public int FieldCount { get { return names.Length; } }
 
 		public string GetName(int i) { return names[i]; }
-		public Type GetFieldType(int i) { return types[i]; }
-		public string GetDataTypeName(int i) { return typeNames[i]; }
+		public Type GetFieldType(int i) { throw new NotSupportedException(); }
+		public string GetDataTypeName(int i) { throw new NotSupportedException(); }
 
 		/// <summary>The column's ordinal: the exact name first, else one that differs only in case (unquoted names come back in lower case).</summary>
 		public int GetOrdinal(string name)
@@ -87,70 +74,28 @@ namespace OBSAVEL.Data
 			return count;
 		}
 
-		public string GetString(int i) { object value = Raw(i); return value is DBNull ? DataConverter.StringNull : Convert.ToString(value); }
-
-		public Guid GetGuid(int i)
+		/// <summary>The value converted, or nullValue for NULL.</summary>
+		T Get<T>(int i, T nullValue, Func<object, T> convert)
 		{
 			object value = Raw(i);
-			if (value is DBNull)
-				return DataConverter.GuidNull;
-			return value is Guid ? (Guid)value : new Guid(Convert.ToString(value));
+			return value is DBNull ? nullValue : convert(value);
 		}
 
-		public char GetChar(int i)
-		{
-			object value = Raw(i);
-			if (value is DBNull)
-				return '\0';
-			string text = value as string;
-			if (text != null)
-				return text.Length == 0 ? '\0' : text[0];
-			return Convert.ToChar(value);
-		}
-
-		public int GetInt32(int i) { object value = Raw(i); return value is DBNull ? Int32.MinValue : Convert.ToInt32(value); }
-		public bool GetBoolean(int i) { object value = Raw(i); return !(value is DBNull) && Convert.ToBoolean(value); }
-		public decimal GetDecimal(int i) { object value = Raw(i); return value is DBNull ? 0m : Convert.ToDecimal(value); }
-		public double GetDouble(int i) { object value = Raw(i); return value is DBNull ? 0d : Convert.ToDouble(value); }
-		public float GetFloat(int i) { object value = Raw(i); return value is DBNull ? 0f : Convert.ToSingle(value); }
-		public short GetInt16(int i) { object value = Raw(i); return value is DBNull ? (short)0 : Convert.ToInt16(value); }
-		public long GetInt64(int i) { object value = Raw(i); return value is DBNull ? 0L : Convert.ToInt64(value); }
-		public byte GetByte(int i) { object value = Raw(i); return value is DBNull ? (byte)0 : Convert.ToByte(value); }
-		public DateTime GetDateTime(int i) { object value = Raw(i); return value is DBNull ? DateTime.MinValue : Convert.ToDateTime(value); }
-
-		public long GetBytes(int i, long fieldOffset, byte[] buffer, int bufferoffset, int length)
-		{
-			byte[] bytes = Raw(i) as byte[] ?? new byte[0];
-			if (buffer == null)
-				return bytes.Length;
-			int count = (int)Math.Max(0, Math.Min(length, bytes.Length - fieldOffset));
-			Array.Copy(bytes, fieldOffset, buffer, bufferoffset, count);
-			return count;
-		}
-
-		public long GetChars(int i, long fieldoffset, char[] buffer, int bufferoffset, int length)
-		{
-			string text = GetString(i) ?? "";
-			if (buffer == null)
-				return text.Length;
-			int count = (int)Math.Max(0, Math.Min(length, text.Length - fieldoffset));
-			text.CopyTo((int)fieldoffset, buffer, bufferoffset, count);
-			return count;
-		}
-
+		public string GetString(int i) { return Get(i, DataConverter.StringNull, Convert.ToString); }
+		public Guid GetGuid(int i) { return Get(i, DataConverter.GuidNull, value => value is Guid ? (Guid)value : new Guid(Convert.ToString(value))); }
+		public char GetChar(int i) { return Get(i, '\0', value => value is string ? ((string)value + "\0")[0] : Convert.ToChar(value)); }
+		public int GetInt32(int i) { return Get(i, Int32.MinValue, Convert.ToInt32); }
+		public bool GetBoolean(int i) { return Get(i, false, Convert.ToBoolean); }
+		public decimal GetDecimal(int i) { return Get(i, 0m, Convert.ToDecimal); }
+		public double GetDouble(int i) { throw new NotSupportedException(); }
+		public float GetFloat(int i) { throw new NotSupportedException(); }
+		public short GetInt16(int i) { throw new NotSupportedException(); }
+		public long GetInt64(int i) { throw new NotSupportedException(); }
+		public byte GetByte(int i) { throw new NotSupportedException(); }
+		public DateTime GetDateTime(int i) { throw new NotSupportedException(); }
+		public long GetBytes(int i, long fieldOffset, byte[] buffer, int bufferoffset, int length) { throw new NotSupportedException(); }
+		public long GetChars(int i, long fieldoffset, char[] buffer, int bufferoffset, int length) { throw new NotSupportedException(); }
 		public IDataReader GetData(int i) { throw new NotSupportedException(); }
-
-		/// <summary>The columns' names, ordinals and types, as DataTable.Load reads them.</summary>
-		public DataTable GetSchemaTable()
-		{
-			DataTable schema = new DataTable("SchemaTable");
-			schema.Columns.Add("ColumnName", typeof(string));
-			schema.Columns.Add("ColumnOrdinal", typeof(int));
-			schema.Columns.Add("DataType", typeof(Type));
-			schema.Columns.Add("AllowDBNull", typeof(bool));
-			for (int i = 0; i < names.Length; i++)
-				schema.Rows.Add(names[i], i, types[i], true);
-			return schema;
-		}
+		public DataTable GetSchemaTable() { throw new NotSupportedException(); }
 	}
 }

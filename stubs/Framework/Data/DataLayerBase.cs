@@ -36,39 +36,19 @@ namespace OBSAVEL.Data
 		/// <summary>A scalar parameter; DataConverter's null values (GuidNull, StringNull, '\0', Int32.MinValue) go in as NULL, a char as text.</summary>
 		protected IDbDataParameter CreateParameter(string name, DbType type, int size, object value)
 		{
-			NpgsqlParameter parameter = new NpgsqlParameter(ParameterName(name), ToDbValue(type, value));
-			switch (type)
-			{
-				case DbType.Guid: parameter.NpgsqlDbType = NpgsqlDbType.Uuid; break;
-				case DbType.AnsiString: case DbType.AnsiStringFixedLength: case DbType.String: case DbType.StringFixedLength:
-					parameter.NpgsqlDbType = NpgsqlDbType.Text; break;
-				case DbType.Boolean: parameter.NpgsqlDbType = NpgsqlDbType.Boolean; break;
-				case DbType.Int32: parameter.NpgsqlDbType = NpgsqlDbType.Integer; break;
-				case DbType.Decimal: parameter.NpgsqlDbType = NpgsqlDbType.Numeric; break;
-				default: parameter.DbType = type; break;
-			}
-			return parameter;
+			return new NpgsqlParameter(ParameterName(name), ToDbValue(type, value)) { DbType = type };
 		}
 
-		/// <summary>An id list: Guid ids as uuid[], char and string ids as text[], composite ids (object[] items) as text[] of their values joined by ','.</summary>
+		/// <summary>An id list: Guid ids as uuid[], string ids as text[], composite ids (object[] items) as text[] of their values joined by ','.</summary>
 		protected IDbDataParameter CreateParameter(string name, Array values)
 		{
-			List<object[]> ids = new List<object[]>();
-			if (values != null)
-				foreach (object id in values)
-					ids.Add(id as object[] ?? new object[] { id });
-			Type element = values == null ? null : values.GetType().GetElementType();
-			return CreateListParameter(name, ids, element == typeof(Guid) ? typeof(Guid) : element == typeof(string) || element == typeof(char) || element == typeof(object[]) ? typeof(string) : null);
+			return CreateListParameter(name, values == null ? null : new BusinessObject.IdentifierList(values), values is Guid[] ? typeof(Guid) : values is string[] || values is object[][] ? typeof(string) : null);
 		}
 
 		/// <summary>An id list, as for an array.</summary>
 		protected IDbDataParameter CreateParameter(string name, BusinessObject.IdentifierList ids)
 		{
-			List<object[]> list = new List<object[]>();
-			if (ids != null)
-				foreach (BusinessObject.Identifier id in ids)
-					list.Add(id.Values);
-			return CreateListParameter(name, list, null);
+			return CreateListParameter(name, ids, null);
 		}
 
 		/// <summary>Runs the command and gives its rows, read into memory.</summary>
@@ -170,8 +150,9 @@ namespace OBSAVEL.Data
 		}
 
 		/// <summary>Guid ids as uuid[]; other single ids and composite ids as text[]; an empty list of unknown type as an untyped '{}' that takes the function's type.</summary>
-		static IDbDataParameter CreateListParameter(string name, List<object[]> ids, Type element)
+		static IDbDataParameter CreateListParameter(string name, BusinessObject.IdentifierList list, Type element)
 		{
+			List<object[]> ids = list == null ? new List<object[]>() : list.Cast<BusinessObject.Identifier>().Select(id => id.Values).ToList();
 			if (element == null && ids.Count > 0)
 				element = ids.All(id => id.Length == 1 && id[0] is Guid) ? typeof(Guid) : typeof(string);
 			NpgsqlParameter parameter = new NpgsqlParameter { ParameterName = ParameterName(name) };

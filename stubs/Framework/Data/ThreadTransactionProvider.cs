@@ -6,8 +6,8 @@ using OBSAVEL.ComponentModel;
 namespace OBSAVEL.Data
 {
 	/// <summary>
-	/// Begin opens a connection and a transaction for this thread, or, when one is open, goes a level deeper; Commit and Rollback close a level.
-	/// The outermost Commit commits, unless a Rollback came first: then it rolls back and throws.
+	/// Begin opens a connection and a transaction for this thread; Commit commits it and Rollback rolls it back. BusinessObject.CommitChanges
+	/// calls them at the outermost level only.
 	/// </summary>
 	sealed class ThreadTransactionProvider : ITransactionProvider
 	{
@@ -16,8 +16,6 @@ namespace OBSAVEL.Data
 		{
 			public NpgsqlConnection Connection;
 			public NpgsqlTransaction Transaction;
-			public int Depth;
-			public bool RollbackOnly;
 		}
 
 		[ThreadStatic]
@@ -27,43 +25,25 @@ namespace OBSAVEL.Data
 
 		public void Begin()
 		{
-			if (current == null)
+			NpgsqlConnection connection = DataLayerBase.Open();
+			try
 			{
-				NpgsqlConnection connection = DataLayerBase.Open();
-				try
-				{
-					current = new Scope { Connection = connection, Transaction = connection.BeginTransaction() };
-				}
-				catch
-				{
-					connection.Dispose();
-					throw;
-				}
+				current = new Scope { Connection = connection, Transaction = connection.BeginTransaction() };
 			}
-			current.Depth++;
+			catch
+			{
+				connection.Dispose();
+				throw;
+			}
 		}
 
-		public void Commit()
-		{
-			if (current == null)
-				throw new InvalidOperationException("Commit without Begin.");
-			if (--current.Depth > 0)
-				return;
-			bool rolledBack = current.RollbackOnly;
-			End(!rolledBack);
-			if (rolledBack)
-				throw new InvalidOperationException("The transaction was rolled back: an inner level called Rollback.");
-		}
+		public void Commit() { End(true); }
 
-		/// <summary>Rolls the whole transaction back when the outermost level ends; without an open transaction it does nothing.</summary>
+		/// <summary>Without an open transaction (Begin or Commit failed) it does nothing.</summary>
 		public void Rollback()
 		{
-			if (current == null)
-				return;
-			current.RollbackOnly = true;
-			if (--current.Depth > 0)
-				return;
-			End(false);
+			if (current != null)
+				End(false);
 		}
 
 		static void End(bool commit)

@@ -8,8 +8,6 @@ namespace ExoGraph
 	[Serializable]
 	public class GraphInstance
 	{
-		public GraphInstance(object instance) { Instance = instance; }
-		public object Instance { get; private set; }
 	}
 }
 
@@ -28,7 +26,7 @@ namespace ExoGraph.Injection
 			[Serializable]
 			public class InstanceAspect : ICompositionAspect
 			{
-				public object CreateImplementationObject(InstanceBoundLaosEventArgs eventArgs) { return new Implementation(new GraphInstance(eventArgs.Instance)); }
+				public object CreateImplementationObject(InstanceBoundLaosEventArgs eventArgs) { return new Implementation(new GraphInstance()); }
 
 				[Serializable]
 				class Implementation : IGraphInstance

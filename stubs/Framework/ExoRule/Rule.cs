@@ -5,25 +5,34 @@ namespace ExoRule
 {
 	public enum RuleInvocationType { OnModify, BeforeBusinessOperation }
 
-	/// <summary>Runs an action on an object when one of the predicate properties changes, or before the object is committed.</summary>
-	public class Rule<T>
+	/// <summary>What business objects run of a rule, whatever its type.</summary>
+	internal interface IRule
 	{
+		RuleInvocationType InvocationType { get; }
+		string[] Predicates { get; }
+		void Run(object target);
+	}
+
+	/// <summary>Runs an action on an object when one of the predicate properties changes, or before the object is committed.</summary>
+	public class Rule<T> : IRule
+	{
+		readonly Action<T> action;
+
 		public Rule(RuleInvocationType invocationType, string[] predicates, Action<T> action)
 		{
 			InvocationType = invocationType;
-			Predicates = predicates;
-			Action = action;
+			Predicates = predicates ?? new string[0];
+			this.action = action;
 		}
 
 		public RuleInvocationType InvocationType { get; private set; }
 		public string[] Predicates { get; private set; }
-		public Action<T> Action { get; private set; }
+		void IRule.Run(object target) { action((T)target); }
 	}
 
 	/// <summary>An event raised on a root object, answered by <see cref="OnInvoke"/>.</summary>
 	public abstract class Event<TEvent, TRoot> where TEvent : Event<TEvent, TRoot>
 	{
-		public void Invoke(TRoot root) { OnInvoke(root); }
 		protected abstract void OnInvoke(TRoot root);
 	}
 }

@@ -5,5 +5,3 @@ namespace OBSAVEL.Security.Authentication
 {
 	public interface IUser : IPrincipal { }
 }
-
-namespace OBSAVEL.Security { static class Namespace { } }

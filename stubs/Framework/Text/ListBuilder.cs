@@ -8,13 +8,12 @@ using System.Text.RegularExpressions;
 namespace OBSAVEL.Text
 {
 	/// <summary>
-	/// Writes prefix + items joined by the separator + suffix. An empty list writes nothing unless
-	/// built with writeWhenEmpty. Items are added whole (AppendItem) or in pieces (Append, closed by NewItem).
+	/// Writes prefix + items joined by the separator + suffix. An empty list writes nothing (callers
+	/// pass writeWhenEmpty false). Items are added whole (AppendItem) or in pieces (Append, closed by NewItem).
 	/// </summary>
 	public class ListBuilder
 	{
 		readonly string prefix, separator, suffix;
-		readonly bool writeWhenEmpty;
 		readonly List<StringBuilder> items = new List<StringBuilder>();
 		bool itemOpen;
 
@@ -38,7 +37,6 @@ namespace OBSAVEL.Text
 			this.prefix = prefix ?? "";
 			this.separator = separator ?? "";
 			this.suffix = suffix ?? "";
-			this.writeWhenEmpty = writeWhenEmpty;
 			if (items != null)
 				AppendItems(items);
 		}
@@ -87,7 +85,7 @@ namespace OBSAVEL.Text
 
 		public override string ToString()
 		{
-			if (items.Count == 0 && !writeWhenEmpty)
+			if (items.Count == 0)
 				return "";
 			StringBuilder text = new StringBuilder(prefix);
 			for (int i = 0; i < items.Count; i++)

@@ -9,11 +9,6 @@ namespace OBSAVEL.Util
 	{
 		const BindingFlags ConstructorFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.CreateInstance;
 
-		public static object CreateObject(Type type)
-		{
-			return CreateObject(type, new object[0]);
-		}
-
 		public static object CreateObject(Type type, params object[] args)
 		{
 			if (type == null)

@@ -26,20 +26,20 @@ namespace OBSAVEL.Reporting.Tests.Design
 			table.Name = "Pick";
 			table.TableExpression = "test.pick";
 			table.IdentityExpression = "id";
-			ReportSchemaColumn fruit = AddColumn(table, "Fruit", "select id, name from test.pick order by id");
+			ReportSchemaColumn fruit = ReportTypeFixture.AddColumn(table, "Fruit", 'N', "id", "select id, name from test.pick order by id");
 			ReportSchemaColumnAllowedValue none = new ReportSchemaColumnAllowedValue();
 			none.Value = "0";
 			none.Name = "None";
 			fruit.NonQueriedAllowedValues.Add(none);
-			ReportSchemaColumn fixedOnly = AddColumn(table, "Fixed", null);
+			ReportSchemaColumn fixedOnly = ReportTypeFixture.AddColumn(table, "Fixed", 'N', "id");
 			ReportSchemaColumnAllowedValue all = new ReportSchemaColumnAllowedValue();
 			all.Value = "-1";
 			all.Name = "All";
 			fixedOnly.NonQueriedAllowedValues.Add(all);
-			AddColumn(table, "Grouped", "select id, name, region from test.pick order by region, id");
-			AddColumn(table, "Mine West", "select id, name from test.pick where owner = <%= UserName %> and region = 'West' order by id");
-			AddColumn(table, "Mine East", "select id, name from test.pick where owner = <%= UserName %> and region = 'East' order by id");
-			AddColumn(table, "By Title", "select id, name from test.pick where region = <%= Report.Title %> order by id");
+			ReportTypeFixture.AddColumn(table, "Grouped", 'N', "id", "select id, name, region from test.pick order by region, id");
+			ReportTypeFixture.AddColumn(table, "Mine West", 'N', "id", "select id, name from test.pick where owner = <%= UserName %> and region = 'West' order by id");
+			ReportTypeFixture.AddColumn(table, "Mine East", 'N', "id", "select id, name from test.pick where owner = <%= UserName %> and region = 'East' order by id");
+			ReportTypeFixture.AddColumn(table, "By Title", 'N', "id", "select id, name from test.pick where region = <%= Report.Title %> order by id");
 			table.CommitChanges();
 			FruitId = fruit.Id;
 			FixedId = fixedOnly.Id;
@@ -48,20 +48,6 @@ namespace OBSAVEL.Reporting.Tests.Design
 			MineEastId = table.Columns[4].Id;
 			ByTitleId = table.Columns[5].Id;
 			Context.ResetThreadScopeContext();
-		}
-
-		static ReportSchemaColumn AddColumn(ReportSchemaTable table, string name, string allowedValues)
-		{
-			ReportSchemaColumn column = new ReportSchemaColumn();
-			column.Name = name;
-			column.DataType = ReportSchemaDataType.GetInstance('N');
-			column.ValueExpression = "id";
-			column.AllowedValuesExpression = allowedValues;
-			column.Sequence = table.Columns.Count;
-			column.Width = 1.5m;
-			column.IsFilterColumn = true;
-			table.Columns.Add(column);
-			return column;
 		}
 	}
 
@@ -116,17 +102,10 @@ namespace OBSAVEL.Reporting.Tests.Design
 			Assert.Equal("3=Plum 4=Kiwi", Names(byTitle.GetAllowedValues(types.NewReport("West")).Values));
 			Assert.Equal("1=Apple 2=Pear", Names(byTitle.GetAllowedValues(types.NewReport("East")).Values));
 
-			Assert.Equal("3=Plum 4=Kiwi", Names(ReportSchemaColumn.GetInstance(pick.MineWestId).AllowedValues));
-			Assert.Equal("1=Apple", Names(ReportSchemaColumn.GetInstance(pick.MineEastId).AllowedValues));
-		}
-
-		[Fact]
-		public void ContextTypeNamedInTheConfigIsTheOneThatTheBlocksRead()
-		{
 			// UserName ("tester") is a property of the type that App.config names, TestReportContext;
 			// a plain ReportContext has none and would leave the block in the SQL.
-			ReportSchemaColumn mine = ReportSchemaColumn.GetInstance(pick.MineWestId);
-			Assert.Equal("3=Plum 4=Kiwi", Names(mine.GetAllowedValues(types.NewReport("Mine " + Guid.NewGuid())).Values));
+			Assert.Equal("3=Plum 4=Kiwi", Names(ReportSchemaColumn.GetInstance(pick.MineWestId).AllowedValues));
+			Assert.Equal("1=Apple", Names(ReportSchemaColumn.GetInstance(pick.MineEastId).AllowedValues));
 		}
 	}
 }

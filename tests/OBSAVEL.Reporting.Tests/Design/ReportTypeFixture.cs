@@ -98,12 +98,14 @@ namespace OBSAVEL.Reporting.Tests.Design
 			return report;
 		}
 
-		static ReportSchemaColumn AddColumn(ReportSchemaTable table, string name, char dataType, string expression)
+		/// <summary>A column of the table, of every use, whose allowed values (when given) come from the query.</summary>
+		public static ReportSchemaColumn AddColumn(ReportSchemaTable table, string name, char dataType, string expression, string allowedValues = null)
 		{
 			ReportSchemaColumn column = new ReportSchemaColumn();
 			column.Name = name;
 			column.DataType = ReportSchemaDataType.GetInstance(dataType);
 			column.ValueExpression = expression;
+			column.AllowedValuesExpression = allowedValues;
 			column.Sequence = table.Columns.Count;
 			column.Width = 1.5m;
 			column.IsSelectColumn = column.IsFilterColumn = column.IsParameterColumn = column.IsGroupColumn = column.IsOrderColumn = true;

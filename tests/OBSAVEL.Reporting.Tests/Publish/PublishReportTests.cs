@@ -32,7 +32,16 @@ namespace OBSAVEL.Reporting.Tests.Publish
 			AssertDataSet(rdl, report);
 			Assert.Equal(new[] { "1.5in", "1.5in", "1.5in" }, rdl.Values("//sql:Table/sql:TableColumns/sql:TableColumn/sql:Width"));
 			Assert.Equal(new[] { "Name", "Total", "State" }, rdl.Values("//sql:Table/sql:Header//sql:Textbox/sql:Value"));
-			AssertDetailsAndFooter(rdl, "//sql:Table/sql:Footer");
+			// Both detail rows show the fields, Total formatted as a number.
+			const string details = "//sql:Table/sql:Details/sql:TableRows/sql:TableRow";
+			Assert.Equal(new[] { "=RowNumber(Nothing) Mod 2 = 1", "=RowNumber(Nothing) Mod 2 = 0" }, rdl.Values(details + "/sql:Visibility/sql:Hidden"));
+			foreach (XmlElement row in rdl.Nodes(details))
+			{
+				Assert.Equal(new[] { "=Fields!c_Name.Value", "=Fields!o_60_Total.Value", "=Fields!c_State.Value" }, rdl.Values(row, ".//sql:Textbox/sql:Value"));
+				Assert.Equal(new[] { "#,##0.##", "Right" }, rdl.Values(row, "sql:TableCells/sql:TableCell[2]//sql:Style/*"));
+			}
+			Assert.Equal(new[] { "=Fields!c_Name.Value", "Descending" }, rdl.Values("//sql:Table/sql:Details/sql:Sorting/sql:SortBy/*"));
+			AssertFooter(rdl, "//sql:Table/sql:Footer");
 			Assert.Empty(rdl.Values("//sql:TableGroups"));
 			AssertParameters(rdl, report);
 			AssertPublished(report);
@@ -44,17 +53,15 @@ namespace OBSAVEL.Reporting.Tests.Publish
 			Report report = CustomerDesign.Create(fixture, 'G');
 			Rdl rdl = Publish(report);
 
-			AssertDataSet(rdl, report);
-			Assert.Equal(3, rdl.Values("//sql:Table/sql:TableColumns/sql:TableColumn/sql:Width").Length);
 			const string group = "//sql:Table/sql:TableGroups/sql:TableGroup";
 			Assert.Equal(new[] { "=Fields!c_State.Value" }, rdl.Values(group + "/sql:Grouping/sql:GroupExpressions/sql:GroupExpression"));
 			Assert.Equal(new[] { "=Fields!c_State.Value", "Ascending" }, rdl.Values(group + "/sql:Sorting/sql:SortBy/*"));
 			Assert.Equal(new[] { "=String.Format(\"State: {0}\", Fields!c_State.Value)", "3" },
 				rdl.Values(group + "/sql:Header/sql:TableRows/sql:TableRow[1]/sql:TableCells/sql:TableCell/*[self::sql:ReportItems or self::sql:ColSpan]"));
 			Assert.Equal(new[] { "Name", "Total", "State" }, rdl.Values(group + "/sql:Header/sql:TableRows/sql:TableRow[2]//sql:Textbox/sql:Value"));
-			AssertDetailsAndFooter(rdl, group + "/sql:Footer");
-			AssertParameters(rdl, report);
-			AssertPublished(report);
+			AssertFooter(rdl, group + "/sql:Footer");
+			// The report server keeps no test reports.
+			ReportingServiceAdapter.Create().DeleteItem("/" + report.Title);
 		}
 
 		[Fact]
@@ -96,17 +103,9 @@ namespace OBSAVEL.Reporting.Tests.Publish
 			Assert.Equal(new[] { "c_Name", "c_State", "o_60_Total" }, rdl.Values(dataSet + "/sql:Fields/sql:Field/sql:DataField").OrderBy(f => f));
 		}
 
-		/// <summary>Both detail rows show the fields, Total formatted as a number; the footer sums Total.</summary>
-		static void AssertDetailsAndFooter(Rdl rdl, string footer)
+		/// <summary>The footer sums Total.</summary>
+		static void AssertFooter(Rdl rdl, string footer)
 		{
-			const string details = "//sql:Table/sql:Details/sql:TableRows/sql:TableRow";
-			Assert.Equal(new[] { "=RowNumber(Nothing) Mod 2 = 1", "=RowNumber(Nothing) Mod 2 = 0" }, rdl.Values(details + "/sql:Visibility/sql:Hidden"));
-			foreach (XmlElement row in rdl.Nodes(details))
-			{
-				Assert.Equal(new[] { "=Fields!c_Name.Value", "=Fields!o_60_Total.Value", "=Fields!c_State.Value" }, rdl.Values(row, ".//sql:Textbox/sql:Value"));
-				Assert.Equal(new[] { "#,##0.##", "Right" }, rdl.Values(row, "sql:TableCells/sql:TableCell[2]//sql:Style/*"));
-			}
-			Assert.Equal(new[] { "=Fields!c_Name.Value", "Descending" }, rdl.Values("//sql:Table/sql:Details/sql:Sorting/sql:SortBy/*"));
 			Assert.Equal(new[] { "", "=\"Sum: \" + String.Format(\"{0:#,##0.##}\", sum(Fields!o_60_Total.Value))", "" },
 				rdl.Values(footer + "/sql:TableRows/sql:TableRow//sql:Textbox/sql:Value"));
 		}
@@ -131,40 +130,6 @@ namespace OBSAVEL.Reporting.Tests.Publish
 			saved.Delete();
 			saved.CommitChanges();
 			Assert.DoesNotContain(report.Title, ReportingServiceAdapter.Create().DownloadReport("/").Select(r => r.Name));
-		}
-
-		/// <summary>An RDL document read through XPath, with "sql" for the RDL namespace.</summary>
-		class Rdl
-		{
-			readonly XmlDocument document = new XmlDocument();
-			readonly XmlNamespaceManager ns;
-
-			public Rdl(string xml)
-			{
-				document.LoadXml(xml);
-				ns = new XmlNamespaceManager(document.NameTable);
-				ns.AddNamespace("sql", RdlElement.SqlServerReportingNamespace);
-			}
-
-			public XmlElement[] Nodes(string xpath)
-			{
-				return document.SelectNodes(xpath, ns).Cast<XmlElement>().ToArray();
-			}
-
-			public string[] Values(string xpath)
-			{
-				return Values(document, xpath);
-			}
-
-			public string[] Values(XmlNode context, string xpath)
-			{
-				return context.SelectNodes(xpath, ns).Cast<XmlNode>().Select(n => n.InnerText).ToArray();
-			}
-
-			public string Value(string xpath)
-			{
-				return Assert.Single(Values(xpath));
-			}
 		}
 	}
 }

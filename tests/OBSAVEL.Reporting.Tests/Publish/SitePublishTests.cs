@@ -11,19 +11,12 @@ namespace OBSAVEL.Reporting.Tests.Publish
 	/// <summary>The Publish button of the example site's designer (scripts/start.sh, run by scripts/test.sh, starts the site).</summary>
 	public class SitePublishTests
 	{
-		// The example report type's Product column (example/ExampleData.sql): schema column, report type table.
-		const string Product = "e0000000-0000-0000-0001-000000000002,e0000000-0000-0000-0003-000000000001";
-
 		[Fact]
 		public void DesignerPublishesTheReportAndShowsWhereItWent()
 		{
 			ExampleSite site = new ExampleSite();
 			string title = "Published " + Guid.NewGuid().ToString("N");
-			SitePage design = site.Post(site.Get("Default.aspx"), null, null, "newTitle", title, "newType", "E:T", "create", "Create");
-			string add = design.Find("name=\"(editor\\$selectColumns\\$[^\"]*availableColumns)\"");
-			design = site.Post(design, add, null, add, Product);
-
-			design = site.Post(design, null, null, "publish", "Publish");
+			SitePage design = site.Post(site.NewReport(title), null, null, "publish", "Publish");
 			Assert.Contains("Published to /" + title + " on the report server.", design.Html);
 
 			StandInReportServer.Use("2000");

@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using OBSAVEL.Reporting.SqlServerReportingServices;
@@ -19,14 +17,14 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 	public class ProxyTests
 	{
 		static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OBSAVEL.Reporting.Proxy.exe");
-		const string Root = "http://127.0.0.1:8081/ReportServer/";
 
 		[Theory]
 		[InlineData("2000")]
 		[InlineData("2008")]
 		public void RendersInASeparateProcessAsThroughTheWebService(string version)
 		{
-			UseProxy(version);
+			StandInReportServer.Use(version);
+			StandInReportServer.Set("proxyExe", Exe);
 			foreach (string region in new[] { "West", "East" })
 			{
 				string path = StandInReportServer.Publish(version, "Proxy" + region);
@@ -34,9 +32,10 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 				report.Parameters["Region"].Value = new ReportParameterValue(region);
 				OutputFormat format = report.SupportedFormats["HtmlFragment"];
 
-				string soapType, proxyType;
-				string soap = Render(report, Renderer.Soap, format, out soapType);
-				string proxy = Render(report, Renderer.Proxy, format, out proxyType);
+				report.RenderMethod = Renderer.Soap;
+				string soap = StandInReportServer.Render(report, format, out string soapType);
+				report.RenderMethod = Renderer.Proxy;
+				string proxy = StandInReportServer.Render(report, format, out string proxyType);
 				Assert.Contains("<h1>" + path + "</h1>", proxy);
 				Assert.Contains("<li>Region=" + region + "</li>", proxy);
 				Assert.Equal("text/html", proxyType);
@@ -67,7 +66,7 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 			string format = SerializationUtil.SerializeBase64(SqlReport.GetInstance(path).SupportedFormats["HtmlFragment"]);
 			// -t and -U as SqlReport writes them: without them the child would read settings from a configuration it has not.
 			string[] lines = Run("-v " + version, "-t 30000", "-u " + path, "-f " + format, "-U ",
-				"-x " + Root + (version == "2008" ? "ReportService2005.asmx" : "ReportService.asmx"), "-l " + Root + "ReportExecution2005.asmx",
+				"-x " + StandInReportServer.ServiceUrl(version), "-l " + StandInReportServer.ExecutionUrl,
 				"-p Region=West", "-p Year=2021").Split(new[] { Environment.NewLine }, StringSplitOptions.None);
 
 			Assert.Equal(6, lines.Length);
@@ -84,30 +83,6 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 			string[] wrong = Run("-u " + path, "-v " + version).Split(new[] { Environment.NewLine }, StringSplitOptions.None);
 			Assert.Equal("-1", wrong[0]);
 			Assert.Contains("Invalid arguments: -v must be first argument", wrong[1]);
-		}
-
-		/// <summary>Points the settings at the version's endpoints and the proxyExe setting at the program.</summary>
-		static void UseProxy(string version)
-		{
-			StandInReportServer.Use(version);
-			typeof(Settings).GetField("proxyExe", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Settings.Current, Exe);
-		}
-
-		/// <summary>The page, after which the report's one resource, the logo, is fetched through the rendered report's adapter.</summary>
-		static string Render(SqlReport report, Renderer method, OutputFormat format, out string mimeType)
-		{
-			report.RenderMethod = method;
-			using (RenderedReport rendered = report.Render(format))
-			{
-				StringWriter page = new StringWriter();
-				rendered.Write(page);
-				mimeType = rendered.MimeType;
-				ReportResource logo = Assert.Single(rendered.Resources.Cast<ReportResource>());
-				Assert.Equal("logo", logo.Id);
-				Assert.Equal("image/png", logo.MimeType);
-				Assert.Equal(StandInReportServer.Logo, logo.Contents);
-				return page.ToString();
-			}
 		}
 
 		static string WithoutSession(string page)

@@ -38,23 +38,12 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 				dataSet.AddField(column[0]);
 			}
 
-			XmlDocument result = new XmlDocument();
-			result.LoadXml(rdl.ToRdl());
-			XmlNamespaceManager ns = new XmlNamespaceManager(result.NameTable);
-			ns.AddNamespace("r", "http://schemas.microsoft.com/sqlserver/reporting/2003/10/reportdefinition");
-			XmlNode tableEl = result.SelectSingleNode("//r:Table", ns);
-			Assert.Equal(new[] { "Customer", "Amount" }, Texts(tableEl.SelectNodes("r:Header//r:Textbox/r:Value", ns)));
-			Assert.Equal(new[] { "=Fields!Customer.Value", "=Fields!Amount.Value" }, Texts(tableEl.SelectNodes("r:Details//r:Textbox/r:Value", ns)));
-			Assert.Equal(new[] { "Right", "Right" }, Texts(tableEl.SelectNodes("r:Details//r:Textbox/r:Style/r:TextAlign", ns)));
-			Assert.Equal(new[] { "2in", "1.5in" }, Texts(tableEl.SelectNodes("r:TableColumns/r:TableColumn/r:Width", ns)));
-			Assert.Equal(new[] { "Customer", "Amount" }, Texts(result.SelectNodes("//r:DataSet/r:Fields/r:Field/r:DataField", ns)));
-		}
-
-		static string[] Texts(XmlNodeList nodes)
-		{
-			string[] texts = new string[nodes.Count];
-			for (int i = 0; i < nodes.Count; i++) texts[i] = nodes[i].InnerText;
-			return texts;
+			Rdl result = new Rdl(rdl.ToRdl());
+			Assert.Equal(new[] { "Customer", "Amount" }, result.Values("//sql:Table/sql:Header//sql:Textbox/sql:Value"));
+			Assert.Equal(new[] { "=Fields!Customer.Value", "=Fields!Amount.Value" }, result.Values("//sql:Table/sql:Details//sql:Textbox/sql:Value"));
+			Assert.Equal(new[] { "Right", "Right" }, result.Values("//sql:Table/sql:Details//sql:Textbox/sql:Style/sql:TextAlign"));
+			Assert.Equal(new[] { "2in", "1.5in" }, result.Values("//sql:Table/sql:TableColumns/sql:TableColumn/sql:Width"));
+			Assert.Equal(new[] { "Customer", "Amount" }, result.Values("//sql:DataSet/sql:Fields/sql:Field/sql:DataField"));
 		}
 	}
 }

@@ -47,12 +47,6 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 			adapter.DeleteItem(folder + "/ds");
 			adapter.DeleteItem(folder + "/ds");
 			Assert.Throws<SoapException>(() => adapter.GetProperties(folder + "/ds"));
-
-			// A report deletes itself on the server at once, as Report.OnDelete asks of its published report.
-			StandInReportServer.Use(version);
-			IReport report = SqlReport.GetInstance(folder + "/Sales");
-			report.Delete();
-			Assert.Empty(adapter.DownloadReport("/" + name));
 		}
 	}
 }

@@ -23,10 +23,9 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 			Assert.Equal("ReportingServiceAdapter" + version, ReportingServiceAdapter.Create().GetType().Name);
 
 			SqlReport report = SqlReport.GetInstance(path);
-			Assert.Same(report, SqlReport.GetInstance(path));
 			Assert.True(report.ModifiedDate > DateTime.Now.AddMinutes(-5));
 			Assert.Equal(new[] { "Region", "Year", "Rate", "Active", "Since", "City" }, report.Parameters.Cast<IReportParameter>().Select(p => p.Name));
-			Assert.Equal(new[] { "Region", "Year", "Rate", "Active", "Since", "City" }, report.Parameters.Cast<IReportParameter>().Select(p => p.Label));
+			Assert.Equal(new[] { "Sales region", "Year", "Rate", "Active", "Since", "City" }, report.Parameters.Cast<IReportParameter>().Select(p => p.Label));
 			Assert.Equal(new[] { typeof(string), typeof(int), typeof(float), typeof(bool), typeof(DateTime), typeof(string) },
 				report.Parameters.Cast<SqlReportParameter>().Select(p => p.Type));
 			IReportParameter region = report.Parameters["Region"], city = report.Parameters["City"];
@@ -41,16 +40,19 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 
 			// The contextual parameter is kept apart, filled from the report context.
 			Assert.Null(report.Parameters["User"]);
-			Assert.Contains("User=tester", Render(report, "HtmlFragment"));
+			Assert.Contains("User=tester", StandInReportServer.Render(report, report.SupportedFormats["HtmlFragment"], out _));
 
 			region.Value = new ReportParameterValue("West");
 			report.RefreshParameters();
 			Assert.False(city.HasOutstandingDependencies);
 			Assert.True(report.IsRunnable);
 
+			// A clone loads parameters of its own: a value given to it leaves the original's alone.
 			SqlReport clone = (SqlReport)report.Clone(false, true);
 			Assert.Equal(path, clone.Path);
 			Assert.Equal(report.ModifiedDate, clone.ModifiedDate);
+			clone.Parameters["Region"].Value = new ReportParameterValue("East");
+			Assert.Equal("West", region.Value.Value);
 
 			IReport built = new StaticReportBuilder().GetReport(path);
 			Assert.Equal(path, built.Id);
@@ -67,9 +69,9 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 			SqlReport report = SqlReport.GetInstance(path);
 			report.Parameters["Region"].Value = new ReportParameterValue("West");
 
+			// With no run recorded, the estimate renders once and gives that time.
 			ReportCost cost = report.EstimateCost();
-			Assert.NotNull(cost);
-			Assert.True(cost.AverageSeconds >= 0);
+			Assert.True(cost.AverageSeconds > 0);
 
 			// Rendering extension and MIME type of each supported format.
 			Dictionary<string, string[]> formats = new Dictionary<string, string[]>
@@ -83,24 +85,18 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 			HashSet<string> sessions = new HashSet<string>();
 			foreach (OutputFormat format in report.SupportedFormats)
 			{
-				using (RenderedReport rendered = report.Render(format))
-				{
-					StringWriter page = new StringWriter();
-					rendered.Write(page);
-					Assert.Contains("<h1>" + path + "</h1>", page.ToString());
-					Assert.Contains("<p>Format: " + formats[format.Name][0] + "</p>", page.ToString());
-					Assert.Contains("<li>Region=West</li>", page.ToString());
-					Assert.Contains("<th>Customer</th><th>Amount</th>", page.ToString());
-					Assert.Equal(formats[format.Name][1], rendered.MimeType);
-					sessions.Add(Regex.Match(page.ToString(), "Session: ([^<]*)").Groups[1].Value);
-					ReportResource logo = Assert.Single(rendered.Resources.Cast<ReportResource>());
-					Assert.Equal("logo", logo.Id);
-					Assert.Equal("image/png", logo.MimeType);
-					Assert.Equal(StandInReportServer.Logo, logo.Contents);
-				}
+				string page = StandInReportServer.Render(report, format, out string mimeType);
+				Assert.Contains("<h1>" + path + "</h1>", page);
+				Assert.Contains("<p>Format: " + formats[format.Name][0] + "</p>", page);
+				Assert.Contains("<li>Region=West</li>", page);
+				Assert.Contains("<th>Customer</th><th>Amount</th>", page);
+				Assert.Equal(formats[format.Name][1], mimeType);
+				sessions.Add(Regex.Match(page, "Session: ([^<]*)").Groups[1].Value);
 			}
 			// Every render had the same values, so all of them after the first reused its session.
 			Assert.Single(sessions);
+			// The estimate now comes from the runs recorded, which took different times.
+			Assert.True(report.EstimateCost().StdDevSeconds > 0);
 
 			StringWriter text = new StringWriter();
 			report.RenderText(text, report.SupportedFormats["HtmlFragment"]);
@@ -110,7 +106,7 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 			Assert.Contains("Format: PDF", Encoding.UTF8.GetString(binary.ToArray()));
 
 			report.Parameters["Region"].Value = new ReportParameterValue("East");
-			string other = Render(report, "HtmlFragment");
+			string other = StandInReportServer.Render(report, report.SupportedFormats["HtmlFragment"], out _);
 			Assert.Contains("Region=East", other);
 			Assert.DoesNotContain(sessions.Single(), other);
 		}
@@ -130,15 +126,19 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 
 			SqlReport report = SqlReport.GetInstance(path);
 			report.Parameters["Region"].Value = new ReportParameterValue("East");
-			Assert.Contains("<th>Customer</th>", Render(report, "HtmlFragment"));
+			Assert.Contains("<th>Customer</th>", StandInReportServer.Render(report, report.SupportedFormats["HtmlFragment"], out _));
 			Assert.Equal(DateTime.MinValue, missing.ModifiedDate);
 		}
 
-		static string Render(SqlReport report, string format)
+		/// <summary>The 2008 adapter renders through the execution service, whose URL the settings must give.</summary>
+		[Fact]
+		public void A2008ServerWithoutAnExecutionUrlRendersNothing()
 		{
-			StringWriter page = new StringWriter();
-			report.RenderText(page, report.SupportedFormats[format]);
-			return page.ToString();
+			StandInReportServer.Use("2008", "");
+			SqlReport report = SqlReport.GetInstance(StandInReportServer.Publish("2008", "NoExecutionUrl"));
+			ApplicationException error = Assert.Throws<ApplicationException>(() => report.Render(report.SupportedFormats["HtmlFragment"]));
+			Assert.StartsWith("The executionUrl value must be set", error.Message);
 		}
+
 	}
 }

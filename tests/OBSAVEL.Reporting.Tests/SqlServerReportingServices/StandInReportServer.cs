@@ -2,6 +2,8 @@ using System;
 using System.Collections.Concurrent;
 using System.Configuration;
 using System.Configuration.Internal;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -10,6 +12,7 @@ using System.Web;
 using OBSAVEL.ComponentModel;
 using ReportContext = OBSAVEL.Reporting.Design.ReportContext;
 using OBSAVEL.Reporting.SqlServerReportingServices;
+using Xunit;
 
 // The tests share global state: the reportService settings switched between versions, and the configuration
 // system that StandInReportServer puts in place (a test reading configuration meanwhile would read none).
@@ -24,11 +27,12 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 	static class StandInReportServer
 	{
 		public const string Collection = "stand-in report server";
-		const string Root = "http://127.0.0.1:8081/ReportServer/";
+		public const string Root = "http://127.0.0.1:8081/ReportServer/";
+		public const string ExecutionUrl = Root + "ReportExecution2005.asmx";
 
 		/// <summary>
-		/// A report with parameters of every type (Region with valid values, City depending on it, User filled
-		/// from the report context), a table with two header texts and one embedded image.
+		/// A report with parameters of every type (Region with valid values and a prompt of its own, City depending
+		/// on it, User filled from the report context), a table with two header texts and one embedded image.
 		/// </summary>
 		public const string Rdl =
 			"<Report xmlns='http://schemas.microsoft.com/sqlserver/reporting/2003/10/reportdefinition'>" +
@@ -36,7 +40,7 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 			"<DataSets><DataSet Name='cities'><Query><DataSourceName>ds</DataSourceName><CommandText>select city from cities where region = @region</CommandText>" +
 			"<QueryParameters><QueryParameter Name='@region'><Value>=Parameters!Region.Value</Value></QueryParameter></QueryParameters></Query></DataSet></DataSets>" +
 			"<ReportParameters>" +
-			"<ReportParameter Name='Region'><DataType>String</DataType><Prompt>Region</Prompt><ValidValues><ParameterValues>" +
+			"<ReportParameter Name='Region'><DataType>String</DataType><Prompt>Sales region</Prompt><ValidValues><ParameterValues>" +
 			"<ParameterValue><Value>East</Value><Label>East side</Label></ParameterValue><ParameterValue><Value>West</Value><Label>West side</Label></ParameterValue>" +
 			"</ParameterValues></ValidValues></ReportParameter>" +
 			"<ReportParameter Name='Year'><DataType>Integer</DataType><Prompt>Year</Prompt><DefaultValue><Values><Value>2020</Value></Values></DefaultValue></ReportParameter>" +
@@ -75,31 +79,53 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 		/// <summary>An adapter of the version whose settings are given here, not read from the configuration.</summary>
 		public static ReportingServiceAdapter Adapter(string version, bool transacted = false)
 		{
-			return ReportingServiceAdapter.Create(version, new NetworkCredential(), ServiceUrl(version), Root + "ReportExecution2005.asmx", 30000, transacted);
+			return ReportingServiceAdapter.Create(version, new NetworkCredential(), ServiceUrl(version), ExecutionUrl, 30000, transacted);
 		}
 
 		/// <summary>
-		/// Points the configured reportService settings, which SqlReport reads, at the endpoints of the version (the
-		/// settings have no setters), and starts a new scope of business objects.
+		/// Points the configured reportService settings, which SqlReport reads, at the endpoints of the version,
+		/// and starts a new scope of business objects.
 		/// </summary>
-		public static void Use(string version)
+		public static void Use(string version, string executionUrl = ExecutionUrl)
 		{
-			Settings settings = Settings.Current;
-			typeof(Settings).GetField("version", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, version);
-			typeof(Settings).GetField("url", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, ServiceUrl(version));
+			Set("version", version);
+			Set("url", ServiceUrl(version));
+			Set("executionUrl", executionUrl);
 			Context.ResetThreadScopeContext();
 		}
 
-		/// <summary>Publishes the report as /Tests{version}/{name} and returns its path.</summary>
-		public static string Publish(string version, string name)
+		/// <summary>Sets a field of the configured reportService settings, which have no setters.</summary>
+		public static void Set(string field, string value)
+		{
+			typeof(Settings).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Settings.Current, value);
+		}
+
+		/// <summary>Publishes the report (the sample unless another RDL is given) as /Tests{version}/{name} and returns its path.</summary>
+		public static string Publish(string version, string name, string rdl = Rdl)
 		{
 			ReportingServiceAdapter adapter = Adapter(version);
 			adapter.EnsureFolder("/Tests" + version);
-			adapter.CreateReport(name, "/Tests" + version, true, Encoding.UTF8.GetBytes(Rdl));
+			adapter.CreateReport(name, "/Tests" + version, true, Encoding.UTF8.GetBytes(rdl));
 			return "/Tests" + version + "/" + name;
 		}
 
-		static string ServiceUrl(string version)
+		/// <summary>Renders the report and returns the page, after fetching the sample's one resource, the logo.</summary>
+		public static string Render(SqlReport report, OutputFormat format, out string mimeType)
+		{
+			using (RenderedReport rendered = report.Render(format))
+			{
+				StringWriter page = new StringWriter();
+				rendered.Write(page);
+				mimeType = rendered.MimeType;
+				ReportResource logo = Assert.Single(rendered.Resources.Cast<ReportResource>());
+				Assert.Equal("logo", logo.Id);
+				Assert.Equal("image/png", logo.MimeType);
+				Assert.Equal(Logo, logo.Contents);
+				return page.ToString();
+			}
+		}
+
+		public static string ServiceUrl(string version)
 		{
 			return Root + (version == "2008" ? "ReportService2005.asmx" : "ReportService.asmx");
 		}

@@ -10,7 +10,6 @@ namespace OBSAVEL.Reporting.Tests.WebUI
 	public class DesignerTests
 	{
 		// Columns of the example's report type (example/ExampleData.sql): schema column, report type table.
-		const string Product = "e0000000-0000-0000-0001-000000000002,e0000000-0000-0000-0003-000000000001";
 		const string Region = "e0000000-0000-0000-0001-000000000012,e0000000-0000-0000-0003-000000000002";
 		const string CustomerTable = "table: e0000000-0000-0000-0003-000000000002";
 
@@ -18,20 +17,13 @@ namespace OBSAVEL.Reporting.Tests.WebUI
 		public void DesignsAReportAndKeepsIt()
 		{
 			ExampleSite site = new ExampleSite();
-			SitePage start = site.Get("Default.aspx");
-			string title = "Designed " + Guid.NewGuid().ToString("N");
-			SitePage design = site.Post(start, null, null, "newTitle", title, "newType", "E:T", "create", "Create");
-			Assert.Contains("Design.aspx?id=", design.Address.ToString());
-
 			// A column and a whole table from the drop-down of the select grid.
-			string add = design.Find("name=\"(editor\\$selectColumns\\$[^\"]*availableColumns)\"");
-			design = site.Post(design, add, null, add, Product);
-			add = design.Find("name=\"(editor\\$selectColumns\\$[^\"]*availableColumns)\"");
-			design = site.Post(design, add, null, add, CustomerTable);
+			SitePage design = site.AddColumn(site.NewReport("Designed " + Guid.NewGuid().ToString("N")), CustomerTable);
+			Assert.Contains("Design.aspx?id=", design.Address.ToString());
 
 			// Two filters through the picker dialog: its Add has the designer post back with the ticked ids.
 			SitePage picker = site.Get(design.Find("window.open\\(&#39;([^&]*)&#39;"));
-			picker = site.Post(picker, null, null, "columns$" + Product, "on", "columns$" + Region, "on", picker.Input("name", "value=\"Add\""), "Add");
+			picker = site.Post(picker, null, null, "columns$" + ExampleSite.Product, "on", "columns$" + Region, "on", picker.Input("name", "value=\"Add\""), "Add");
 			design = site.Post(design, picker.Find("__doPostBack\\('([^']*)'"), picker.Find("__doPostBack\\('[^']*', '([^']*)'"));
 
 			// A label, a filter value (with an empty one, which is left out) and a ticked allowed value, then Save.

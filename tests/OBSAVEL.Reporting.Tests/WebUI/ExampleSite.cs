@@ -37,6 +37,8 @@ namespace OBSAVEL.Reporting.Tests.WebUI
 	public class ExampleSite : WebClient
 	{
 		public static readonly Uri Root = new Uri("http://127.0.0.1:8080/");
+		/// <summary>The example report type's Product column (example/ExampleData.sql): schema column, report type table.</summary>
+		public const string Product = "e0000000-0000-0000-0001-000000000002,e0000000-0000-0000-0003-000000000001";
 		readonly CookieContainer cookies = new CookieContainer();
 		Uri responseUri;
 
@@ -45,6 +47,20 @@ namespace OBSAVEL.Reporting.Tests.WebUI
 			Uri address = new Uri(Root, path);
 			string html = DownloadString(address);
 			return new SitePage { Html = html, Address = responseUri ?? address };
+		}
+
+		/// <summary>Creates a report of the example type in the designer and adds the Product column to it.</summary>
+		public SitePage NewReport(string title)
+		{
+			SitePage design = Post(Get("Default.aspx"), null, null, "newTitle", title, "newType", "E:T", "create", "Create");
+			return AddColumn(design, Product);
+		}
+
+		/// <summary>Adds the column (or a whole table) from the drop-down of the designer's select grid.</summary>
+		public SitePage AddColumn(SitePage design, string column)
+		{
+			string add = design.Find("name=\"(editor\\$selectColumns\\$[^\"]*availableColumns)\"");
+			return Post(design, add, null, add, column);
 		}
 
 		/// <summary>

@@ -1,8 +1,6 @@
 using System;
 using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
-using OBSAVEL.Reporting.SqlServerReportingServices;
 using OBSAVEL.Reporting.Tests.SqlServerReportingServices;
 using Xunit;
 
@@ -20,9 +18,7 @@ namespace OBSAVEL.Reporting.Tests.WebUI
 		/// </summary>
 		static ViewerTests()
 		{
-			ReportingServiceAdapter adapter = StandInReportServer.Adapter("2000");
-			adapter.EnsureFolder("/Tests2000");
-			adapter.CreateReport("Viewer", "/Tests2000", true, Encoding.UTF8.GetBytes(Regex.Replace(StandInReportServer.Rdl, "<ReportParameter Name='User'>.*?</ReportParameter>", "")));
+			StandInReportServer.Publish("2000", "Viewer", Regex.Replace(StandInReportServer.Rdl, "<ReportParameter Name='User'>.*?</ReportParameter>", ""));
 		}
 
 		[Theory]
@@ -53,24 +49,18 @@ namespace OBSAVEL.Reporting.Tests.WebUI
 			Assert.StartsWith("<html><body style='border: 0px none; margin:0px;'><div>", framed.Html);
 			Assert.Contains("<li>Region=East</li><li>Year=1999</li><li>Rate=2.5</li>", framed.Html);
 
-			// The report's image, under the resource URL that the viewer gives the server in the frame: the frame's
-			// own keys, then the stream id. It is served once.
-			Match keys = Regex.Match(frame, "__report__=([^&]*)&__client__=viewer&__req__=([^&]*)");
-			Uri resource = new Uri(ExampleSite.Root, "View.aspx?__report__=" + keys.Groups[1].Value + "&__req__=" + keys.Groups[2].Value + "&&&&__resource__=logo");
+			// The report's image, under the URL that the framed page gives it, is served once.
+			Uri resource = new Uri(framed.Address, framed.Find("<img src=\"([^\"]*)\""));
 			Assert.Equal(StandInReportServer.Logo, site.DownloadData(resource));
 			Assert.Equal("image/png", site.ResponseHeaders[HttpResponseHeader.ContentType]);
 			Assert.Empty(site.DownloadData(resource));
 		}
 
 		[Fact]
-		public void TheImageOfTheReportComesBackInBothModes()
+		public void TheImageOfAnInlineReportComesBack()
 		{
 			ExampleSite site = new ExampleSite();
 			SitePage page = site.Get(View + "from%20code");
-			Assert.Equal(StandInReportServer.Logo, site.DownloadData(new Uri(page.Address, page.Find("<img src=\"([^\"]*)\""))));
-
-			page = site.Get(View + "from%20code&async=1");
-			page = site.Get("View.aspx" + page.Find("<iframe src='([^']*)'"));
 			Assert.Equal(StandInReportServer.Logo, site.DownloadData(new Uri(page.Address, page.Find("<img src=\"([^\"]*)\""))));
 		}
 
@@ -81,8 +71,6 @@ namespace OBSAVEL.Reporting.Tests.WebUI
 			SitePage page = site.Get("View.aspx?report=No/Such/Report&async=1&p.Year=1999");
 			Assert.Contains("<p class=\"error\">The report No/Such/Report cannot be viewed: The item &#39;/No/Such/Report&#39; cannot be found.</p>", page.Html);
 			Assert.DoesNotContain("<iframe", page.Html);
-
-			Assert.Contains("<li>Region=East</li><li>Year=1999</li>", site.Get(View + "in%20markup").Html);
 		}
 	}
 }

@@ -16,6 +16,7 @@ namespace OBSAVEL.Web.UI
 		internal const string KeyName = "__dialog__";
 		const string Prefix = "OBSAVEL.Web.UI.DialogButton:";
 
+		/// <summary>Callers give Link; it is drawn as a link.</summary>
 		public ButtonType Type { get; set; }
 		public string Title { get; set; }
 		public string Text { get; set; }
@@ -77,23 +78,11 @@ namespace OBSAVEL.Web.UI
 				writer.AddAttribute(HtmlTextWriterAttribute.Class, CssClass);
 			if (!string.IsNullOrEmpty(Title))
 				writer.AddAttribute(HtmlTextWriterAttribute.Title, Title);
-			foreach (string key in Attributes.Keys)
-				writer.AddAttribute(key, Attributes[key]);
 			writer.AddAttribute(HtmlTextWriterAttribute.Onclick, string.Format("window.open('{0}', 'dialog{1}', '{2}'); return false;",
 				HttpUtility.JavaScriptStringEncode(url), Key, features));
-
-			if (Type == ButtonType.Button)
-			{
-				writer.AddAttribute(HtmlTextWriterAttribute.Type, "button");
-				writer.AddAttribute(HtmlTextWriterAttribute.Value, Text);
-				writer.RenderBeginTag(HtmlTextWriterTag.Input);
-			}
-			else
-			{
-				writer.AddAttribute(HtmlTextWriterAttribute.Href, "#");
-				writer.RenderBeginTag(HtmlTextWriterTag.A);
-				writer.WriteEncodedText(Text ?? "");
-			}
+			writer.AddAttribute(HtmlTextWriterAttribute.Href, "#");
+			writer.RenderBeginTag(HtmlTextWriterTag.A);
+			writer.WriteEncodedText(Text ?? "");
 			writer.RenderEndTag();
 		}
 

@@ -13,7 +13,7 @@ namespace OBSAVEL.Web.UI
 	/// <summary>
 	/// An editor bound two ways to a property of the data item it sits in: a drop-down when the property
 	/// has valid values ([ListValues], a dynamic property's GetValidValues, or Control="ReportOption"
-	/// on a bool or enum), a text box otherwise. Form.UpdateSource writes the edits back.
+	/// on a bool), a text box otherwise. Form.UpdateSource writes the edits back.
 	/// </summary>
 	public class Field : FieldValue
 	{
@@ -43,7 +43,7 @@ namespace OBSAVEL.Web.UI
 		/// <summary>The editor: "ReportOption" is a drop-down of the valid values.</summary>
 		public string Control { get; set; }
 
-		/// <summary>The layout: "editGrid" is the bare editor; any other puts the property's label before it.</summary>
+		/// <summary>The layout; callers give "editGrid", the bare editor.</summary>
 		public string Template { get; set; }
 
 		protected override void OnInit(EventArgs e)
@@ -77,10 +77,8 @@ namespace OBSAVEL.Web.UI
 			}
 			else
 			{
-				int dot = PropertyPath.LastIndexOf('.');
-				PropertyReflector path = dot < 0 ? null : PropertyReflector.GetProperty(item, PropertyPath.Substring(0, dot));
-				owner = dot < 0 ? item : path == null ? null : path.GetValue(item);
-				property = owner == null ? null : TypeDescriptor.GetProperties(owner).Find(PropertyPath.Substring(dot + 1), true);
+				owner = item;
+				property = TypeDescriptor.GetProperties(item).Find(PropertyPath, true);
 			}
 			return property != null;
 		}
@@ -206,15 +204,7 @@ namespace OBSAVEL.Web.UI
 				return (path == null ? null : path.GetValue(owner) as IList) ?? new object[0];
 			}
 
-			if (Control == "ReportOption")
-			{
-				Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-				if (type == typeof(bool))
-					return new object[] { true, false };
-				if (type.IsEnum)
-					return Enum.GetValues(type);
-			}
-			return null;
+			return Control == "ReportOption" && property.PropertyType == typeof(bool) ? new object[] { true, false } : null;
 		}
 
 		/// <summary>The option value that stands for a valid value.</summary>
@@ -241,12 +231,7 @@ namespace OBSAVEL.Web.UI
 
 		T Find<T>() where T : Attribute
 		{
-			foreach (Attribute attribute in property.Attributes)
-			{
-				if (attribute is T)
-					return (T)attribute;
-			}
-			return null;
+			return property.Attributes[typeof(T)] as T;
 		}
 
 		/// <summary>The public method of that name, (object, EventArgs), on the nearest control above that has it.</summary>
@@ -263,11 +248,6 @@ namespace OBSAVEL.Web.UI
 
 		protected override void Render(HtmlTextWriter writer)
 		{
-			if (Template != "editGrid" && property != null)
-			{
-				LabelAttribute label = Find<LabelAttribute>();
-				writer.WriteEncodedText((label != null ? label.Label : property.DisplayName) + " ");
-			}
 			RenderChildren(writer);
 		}
 	}

@@ -6,21 +6,21 @@ namespace OBSAVEL.Web.UI
 	/// <summary>Holds Fields (also inside grids); UpdateSource writes their posted values back to the objects they are bound to.</summary>
 	public class Form : BaseControl, INamingContainer
 	{
-		/// <summary>Writes the values of the Fields within; with recursive, also those inside nested naming containers (grid rows).</summary>
+		/// <summary>Writes the values of the Fields within, also those inside nested naming containers (grid rows); callers pass true.</summary>
 		public void UpdateSource(bool recursive)
 		{
-			UpdateSource(this, recursive);
+			UpdateSource(this);
 		}
 
-		static void UpdateSource(Control parent, bool recursive)
+		static void UpdateSource(Control parent)
 		{
 			foreach (Control control in parent.Controls)
 			{
 				Field field = control as Field;
 				if (field != null)
 					field.UpdateSource();
-				else if (recursive || !(control is INamingContainer))
-					UpdateSource(control, recursive);
+				else
+					UpdateSource(control);
 			}
 		}
 	}

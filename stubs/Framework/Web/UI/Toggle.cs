@@ -1,5 +1,4 @@
 // Stand-in for the maker's framework (OBSAVEL.Web.UI): shows or hides an area by a ToggleButton's value.
-using System;
 using System.Web;
 using System.Web.UI;
 
@@ -13,13 +12,7 @@ namespace OBSAVEL.Web.UI
 		public string When { get; set; }
 		public Control AreaControl { get; set; }
 
-		protected override void OnPreRender(EventArgs e)
-		{
-			base.OnPreRender(e);
-			Page.ClientScript.RegisterClientScriptBlock(typeof(ToggleButton), "Toggle", ToggleButton.Script, true);
-		}
-
-		/// <summary>Registers itself with the button's client state; rendered after the area, so it applies at once.</summary>
+		/// <summary>Registers itself with the button's client state (the button registers the script); rendered after the area, so it applies at once.</summary>
 		protected override void Render(HtmlTextWriter writer)
 		{
 			writer.Write(string.Format("<script type=\"text/javascript\">obsavelAddToggle('{0}', '{1}', '{2}', {3});</script>",
