@@ -58,7 +58,7 @@ namespace OBSAVEL.Reporting
 		
 		public override int GetHashCode()
 		{
-			if (value == null) return base.GetHashCode();
+			if (value == null) return 0;
 			return value.GetHashCode();
 		}
 		#endregion
@@ -110,7 +110,7 @@ namespace OBSAVEL.Reporting
 				if (destinationType == typeof(string))
 				{
 					if (value is ReportParameterValue)
-						return ((ReportParameterValue)value).Value.ToString();
+						return Convert.ToString(((ReportParameterValue)value).Value);
 					else
 						return value.ToString();
 				}

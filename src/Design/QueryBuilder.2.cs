@@ -815,6 +815,13 @@ namespace OBSAVEL.Reporting.Design
 			foreach( QueryColumn queryColumn2 in this.tablelessColumns )
 			{
 				outputList.AppendItem( "{0} {1}", queryColumn2.SqlExpression, queryColumn2.Alias );
+				if( totalsList != null )
+				{
+					if( ! queryColumn2.IsAggregated )
+						totalsList.AppendItem( "null {0}", queryColumn2.Alias );
+					else
+						totalsList.AppendItem( "{0} {1}", queryColumn2.SqlExpression, queryColumn2.Alias );
+				}
 			}
 			
 			if( outputList.ItemCount == 0 )

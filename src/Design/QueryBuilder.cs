@@ -33,8 +33,8 @@ namespace OBSAVEL.Reporting.Design {
 			// A keyword gets a trailing underscore, e.g. "order" becomes "order_".
 			if (sqlKeywords.Contains(name)) resultName = name + "_";
 			// Numbering starts from the original name, not the underscored one; e.g. with "cust"
-			// and "cust1" taken, "cust" becomes "cust2".
-			if (names.Contains(name)) {
+			// and "cust1" taken, "cust" becomes "cust2", and with "order_" taken "order" becomes "order1".
+			if (names.Contains(resultName)) {
 				int i = 1;
 				do {
 					resultName = name + i;
@@ -76,10 +76,9 @@ namespace OBSAVEL.Reporting.Design {
 			if (name.Length == 0 || !Char.IsLetter(name[0])) name = "a" + name;
 			// Caps length at 128, the SQL Server identifier limit, by replacing the tail with the
 			// hash text; e.g. a 200-character name keeps its first 118 characters plus a
-			// 10-character hash. A negative hash adds a "-", which the cleanup above would
-			// otherwise remove.
+			// 10-character hash, taken unsigned so that it adds no "-".
 			if (name.Length > 128) {
-				string hashStr = name.GetHashCode().ToString();
+				string hashStr = ((uint)name.GetHashCode()).ToString();
 				name = name.Substring(0, 128 - hashStr.Length) + hashStr;
 			}
 			return name;
@@ -505,11 +504,10 @@ namespace OBSAVEL.Reporting.Design {
 		}
 
 		/// <summary>
-		/// Equals ignores case but this hash does not, so two orderings that differ only in case
-		/// count as equal yet can hash differently.
+		/// Ignores case, as Equals does.
 		/// </summary>
 		public override int GetHashCode() {
-			return expression.GetHashCode();
+			return StringComparer.CurrentCultureIgnoreCase.GetHashCode(expression);
 		}
 
 		public override bool Equals(object obj) {

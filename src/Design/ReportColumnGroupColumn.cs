@@ -68,12 +68,14 @@ namespace OBSAVEL.Reporting.Design {
 						groupingStart = minValue + (cellSize * i);
 						groupingEnd = groupingStart + cellSize;
 						item = new ReportColumnGrouping();
+						item.Column = this;
 						item.Label = string.Format("{0} - {1}", groupingStart, groupingEnd);
 						item.ValueExpression = string.Format(isMax?"{0}>={1} and {0}<={2}":"{0}>={1} and {0}<{2}", QueryBuilder.ToQualifiedColumn(this.Column.ValueExpression), groupingStart, groupingEnd);
 						child.Add(item);
 					}
 				} else {
 					item = new ReportColumnGrouping();
+					item.Column = this;
 					item.Label = "All";
 					item.ValueExpression = "1=1";
 					child.Add(item);

@@ -47,9 +47,8 @@ namespace OBSAVEL.Reporting.Design
                 if (ctx == null)
                     return null;
                 // For .asmx web-service calls the page's referring URL is returned, not the
-                // service URL. UrlReferrer is null when no Referer header was sent, and ToString
-                // then throws.
-                if (ctx.Request.FilePath.EndsWith(".asmx"))
+                // service URL, unless no Referer header was sent.
+                if (ctx.Request.FilePath.EndsWith(".asmx") && ctx.Request.UrlReferrer != null)
                     return ctx.Request.UrlReferrer.ToString();
                 return ctx.Request.Url.ToString();
             }

@@ -124,6 +124,7 @@ namespace OBSAVEL.Reporting.Design
                         decimal groupMaximum = groupMinimum + groupSize;
 
                         rg = new ReportGrouping();
+                        rg.Column = this;
                         rg.Label = String.Format("{0} - {1}", groupMinimum, groupMaximum);
 
                         // Every group but the last excludes its upper bound, so a boundary value
@@ -136,6 +137,7 @@ namespace OBSAVEL.Reporting.Design
                 else
                 {
                     rg = new ReportGrouping();
+                    rg.Column = this;
                     rg.Label = "All";
                     // 1=1 matches every row, so this single group covers the whole result.
                     rg.ValueExpression = "1=1";

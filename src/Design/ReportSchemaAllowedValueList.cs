@@ -15,7 +15,7 @@ namespace OBSAVEL.Reporting.Design
     {
         /// <summary>
         /// The index is not serialized, so after deserialization it is null and is rebuilt on the
-        /// next lookup by id.
+        /// next lookup by id, as after any change of the items.
         /// </summary>
         [NonSerialized]
         private Hashtable index;
@@ -98,6 +98,20 @@ namespace OBSAVEL.Reporting.Design
         public virtual void RemoveAt(int index)
         {
             List.RemoveAt(index);
+        }
+
+        /// <summary>
+        /// Each add, insert, remove or replace drops the index, so the next lookup by id rebuilds it.
+        /// </summary>
+        protected override void OnValidate(object value)
+        {
+            base.OnValidate(value);
+            index = null;
+        }
+
+        protected override void OnClear()
+        {
+            index = null;
         }
     }
 }

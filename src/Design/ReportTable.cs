@@ -241,8 +241,8 @@ namespace OBSAVEL.Reporting.Design
 		public bool IsInTable(ReportColumn column)
 		{
 			// A column belongs here only if it is on the same table and every parameter value of
-			// this table has a match among the column's values. A match is either both values null
-			// or the same text with case ignored. A table with no parameter values accepts every
+			// this table has a match among the column's values. A match is a value of the same
+			// parameter that is either null as well or the same text with case ignored. A table with no parameter values accepts every
 			// column of the table.
 			if (this.Table != column.Table)
 				return false;
@@ -255,6 +255,7 @@ namespace OBSAVEL.Reporting.Design
 					// look within the column for a parameter matching this one
 					foreach ( ReportColumnParameterValue columnParameter in column.ParameterValues )
 						if (
+							columnParameter.Parameter == parameter.Parameter &&
 							(
 								(DataConverter.IsNull(columnParameter.ValueExpression) && DataConverter.IsNull(parameter.ValueExpression))
 								|| 

@@ -297,10 +297,10 @@ namespace OBSAVEL.Reporting.Design
 					for(ReportTypeTable t = LogicalReportTypeTable; t != null; t = t.JoinTable)
 					{
                         // A table that merges its columns into its join table adds no level, and
-                        // this table itself is never counted. The walk starts at the logical
+                        // the logical table itself is never counted. The walk starts at the logical
                         // table, which never merges, so a root gives 0 and a table one real join
                         // below the root gives 1.
-                        if (!t.MergeColumnsIntoJoinTable && t != this)
+                        if (!t.MergeColumnsIntoJoinTable && t != LogicalReportTypeTable)
 							logicalLevel++;
 					}
 				}

@@ -63,12 +63,13 @@ namespace OBSAVEL.Reporting.Design
                 return "null";
 
             Type type = value.GetType();
-            // Only these numeric types are written unquoted. float, byte, bool and dates all fall
-            // through and are quoted as strings, using the current culture's ToString.
+            // Only these numeric types are written unquoted, in the invariant culture as SQL reads
+            // them. float, byte, bool and dates all fall through and are quoted as strings, using
+            // the current culture's ToString.
             if (type == typeof(double) || type == typeof(decimal) ||
                 type == typeof(short) || type == typeof(int) || type == typeof(long))
             {
-                return value.ToString();
+                return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
             }
             // Single quotes are doubled, so O'Brien becomes 'O''Brien'.
             return "\'" + value.ToString().Replace("\'", "\'\'") + "\'";

@@ -49,9 +49,6 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 			long read;
 			while((read = inner.Read(buffer, 0, buffer.Length)) > 0)
 			{
-				// A short read is taken as end of input, so Read does not call the inner reader
-				// again after filtering finishes.
-				atEnd = read < buffer.Length;
 				for(int i=0; i < read; i++)
 				{
 					char c = buffer[i];
@@ -83,11 +80,20 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 						compare.Clear();
 						pattern = textToRemove.GetEnumerator();
 						pattern.MoveNext();
+						// The char that broke the match may start the pattern itself.
+						if(pattern.Current == c)
+						{
+							i--;
+							continue;
+						}
 					}
 					// just return the char
 					yield return c;
 				}
 			}
+			// Only an empty read is the end of input, after which Read does not call the inner
+			// reader again.
+			atEnd = true;
 			// return any extra chars
 			while(compare.Count > 0)
 				yield return compare.Dequeue();
@@ -96,6 +102,11 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		public override int Peek()
 		{
 			return stillFiltering ? filtered.Current : inner.Peek();
+		}
+		public override int Read()
+		{
+			char[] one = new char[1];
+			return Read(one, 0, 1) == 0 ? -1 : one[0];
 		}
 		public override int Read(char[] buffer, int index, int count)
 		{

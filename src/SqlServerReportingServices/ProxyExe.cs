@@ -101,8 +101,8 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 						rsa.ExecutionServiceUrl = value;
 					else if(line.StartsWith("-p"))
 					{
-						// A "-p" value is name=value; text after a second '=' is dropped.
-						string[] parts = value.Split('=');
+						// A "-p" value is name=value; the value may hold '=' itself.
+						string[] parts = value.Split(new char[] { '=' }, 2);
 						parameters.Add(rsa.NewParameterValue(parts[0], parts[1]));
 					}
 					count++;

@@ -73,9 +73,9 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
         {
 			RdlChartDynamicGrouping grouping;
         	
-        	// This draws on the category template, and it has no fallback when that template is
+        	// This draws on the series template, and it has no fallback when that template is
         	// absent.
-        	grouping = dynamicCategoryTemplate.Create();
+        	grouping = dynamicSeriesTemplate.Create();
         	grouping.Label = label;
         	grouping.AddGroupings(groupings);
         	

@@ -175,8 +175,8 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 					}
 					else if (slash > 0 && slash < xpath.Length-1 && xpath[slash+1] == '@')
 					{
-						// the path ends in an attribute
-						valueNode = AddElement(node, xpath.Substring(0, slash));
+						// the path ends in an attribute, of the element there or of a new one
+						valueNode = node.SelectSingleNode(xpath.Substring(0, slash), ns) ?? AddElement(node, xpath.Substring(0, slash));
 						valueNode = valueNode.Attributes.Append(valueNode.OwnerDocument.CreateAttribute(xpath.Substring(slash+2)));
 					}
 					else

@@ -48,7 +48,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
             dynamicColumn = dynamicColumnTemplate.Create();
             
             if (groupExpression != null) dynamicColumn.GroupingExpression = groupExpression;
-            if (dynamicColumn != null) dynamicColumn.Value = dynamicColumnValue;
+            if (dynamicColumnValue != null) dynamicColumn.Value = dynamicColumnValue;
             if (dynamicColumnFormat != null) dynamicColumn.Style.Format = dynamicColumnFormat.FormatSpecifier;
         
             if (!DataConverter.IsNull(dynamicColumnHyperLink))

@@ -35,7 +35,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
             dynamicRow = dynamicRowTemplate.Create();
         
             if (groupExpression != null) dynamicRow.AddGrouping(groupExpression);
-            if (dynamicRow != null) dynamicRow.Value = dynamicRowValue;
+            if (dynamicRowValue != null) dynamicRow.Value = dynamicRowValue;
             if (dynamicRowFormat != null) dynamicRow.Style.Format = dynamicRowFormat.FormatSpecifier;
         
             if (!DataConverter.IsNull(dynamicRowHyperLink))

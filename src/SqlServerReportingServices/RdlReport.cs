@@ -314,7 +314,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 					case '~':
 						string name = xpath.Substring(1);
 						string templateId = null;
-						for (XmlElement temp = context; temp != null && templateId == null; temp = (XmlElement)temp.ParentNode)
+						for (XmlElement temp = context; temp != null && templateId == null; temp = temp.ParentNode as XmlElement)
 							templateId = report.GetValue(temp, "@builder:TemplateInstance");
 
 						if (templateId == null)

@@ -24,8 +24,8 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
         //--------------------------------------------------------------------------
         public RdlSortDirection Direction
         {
-            // A missing Direction reads as Descending.
-            get { return (RdlSortDirection)GetEnum("sql:Direction", RdlSortDirection.Descending); }
+            // A missing Direction reads as Ascending, as the report format takes it.
+            get { return (RdlSortDirection)GetEnum("sql:Direction", RdlSortDirection.Ascending); }
             set { SetEnum("sql:Direction", value); }
          }
 	}

@@ -43,15 +43,14 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
         {
             path = ReportingServiceUtil.ResolvePath(path);
             // The part after the last '/' is the item name and the part before it is the parent
-            // folder. "/Sales/Q1" gives "Q1" in "/Sales". A root item such as "/Q1" gives an empty
-            // folder string.
+            // folder. "/Sales/Q1" gives "Q1" in "/Sales", and a root item such as "/Q1" gives "/".
             int i = path.LastIndexOf('/');
             string @name = path.Substring(i + 1);
-            string folder = path.Substring(0, i);
+            string folder = i == 0 ? "/" : path.Substring(0, i);
             ReportingService service = GetReportingService();
             Warning[] warnings =
                 service.CreateReport(name, folder, true,
-                    Encoding.ASCII.GetBytes(rdl),
+                    Encoding.UTF8.GetBytes(rdl),
                     new Property[0]);
         }
 

@@ -286,9 +286,9 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		{
 			ReportingServiceAdapter ret = Create(version);
 			ret.credentials = credentials;
-			// int.MinValue means no timeout was given and becomes 120000 ms, the same default the
-			// configuration uses; every other value, including zero, is kept.
-			ret.serviceTimeout = serviceTimeout == int.MinValue ? 120000 : serviceTimeout;
+			// int.MinValue means no timeout was given, so ServiceTimeout reads the configured one;
+			// every other value, including zero, is kept.
+			ret.serviceTimeout = serviceTimeout == int.MinValue ? (int?)null : serviceTimeout;
 			// Null and empty both become an empty string, which stops ServiceUrl from falling back
 			// to the configured URL.
 			ret.serviceUrl = String.IsNullOrEmpty(serviceUrl) ? string.Empty : serviceUrl;

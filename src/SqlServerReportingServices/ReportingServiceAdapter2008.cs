@@ -52,14 +52,12 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		{
 			string resolvedPath = ReportingServiceUtil.ResolvePath(path);
 			// The path must contain a '/', or LastIndexOf gives -1 and the parent Substring
-			// throws; "/Sales/Q1" gives name "Q1" and parent "/Sales".
+			// throws; "/Sales/Q1" gives name "Q1" and parent "/Sales", and "/Q1" gives parent "/".
 			int pos = resolvedPath.LastIndexOf('/');
 			string name = resolvedPath.Substring(pos + 1);
-			string parentPath = resolvedPath.Substring(0, pos);
+			string parentPath = pos == 0 ? "/" : resolvedPath.Substring(0, pos);
 			ReportService2008Proxy service = GetReportingService();
-			// The definition text is sent as ASCII bytes, so characters outside ASCII do not reach
-			// the server as written.
-			service.CreateReport(name, parentPath, true, System.Text.Encoding.ASCII.GetBytes(rdl), new OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.Property[0]);
+			service.CreateReport(name, parentPath, true, System.Text.Encoding.UTF8.GetBytes(rdl), new OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.Property[0]);
 		}
 
 		public override SqlRenderedReport RenderReport(string path, IList parameters, SqlOutputFormat format, TimeSample timer)
@@ -76,11 +74,12 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 			// IList type.
 			OBSAVEL.Reporting.SqlServerReportingServices.ReportExecutionService2008.ParameterValue[] parametersx = ((List<OBSAVEL.Reporting.SqlServerReportingServices.ReportExecutionService2008.ParameterValue>)parameters).ToArray();
 
-			// The report is loaded before parameters are set, because SetExecutionParameters acts
-			// on the execution that LoadReport opened.
-			OBSAVEL.Reporting.SqlServerReportingServices.ReportExecutionService2008.ExecutionInfo info = execService.LoadReport(path, null);
-			execService.SetExecutionParameters(parametersx, null);
+			// The execution of the session, if any, is reused; else the report is loaded. Either
+			// way the parameters are set after, because SetExecutionParameters acts on that execution.
+			OBSAVEL.Reporting.SqlServerReportingServices.ReportExecutionService2008.ExecutionInfo info = null;
 			if (SessionId!=null) execService.ExecutionHeaderValue.ExecutionID = SessionId;
+			else info = execService.LoadReport(path, null);
+			execService.SetExecutionParameters(parametersx, null);
 			
 			byte[] contents = execService.Render(format.RenderingExtension, deviceInformation, out extension, out mimeType, out encoding, out warnings, out streamIDs);
 			

@@ -64,7 +64,8 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 
 		/// <summary>
 		/// The key joins path and every parameter value, e.g.
-		/// "/Sales|Year=2020,|Region=East,West,", so any change in values gives a new session.
+		/// "/Sales|Year=2020,|Region=East,West,", so any change in values gives a new session. A comma
+		/// within a value is doubled, so the value "East,West" gives "East,,West,".
 		/// </summary>
 		string GetUniqueId(SqlReport report)
 		{
@@ -73,7 +74,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 			{
 				key += "|" + parm.Name + "=";				
 				foreach(ReportParameterValue val in parm.Values)
-					key += val.Value + ",";
+					key += Convert.ToString(val.Value).Replace(",", ",,") + ",";
 			}
 			return key;
 		}

@@ -112,7 +112,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		{
 			// Setting the default removes the option, so the server's own default applies and the
 			// option is not sent.
-			if (val == defaultValue) this.options[optionName] = null;
+			if (val == defaultValue) this.options.Remove(optionName);
 			else this.options[optionName] = val.ToString();
 		}
 	}

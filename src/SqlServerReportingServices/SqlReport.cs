@@ -222,7 +222,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
                     {
                         if (supportedFormats == null)
                         {
-                            supportedFormats = new OutputFormatList();
+                            OutputFormatList formats = new OutputFormatList();
                             // Format names are the lookup keys; EstimateCost, for example, asks
                             // for "HtmlFragment". The three HTML fragment variants all render
                             // without a toolbar.
@@ -230,27 +230,29 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
                             htmlFragment3_2.Toolbar = false;
                             htmlFragment3_2.HtmlFragment = true;
                             htmlFragment3_2.HtmlVersion = HtmlVersion.HTML32;
-                            supportedFormats.Add(htmlFragment3_2);
+                            formats.Add(htmlFragment3_2);
                             SqlHtmlOutputFormat htmlFragment = new SqlHtmlOutputFormat("HtmlFragment");
                             htmlFragment.Toolbar = false;
                             htmlFragment.HtmlFragment = true;
-                            supportedFormats.Add(htmlFragment);
+                            formats.Add(htmlFragment);
                             SqlHtmlOutputFormat htmlFragment5 = new SqlHtmlOutputFormat("HtmlFragment5");
                             htmlFragment5.Toolbar = false;
                             htmlFragment5.HtmlFragment = true;
                             htmlFragment5.HtmlVersion = HtmlVersion.HTML50;
-                            supportedFormats.Add(htmlFragment5);
+                            formats.Add(htmlFragment5);
                             SqlMhtmlOutputFormat mhtmlFragment = new SqlMhtmlOutputFormat("MHtmlFragment");
                             mhtmlFragment.MHTMLFragment = true;
-                            supportedFormats.Add(mhtmlFragment);
+                            formats.Add(mhtmlFragment);
                             SqlExcelOutputFormat excel = new SqlExcelOutputFormat("Excel");
-                            supportedFormats.Add(excel);
+                            formats.Add(excel);
                             SqlPowerPointOutputFormat powerpoint = new SqlPowerPointOutputFormat("ASPPT");
-                            supportedFormats.Add(powerpoint);
+                            formats.Add(powerpoint);
                             SqlPdfOutputFormat pdf = new SqlPdfOutputFormat("PDF");
-                            supportedFormats.Add(pdf);
+                            formats.Add(pdf);
                             SqlImageOutputFormat image = new SqlImageOutputFormat("IMAGE");
-                            supportedFormats.Add(image);
+                            formats.Add(image);
+                            // Other threads see the list only once it is full.
+                            supportedFormats = formats;
                         }
                     }
                 return supportedFormats;
@@ -521,6 +523,8 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 				{
 					byte[] content = resource.Contents;
 				}
+				w.Dispose();
+				report.Dispose();
 			}
 			
 			if(Stats.N == 0)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Web.UI.WebControls;
 using OBSAVEL.ComponentModel;
@@ -62,7 +63,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
         
         protected virtual void FormatReport(RdlReport rdl, Report report)
         {
-            rdl.Width = Unit.Parse(CalculateTableWidth(report, GetTableColumns(report)) + "in");
+            rdl.Width = Unit.Parse(CalculateTableWidth(report, GetTableColumns(report)).ToString(CultureInfo.InvariantCulture) + "in", CultureInfo.InvariantCulture);
         }
 
         protected virtual void BuildTable(RdlTable table, Report report, QueryBuilder query)
@@ -191,7 +192,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
         
         protected virtual void FormatColumn(RdlTableColumn tableColumn, ReportColumn reportColumn)
         {
-            tableColumn.Width = Unit.Parse(reportColumn.Column.Width + "in");
+            tableColumn.Width = Unit.Parse(reportColumn.Column.Width.ToString(CultureInfo.InvariantCulture) + "in", CultureInfo.InvariantCulture);
         }
         
         protected virtual decimal CalculateTableWidth(Report report, ReportColumnList columns)

@@ -33,7 +33,13 @@ namespace OBSAVEL.Reporting.WebUI {
         
         public ReportViewerParameter this[int index] {
             get { return (ReportViewerParameter) List[index]; }
-            set { List[index] = value; }
+            set {
+                if (controlsToSync != null) {
+                    controlsToSync.Remove((ReportViewerParameter) List[index]);
+                    controlsToSync.Add(value);
+                }
+                List[index] = value;
+            }
         }
 
         public int Add(ReportViewerParameter parameter) {

@@ -45,10 +45,12 @@ namespace OBSAVEL.Reporting.WebUI
             // the select's state is loaded back.
             DatabindAvailableItems();
 
-            container.Controls.Add(availableItems);
-
+            // The handlers come first: a container that is already initialized raises the
+            // select's Init while adding it.
             availableItems.Init += new EventHandler(availableColumns_Init);
             availableItems.ServerChange += new EventHandler(availableColumns_ServerChange);
+
+            container.Controls.Add(availableItems);
         }
 
         private void DatabindAvailableItems()
@@ -102,7 +104,7 @@ namespace OBSAVEL.Reporting.WebUI
                 // The value is split on ':', so an id that itself contains ':' falls back to an
                 // empty table.
                 ReportTypeTable logicalTable =
-                    values.Length == 2 ? ReportTypeTable.GetInstance(values[1]) : new ReportTypeTable();
+                    values.Length == 2 ? ReportTypeTable.GetInstance(values[1].Trim()) : new ReportTypeTable();
 
                 foreach (ReportTypeColumn column in editor.ReportColumns.AvailableColumns)
                 {

@@ -259,17 +259,16 @@ namespace OBSAVEL.Reporting.WebUI
 
         /// <summary>
         /// Builds a help icon link. With no help CSS class the description becomes the title
-        /// tooltip; with one it is rendered inside a span. The description is inserted without HTML
-        /// encoding.
+        /// tooltip; with one it is rendered inside a span. The description is HTML-encoded.
         /// </summary>
         public static string CreateHelp(string description)
         {
             string s = @"<a{0}><img src=""" + Settings.Current.HelpImage + @""" {1}hspace=""2"" border=""0"" />{2}</a>";
 
             if (string.IsNullOrEmpty(Settings.Current.HelpCssClass))
-                return string.Format(s, string.Empty, @"title=""" + description + @""" ", string.Empty);
+                return string.Format(s, string.Empty, @"title=""" + HttpUtility.HtmlAttributeEncode(description) + @""" ", string.Empty);
             else
-                return string.Format(s, @" class=""" + Settings.Current.HelpCssClass + @"""", string.Empty, @"<span>" + description + "</span>");
+                return string.Format(s, @" class=""" + Settings.Current.HelpCssClass + @"""", string.Empty, @"<span>" + HttpUtility.HtmlEncode(description) + "</span>");
         }
     }
 }

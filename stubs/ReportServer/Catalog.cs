@@ -12,7 +12,8 @@ using System.Xml;
 namespace ReportServer
 {
 	/// <summary>
-	/// The catalog that the three endpoints share. Paths are compared ignoring case; "" and "/" are the root.
+	/// The catalog that the three endpoints share. Paths are compared ignoring case; "" and "/" are the root, but
+	/// the parent folder of a new item must be named by a path that starts with "/".
 	/// Render runs no query and lays nothing out: its page names the report, the format and the parameter
 	/// values, and holds the header texts of the report's table.
 	/// </summary>
@@ -260,6 +261,8 @@ namespace ReportServer
 
 		static Item Add(string name, string parent, ItemTypeEnum type, bool overwrite)
 		{
+			if (parent == null || !parent.StartsWith("/"))
+				throw Fault("The path of the item '" + parent + "' is not valid.");
 			string folder = Get(parent, ItemTypeEnum.Folder).Path;
 			string path = (folder == "/" ? "/" : folder + "/") + name;
 			Item item;

@@ -108,7 +108,7 @@ namespace OBSAVEL.Reporting.Design.Data
             parameters[1] = current.CreateParameter("@name", DbType.AnsiString, 50, name);
             
             // Call the stored procedure.
-            return ((char)(current.ExecuteScalar("VC3Reporting.ReportColumnType_InsertRecord", parameters)));
+            return System.Convert.ToChar(current.ExecuteScalar("VC3Reporting.ReportColumnType_InsertRecord", parameters));
         }
         
         /// <summary>

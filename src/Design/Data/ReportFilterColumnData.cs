@@ -55,7 +55,7 @@ namespace OBSAVEL.Reporting.Design.Data
 		/// Inserts a record to the RezDocReportFilterColumn table.
 		/// </summary>
 		[Generated]
-		public static ReportColumn InsertRecord(Guid id, Guid schemaOperator, Boolean nullable)
+		public static void InsertRecord(Guid id, Guid schemaOperator, Boolean nullable)
 		{
 			// The id is supplied by the caller, so the ReportColumn record must already exist
 			// before this row is inserted.
@@ -63,9 +63,7 @@ namespace OBSAVEL.Reporting.Design.Data
 			args[0] = current.CreateParameter("@id", DbType.Guid, id);
 			args[1] = current.CreateParameter("@schemaOperator", DbType.Guid, schemaOperator);
 			args[2] = current.CreateParameter("@nullable", DbType.Boolean, nullable);
-			// The scalar result is cast straight to ReportColumn, so anything else returned by the
-			// procedure throws InvalidCastException.
-			return (ReportColumn)current.ExecuteScalar("VC3Reporting.ReportFilterColumn_InsertRecord", args);
+			current.ExecuteNonQuery("VC3Reporting.ReportFilterColumn_InsertRecord", args);
 		}
 	
 

@@ -50,7 +50,7 @@ namespace OBSAVEL.Reporting.Design.Data
             p[4] = current.CreateParameter("@datasource", DbType.AnsiString, 200, datasource);
             // Casts the scalar result directly to char, so the procedure has to return a value of
             // that type; a null or a string result makes the cast throw.
-            return (char) current.ExecuteScalar("VC3Reporting.ReportFormat_InsertRecord", p);
+            return System.Convert.ToChar(current.ExecuteScalar("VC3Reporting.ReportFormat_InsertRecord", p));
         }
         [Generated]
         public static IDataReader GetRecords (string[] ids)

@@ -42,7 +42,7 @@ namespace OBSAVEL.Reporting.Design.Data {
         }
 
         [GeneratedAttribute]
-        public static ReportColumn InsertRecord(
+        public static void InsertRecord(
             bool isAscending, 
             Guid id
         ) {
@@ -58,7 +58,7 @@ namespace OBSAVEL.Reporting.Design.Data {
                 id
             );
 
-            return (ReportColumn) current.ExecuteScalar(
+            current.ExecuteNonQuery(
                 "VC3Reporting.ReportOrderColumn_InsertRecord", 
                 dbParameters
             );

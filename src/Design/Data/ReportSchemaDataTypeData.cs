@@ -58,7 +58,7 @@ public class ReportSchemaDataTypeData : OBSAVEL.Data.DataLayerBase {
         p[7] = current.CreateParameter("@defaultColumnWidth", System.Data.DbType.Decimal, defaultColumnWidth);
         p[8] = current.CreateParameter("@controlName", System.Data.DbType.AnsiString, 50, controlName);
         
-        return (char)current.ExecuteScalar("VC3Reporting.ReportSchemaDataType_InsertRecord", p);
+        return Convert.ToChar(current.ExecuteScalar("VC3Reporting.ReportSchemaDataType_InsertRecord", p));
     }
 
     [OBSAVEL.ComponentModel.GeneratedAttribute]

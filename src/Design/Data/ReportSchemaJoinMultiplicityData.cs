@@ -60,7 +60,7 @@ namespace OBSAVEL.Reporting.Design.Data
 			parameters[3] = current.CreateParameter("@upperBound", DbType.Int32, upperBound);
 			// The id is taken back from the procedure's scalar result rather than echoed from the
 			// argument, and it is cast to char.
-			return (char)current.ExecuteScalar("VC3Reporting.ReportSchemaJoinMultiplicity_InsertRecord", parameters);
+			return Convert.ToChar(current.ExecuteScalar("VC3Reporting.ReportSchemaJoinMultiplicity_InsertRecord", parameters));
 		}
 
 		[GeneratedAttribute()]

@@ -60,7 +60,7 @@ namespace OBSAVEL.Reporting.Design.Data
 
 			// The procedure must return the new id as a single character, or the cast to char
 			// fails.
-			return (char)current.ExecuteScalar("VC3Reporting.ReportSchemaSummaryFunction_InsertRecord", p);
+			return Convert.ToChar(current.ExecuteScalar("VC3Reporting.ReportSchemaSummaryFunction_InsertRecord", p));
 		}
 
 		[global::OBSAVEL.ComponentModel.Generated]

@@ -70,7 +70,7 @@ namespace OBSAVEL.Reporting.Design.Data
 				current.CreateParameter("@description", DbType.String, description) 
 			};
 			
-			return (char)current.ExecuteScalar("VC3Reporting.ReportType_InsertRecord", parms);
+			return Convert.ToChar(current.ExecuteScalar("VC3Reporting.ReportType_InsertRecord", parms));
 				
 		}
 

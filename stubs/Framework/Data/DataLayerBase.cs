@@ -61,18 +61,13 @@ namespace OBSAVEL.Data
 			});
 		}
 
-		/// <summary>The first column of the first row: NULL gives null, and a one-character string from a procedure gives a char.</summary>
+		/// <summary>The first column of the first row, as the provider gives it (a char(1) id comes as a string); NULL gives null.</summary>
 		protected object ExecuteScalar(string commandText, IDbDataParameter[] parameters)
 		{
 			return Run(commandText, parameters, command =>
 			{
 				object value = command.ExecuteScalar();
-				if (value is DBNull)
-					return null;
-				string text = value as string;
-				if (text != null && text.Length == 1 && command.CommandType == CommandType.StoredProcedure)
-					return text[0];
-				return value;
+				return value is DBNull ? null : value;
 			});
 		}
 

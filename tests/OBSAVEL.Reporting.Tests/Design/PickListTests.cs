@@ -1,7 +1,13 @@
 using System;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Web;
+using System.Web.Hosting;
 using OBSAVEL.ComponentModel;
 using OBSAVEL.Reporting.Design;
+using OBSAVEL.Text;
 using Xunit;
 
 namespace OBSAVEL.Reporting.Tests.Design
@@ -76,6 +82,14 @@ namespace OBSAVEL.Reporting.Tests.Design
 			Assert.Equal("1=Apple 2=Pear 3=Plum 4=Kiwi 0=None", Names(fruit.AllowedValues));
 			Assert.Equal("0=None 1=Apple 2=Pear 3=Plum 4=Kiwi", Names(fruit.AllowedValueGroups));
 			Assert.Equal("None", fruit.AllowedValues["0"].Name);
+			// Lookups by id follow the changes of a list.
+			ReportSchemaAllowedValueList picked = new ReportSchemaAllowedValueList();
+			picked.Add(fruit.AllowedValues["1"]);
+			Assert.Null(picked["2"]);
+			picked.Add(fruit.AllowedValues["2"]);
+			picked.RemoveAt(0);
+			Assert.Equal("Pear", picked["2"].Name);
+			Assert.Null(picked["1"]);
 
 			ReportSchemaColumn grouped = ReportSchemaColumn.GetInstance(pick.GroupedId);
 			AllowedValuesInfo info = grouped.GetAllowedValues(types.NewReport("Pick " + Guid.NewGuid()));
@@ -106,6 +120,34 @@ namespace OBSAVEL.Reporting.Tests.Design
 			// a plain ReportContext has none and would leave the block in the SQL.
 			Assert.Equal("3=Plum 4=Kiwi", Names(ReportSchemaColumn.GetInstance(pick.MineWestId).AllowedValues));
 			Assert.Equal("1=Apple", Names(ReportSchemaColumn.GetInstance(pick.MineEastId).AllowedValues));
+		}
+
+		[Fact]
+		public void ContextValuesGoIntoTheSqlAsItReadsThem()
+		{
+			// A number is written in the invariant culture, whatever the thread's.
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				TemplateEvaluator eval = new TemplateEvaluator(SqlContextEvaluator.Create(new { Rate = 1.5m })) { StartDelimiter = "<%=", EndDelimiter = "%>" };
+				Assert.Equal("rate >= 1.5", eval.Eval("rate >= <%= Rate %>"));
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
+
+			// A web service call without a Referer header gives its own URL.
+			HttpContext.Current = new HttpContext(new SimpleWorkerRequest("/", Path.GetTempPath(), "Pick.asmx", "", TextWriter.Null));
+			try
+			{
+				Assert.EndsWith("/Pick.asmx", new ReportContext().HostUrl);
+			}
+			finally
+			{
+				HttpContext.Current = null;
+			}
 		}
 	}
 }

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Xml;
 using OBSAVEL.ComponentModel;
 using OBSAVEL.Reporting.Design;
@@ -27,11 +29,23 @@ namespace OBSAVEL.Reporting.Tests.Publish
 		public void PublishesATabularDesign()
 		{
 			Report report = CustomerDesign.Create(fixture, 'T');
-			Rdl rdl = Publish(report);
+			report.SelectColumns[1].Label = "Total €";
+			// The widths are written as RDL reads them, whatever the culture.
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			Rdl rdl;
+			try
+			{
+				rdl = Publish(report);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 
 			AssertDataSet(rdl, report);
 			Assert.Equal(new[] { "1.5in", "1.5in", "1.5in" }, rdl.Values("//sql:Table/sql:TableColumns/sql:TableColumn/sql:Width"));
-			Assert.Equal(new[] { "Name", "Total", "State" }, rdl.Values("//sql:Table/sql:Header//sql:Textbox/sql:Value"));
+			Assert.Equal(new[] { "Name", "Total €", "State" }, rdl.Values("//sql:Table/sql:Header//sql:Textbox/sql:Value"));
 			// Both detail rows show the fields, Total formatted as a number.
 			const string details = "//sql:Table/sql:Details/sql:TableRows/sql:TableRow";
 			Assert.Equal(new[] { "=RowNumber(Nothing) Mod 2 = 1", "=RowNumber(Nothing) Mod 2 = 0" }, rdl.Values(details + "/sql:Visibility/sql:Hidden"));
@@ -50,7 +64,9 @@ namespace OBSAVEL.Reporting.Tests.Publish
 		[Fact]
 		public void PublishesAGroupedDesign()
 		{
+			StandInReportServer.Use("2008");
 			Report report = CustomerDesign.Create(fixture, 'G');
+			report.SelectColumns[1].Label = "Total €";
 			Rdl rdl = Publish(report);
 
 			const string group = "//sql:Table/sql:TableGroups/sql:TableGroup";
@@ -58,7 +74,7 @@ namespace OBSAVEL.Reporting.Tests.Publish
 			Assert.Equal(new[] { "=Fields!c_State.Value", "Ascending" }, rdl.Values(group + "/sql:Sorting/sql:SortBy/*"));
 			Assert.Equal(new[] { "=String.Format(\"State: {0}\", Fields!c_State.Value)", "3" },
 				rdl.Values(group + "/sql:Header/sql:TableRows/sql:TableRow[1]/sql:TableCells/sql:TableCell/*[self::sql:ReportItems or self::sql:ColSpan]"));
-			Assert.Equal(new[] { "Name", "Total", "State" }, rdl.Values(group + "/sql:Header/sql:TableRows/sql:TableRow[2]//sql:Textbox/sql:Value"));
+			Assert.Equal(new[] { "Name", "Total €", "State" }, rdl.Values(group + "/sql:Header/sql:TableRows/sql:TableRow[2]//sql:Textbox/sql:Value"));
 			AssertFooter(rdl, group + "/sql:Footer");
 			// The report server keeps no test reports.
 			ReportingServiceAdapter.Create().DeleteItem("/" + report.Title);

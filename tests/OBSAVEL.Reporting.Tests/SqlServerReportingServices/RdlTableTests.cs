@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Web.UI.WebControls;
 using System.Xml;
 using OBSAVEL.Reporting.SqlServerReportingServices;
@@ -44,6 +45,39 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 			Assert.Equal(new[] { "Right", "Right" }, result.Values("//sql:Table/sql:Details//sql:Textbox/sql:Style/sql:TextAlign"));
 			Assert.Equal(new[] { "2in", "1.5in" }, result.Values("//sql:Table/sql:TableColumns/sql:TableColumn/sql:Width"));
 			Assert.Equal(new[] { "Customer", "Amount" }, result.Values("//sql:DataSet/sql:Fields/sql:Field/sql:DataField"));
+		}
+
+		[Fact]
+		public void ChartGroupingsComeFromTheirOwnTemplates()
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml(
+				"<Report xmlns='http://schemas.microsoft.com/sqlserver/reporting/2003/10/reportdefinition'><Body><ReportItems><Chart Name='chart1'>" +
+				"<CategoryGroupings><CategoryGrouping><DynamicCategories><Grouping><GroupExpressions/></Grouping><Label/></DynamicCategories></CategoryGrouping></CategoryGroupings>" +
+				"<SeriesGroupings><SeriesGrouping><DynamicSeries><Grouping><GroupExpressions/></Grouping><Label/></DynamicSeries></SeriesGrouping></SeriesGroupings>" +
+				"</Chart></ReportItems></Body><Width>1in</Width></Report>");
+			RdlReport rdl = new RdlReport(doc);
+			RdlChart chart = (RdlChart)rdl.GetElement(typeof(RdlChart), "sql:Body/sql:ReportItems/sql:Chart[1]");
+
+			chart.AddDynamicCategoryGrouping("Month", "=Fields!Month.Value");
+			chart.AddDynamicSeriesGrouping("Region", "=Fields!Region.Value");
+
+			Rdl result = new Rdl(rdl.ToRdl());
+			Assert.Single(result.Nodes("//sql:CategoryGrouping"));
+			Assert.Single(result.Nodes("//sql:SeriesGrouping"));
+			// A sort key without a direction sorts ascending.
+			Assert.Equal(RdlSortDirection.Ascending, new RdlSortBy(rdl, doc.CreateElement("SortBy", RdlElement.SqlServerReportingNamespace)).Direction);
+		}
+
+		[Fact]
+		public void ANameGoesOnTheElementThatIsThere()
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml(Template.Replace("<Details>", "<TableGroups><TableGroup><Grouping><GroupExpressions/></Grouping></TableGroup></TableGroups><Details>"));
+			RdlReport rdl = new RdlReport(doc);
+			new RdlTableGroup(rdl, (XmlElement)doc.GetElementsByTagName("TableGroup")[0]).Name = "byState";
+
+			Assert.Equal(new[] { "byState" }, new Rdl(rdl.ToRdl()).Nodes("//sql:TableGroup/sql:Grouping").Select(g => g.GetAttribute("Name")));
 		}
 	}
 }

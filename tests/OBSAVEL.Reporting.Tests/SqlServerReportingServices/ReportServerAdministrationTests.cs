@@ -17,6 +17,8 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 		{
 			ReportingServiceAdapter adapter = StandInReportServer.Adapter(version);
 			adapter.TestConnection();
+			// An adapter made without a timeout takes the configured one.
+			Assert.Equal(30000, ReportingServiceAdapter.Create(version, null, null, null, int.MinValue).ServiceTimeout);
 			string name = "Admin" + version + "-" + Guid.NewGuid().ToString("N"), folder = "/" + name + "/Reports";
 			byte[] rdl = Encoding.UTF8.GetBytes(StandInReportServer.Rdl);
 

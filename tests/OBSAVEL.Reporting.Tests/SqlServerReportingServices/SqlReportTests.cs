@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -128,6 +129,47 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 			report.Parameters["Region"].Value = new ReportParameterValue("East");
 			Assert.Contains("<th>Customer</th>", StandInReportServer.Render(report, report.SupportedFormats["HtmlFragment"], out _));
 			Assert.Equal(DateTime.MinValue, missing.ModifiedDate);
+		}
+
+		/// <summary>The 2008 adapter renders a second time in the execution of the first, with the values given.</summary>
+		[Fact]
+		public void A2008AdapterRendersEachCallWithItsOwnValues()
+		{
+			StandInReportServer.Use("2008");
+			string path = StandInReportServer.Publish("2008", "Again");
+			ReportingServiceAdapter adapter = StandInReportServer.Adapter("2008");
+			SqlOutputFormat format = (SqlOutputFormat)SqlReport.GetInstance(path).SupportedFormats["HtmlFragment"];
+			foreach (string region in new[] { "West", "East" })
+			{
+				IList parameters = adapter.NewParameterValueList();
+				parameters.Add(adapter.NewParameterValue("Region", region));
+				using (SqlRenderedReport rendered = adapter.RenderReport(path, parameters, format, null))
+				{
+					StringWriter page = new StringWriter();
+					rendered.Write(page);
+					Assert.Contains("<li>Region=" + region + "</li>", page.ToString());
+				}
+			}
+		}
+
+		/// <summary>The reader that takes a text out of a rendered page.</summary>
+		[Fact]
+		public void FilteredReaderDropsTheTextWhereverItStands()
+		{
+			Assert.Equal("a", new FilteredStreamReader("ab", new StringReader("aab")).ReadToEnd());
+			Assert.Equal("abcdefgh", new FilteredStreamReader("<x>", 1, new ShortReads("a<x>bcdefgh")).ReadToEnd());
+			Assert.Equal("ab", new FilteredStreamReader("x", new StringReader("axb\nc")).ReadLine());
+		}
+
+		/// <summary>A reader that gives at most three characters a read, as a network stream may.</summary>
+		class ShortReads : StringReader
+		{
+			public ShortReads(string text) : base(text) { }
+
+			public override int Read(char[] buffer, int index, int count)
+			{
+				return base.Read(buffer, index, Math.Min(count, 3));
+			}
 		}
 
 		/// <summary>The 2008 adapter renders through the execution service, whose URL the settings must give.</summary>
