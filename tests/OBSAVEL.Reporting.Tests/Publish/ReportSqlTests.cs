@@ -81,12 +81,13 @@ namespace OBSAVEL.Reporting.Tests.Publish
 			QueryBuilder query = new QueryBuilder();
 			query.AddDisplayColumn(report.SelectColumns[0]);
 			query.AddDisplayColumn(total, CustomerDesign.Sum(total));
-			// A column of no table is in both halves too.
-			query.AddColumn(null, null, "count(*)", true);
+			// Columns of no table are in both halves too; two named after one reserved word get aliases of their own.
+			query.AddColumn(null, "order", "count(*)", true);
+			query.AddColumn(null, "order", "count(distinct c.state)", true);
 			query.IncludeTotalsRow = true;
 
-			Assert.Equal(new[] { "ID  1 False", "OR 70 1 False", "WA 150 2 False", " 220 4 True" },
-				Rows(query, "c_State", "o_0_Total_Sum", "expr", query.TotalsRowAlias).OrderBy(r => r.EndsWith("True")).ThenBy(r => r));
+			Assert.Equal(new[] { "ID  1 1 False", "OR 70 1 1 False", "WA 150 2 1 False", " 220 4 3 True" },
+				Rows(query, "c_State", "o_0_Total_Sum", "order_", "order1", query.TotalsRowAlias).OrderBy(r => r.EndsWith("True")).ThenBy(r => r));
 		}
 
 		/// <summary>A filter column whose values are not given yet filters nothing: no predicate, no sub-query of its table.</summary>

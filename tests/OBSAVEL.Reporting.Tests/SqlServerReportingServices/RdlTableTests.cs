@@ -48,23 +48,29 @@ namespace OBSAVEL.Reporting.Tests.SqlServerReportingServices
 		}
 
 		[Fact]
-		public void ChartGroupingsComeFromTheirOwnTemplates()
+		public void GroupingsComeFromTheirOwnTemplates()
 		{
 			XmlDocument doc = new XmlDocument();
 			doc.LoadXml(
 				"<Report xmlns='http://schemas.microsoft.com/sqlserver/reporting/2003/10/reportdefinition'><Body><ReportItems><Chart Name='chart1'>" +
 				"<CategoryGroupings><CategoryGrouping><DynamicCategories><Grouping><GroupExpressions/></Grouping><Label/></DynamicCategories></CategoryGrouping></CategoryGroupings>" +
 				"<SeriesGroupings><SeriesGrouping><DynamicSeries><Grouping><GroupExpressions/></Grouping><Label/></DynamicSeries></SeriesGrouping></SeriesGroupings>" +
-				"</Chart></ReportItems></Body><Width>1in</Width></Report>");
+				"</Chart><Matrix Name='matrix1'><RowGroupings><RowGrouping><DynamicRows><Grouping><GroupExpressions/></Grouping>" +
+				"<ReportItems><Textbox Name='r'><Value>=Fields!Region.Value</Value><Style/></Textbox></ReportItems></DynamicRows></RowGrouping></RowGroupings>" +
+				"</Matrix></ReportItems></Body><Width>1in</Width></Report>");
 			RdlReport rdl = new RdlReport(doc);
 			RdlChart chart = (RdlChart)rdl.GetElement(typeof(RdlChart), "sql:Body/sql:ReportItems/sql:Chart[1]");
+			RdlMatrix matrix = (RdlMatrix)rdl.GetElement(typeof(RdlMatrix), "sql:Body/sql:ReportItems/sql:Matrix[1]");
 
 			chart.AddDynamicCategoryGrouping("Month", "=Fields!Month.Value");
 			chart.AddDynamicSeriesGrouping("Region", "=Fields!Region.Value");
+			// A row given only its group keeps the template's header value.
+			matrix.AddRowGrouping().AddDynamicRow("=Fields!Region.Value");
 
 			Rdl result = new Rdl(rdl.ToRdl());
 			Assert.Single(result.Nodes("//sql:CategoryGrouping"));
 			Assert.Single(result.Nodes("//sql:SeriesGrouping"));
+			Assert.Equal("=Fields!Region.Value", result.Value("//sql:DynamicRows/sql:ReportItems/sql:Textbox/sql:Value"));
 			// A sort key without a direction sorts ascending.
 			Assert.Equal(RdlSortDirection.Ascending, new RdlSortBy(rdl, doc.CreateElement("SortBy", RdlElement.SqlServerReportingNamespace)).Direction);
 		}
