@@ -242,8 +242,8 @@ namespace OBSAVEL.Reporting.Design
 		{
 			// A column belongs here only if it is on the same table and every parameter value of
 			// this table has a match among the column's values. A match is a value of the same
-			// parameter that is either null as well or the same text with case ignored. A table with no parameter values accepts every
-			// column of the table.
+			// parameter that is either null as well or the same text with case ignored. A table
+			// with no parameter values accepts every column of the table.
 			if (this.Table != column.Table)
 				return false;
 			else
