@@ -157,9 +157,9 @@ namespace OBSAVEL.Reporting.WebUI
                     {
                         if (!parameterColumns.ContainsKey(parameter.Parameter.Name))
                         {
-                            ParameterColumn dynamic = new ParameterColumn(parameter.Parameter.Name);
-                            Columns.Add(dynamic);
-                            parameterColumns.Add(parameter.Parameter.Name, dynamic);
+                            ParameterColumn parameterColumn = new ParameterColumn(parameter.Parameter.Name);
+                            Columns.Add(parameterColumn);
+                            parameterColumns.Add(parameter.Parameter.Name, parameterColumn);
                         }
                     }
                 }
