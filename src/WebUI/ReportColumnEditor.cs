@@ -167,13 +167,11 @@ namespace OBSAVEL.Reporting.WebUI
 
             if (ReportColumns is ReportSelectColumnList)
             {
-                LabelColumn lb = new LabelColumn();
-                Columns.Add(lb);
+                Columns.Add(new LabelColumn());
 
                 if (ShowSummaryColumn)
                 {
-                    SummaryFunctionColumn sc = new SummaryFunctionColumn();
-                    Columns.Add(sc);
+                    Columns.Add(new SummaryFunctionColumn());
                 }
             }
 
