@@ -1,0 +1,13 @@
+using System;
+
+namespace OBSAVEL.Reporting.SqlServerReportingServices
+{
+	[Serializable]
+	public class SqlPowerPointOutputFormat : SqlOutputFormat
+	{
+		public SqlPowerPointOutputFormat(string name) : base(name, "ASPPT")
+		{
+			
+		}
+	}
+}
