@@ -10,13 +10,13 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
                 // Delegate.Combine returns the added handler itself when the field is still null,
                 // so the first subscription needs no null check. Adding the same handler twice
                 // leaves two entries, and it runs twice per completion.
-                this.abs = ((CreateReportCompletedEventHandler)(System.Delegate.Combine(this.abs, value)));
+                this.createReportCompleted = ((CreateReportCompletedEventHandler)(System.Delegate.Combine(this.createReportCompleted, value)));
             }
             remove {
                 // Delegate.Remove drops only the last matching entry. A handler added twice needs
                 // two removals. Removing a handler that was never added returns the list
                 // unchanged.
-                this.abs = ((CreateReportCompletedEventHandler)(System.Delegate.Remove(this.abs, value)));
+                this.createReportCompleted = ((CreateReportCompletedEventHandler)(System.Delegate.Remove(this.createReportCompleted, value)));
             }
         }
         
@@ -26,12 +26,12 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
         /// </summary>
         public event GetReportDefinitionCompletedEventHandler GetReportDefinitionCompleted {
             add {
-                this.abt = ((GetReportDefinitionCompletedEventHandler)(System.Delegate.Combine(this.abt, value)));
+                this.getReportDefinitionCompleted = ((GetReportDefinitionCompletedEventHandler)(System.Delegate.Combine(this.getReportDefinitionCompleted, value)));
             }
             remove {
                 // When the last handler is removed, the field becomes null again. Any code that
                 // raises the event has to allow for an empty subscription list.
-                this.abt = ((GetReportDefinitionCompletedEventHandler)(System.Delegate.Remove(this.abt, value)));
+                this.getReportDefinitionCompleted = ((GetReportDefinitionCompletedEventHandler)(System.Delegate.Remove(this.getReportDefinitionCompleted, value)));
             }
         }
         
@@ -42,10 +42,10 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
         /// </summary>
         public event SetReportDefinitionCompletedEventHandler SetReportDefinitionCompleted {
             add {
-                this.abu = ((SetReportDefinitionCompletedEventHandler)(System.Delegate.Combine(this.abu, value)));
+                this.setReportDefinitionCompleted = ((SetReportDefinitionCompletedEventHandler)(System.Delegate.Combine(this.setReportDefinitionCompleted, value)));
             }
             remove {
-                this.abu = ((SetReportDefinitionCompletedEventHandler)(System.Delegate.Remove(this.abu, value)));
+                this.setReportDefinitionCompleted = ((SetReportDefinitionCompletedEventHandler)(System.Delegate.Remove(this.setReportDefinitionCompleted, value)));
             }
         }
         
@@ -55,19 +55,19 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
         /// </summary>
         public event CreateResourceCompletedEventHandler CreateResourceCompleted {
             add {
-                this.abv = ((CreateResourceCompletedEventHandler)(System.Delegate.Combine(this.abv, value)));
+                this.createResourceCompleted = ((CreateResourceCompletedEventHandler)(System.Delegate.Combine(this.createResourceCompleted, value)));
             }
             remove {
-                this.abv = ((CreateResourceCompletedEventHandler)(System.Delegate.Remove(this.abv, value)));
+                this.createResourceCompleted = ((CreateResourceCompletedEventHandler)(System.Delegate.Remove(this.createResourceCompleted, value)));
             }
         }
         
         public event SetResourceContentsCompletedEventHandler SetResourceContentsCompleted {
             add {
-                this.abw = ((SetResourceContentsCompletedEventHandler)(System.Delegate.Combine(this.abw, value)));
+                this.setResourceContentsCompleted = ((SetResourceContentsCompletedEventHandler)(System.Delegate.Combine(this.setResourceContentsCompleted, value)));
             }
             remove {
-                this.abw = ((SetResourceContentsCompletedEventHandler)(System.Delegate.Remove(this.abw, value)));
+                this.setResourceContentsCompleted = ((SetResourceContentsCompletedEventHandler)(System.Delegate.Remove(this.setResourceContentsCompleted, value)));
             }
         }
         
@@ -77,10 +77,10 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
         /// </summary>
         public event GetResourceContentsCompletedEventHandler GetResourceContentsCompleted {
             add {
-                this.abx = ((GetResourceContentsCompletedEventHandler)(System.Delegate.Combine(this.abx, value)));
+                this.getResourceContentsCompleted = ((GetResourceContentsCompletedEventHandler)(System.Delegate.Combine(this.getResourceContentsCompleted, value)));
             }
             remove {
-                this.abx = ((GetResourceContentsCompletedEventHandler)(System.Delegate.Remove(this.abx, value)));
+                this.getResourceContentsCompleted = ((GetResourceContentsCompletedEventHandler)(System.Delegate.Remove(this.getResourceContentsCompleted, value)));
             }
         }
         
@@ -90,19 +90,19 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
         /// </summary>
         public event GetReportParametersCompletedEventHandler GetReportParametersCompleted {
             add {
-                this.aby = ((GetReportParametersCompletedEventHandler)(System.Delegate.Combine(this.aby, value)));
+                this.getReportParametersCompleted = ((GetReportParametersCompletedEventHandler)(System.Delegate.Combine(this.getReportParametersCompleted, value)));
             }
             remove {
-                this.aby = ((GetReportParametersCompletedEventHandler)(System.Delegate.Remove(this.aby, value)));
+                this.getReportParametersCompleted = ((GetReportParametersCompletedEventHandler)(System.Delegate.Remove(this.getReportParametersCompleted, value)));
             }
         }
         
         public event SetReportParametersCompletedEventHandler SetReportParametersCompleted {
             add {
-                this.abz = ((SetReportParametersCompletedEventHandler)(System.Delegate.Combine(this.abz, value)));
+                this.setReportParametersCompleted = ((SetReportParametersCompletedEventHandler)(System.Delegate.Combine(this.setReportParametersCompleted, value)));
             }
             remove {
-                this.abz = ((SetReportParametersCompletedEventHandler)(System.Delegate.Remove(this.abz, value)));
+                this.setReportParametersCompleted = ((SetReportParametersCompletedEventHandler)(System.Delegate.Remove(this.setReportParametersCompleted, value)));
             }
         }
         
@@ -112,28 +112,28 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
         /// </summary>
         public event CreateLinkedReportCompletedEventHandler CreateLinkedReportCompleted {
             add {
-                this.aca = ((CreateLinkedReportCompletedEventHandler)(System.Delegate.Combine(this.aca, value)));
+                this.createLinkedReportCompleted = ((CreateLinkedReportCompletedEventHandler)(System.Delegate.Combine(this.createLinkedReportCompleted, value)));
             }
             remove {
-                this.aca = ((CreateLinkedReportCompletedEventHandler)(System.Delegate.Remove(this.aca, value)));
+                this.createLinkedReportCompleted = ((CreateLinkedReportCompletedEventHandler)(System.Delegate.Remove(this.createLinkedReportCompleted, value)));
             }
         }
         
         public event GetReportLinkCompletedEventHandler GetReportLinkCompleted {
             add {
-                this.acb = ((GetReportLinkCompletedEventHandler)(System.Delegate.Combine(this.acb, value)));
+                this.getReportLinkCompleted = ((GetReportLinkCompletedEventHandler)(System.Delegate.Combine(this.getReportLinkCompleted, value)));
             }
             remove {
-                this.acb = ((GetReportLinkCompletedEventHandler)(System.Delegate.Remove(this.acb, value)));
+                this.getReportLinkCompleted = ((GetReportLinkCompletedEventHandler)(System.Delegate.Remove(this.getReportLinkCompleted, value)));
             }
         }
         
         public event SetReportLinkCompletedEventHandler SetReportLinkCompleted {
             add {
-                this.acc = ((SetReportLinkCompletedEventHandler)(System.Delegate.Combine(this.acc, value)));
+                this.setReportLinkCompleted = ((SetReportLinkCompletedEventHandler)(System.Delegate.Combine(this.setReportLinkCompleted, value)));
             }
             remove {
-                this.acc = ((SetReportLinkCompletedEventHandler)(System.Delegate.Remove(this.acc, value)));
+                this.setReportLinkCompleted = ((SetReportLinkCompletedEventHandler)(System.Delegate.Remove(this.setReportLinkCompleted, value)));
             }
         }
         
@@ -143,10 +143,10 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
         /// </summary>
         public event GetRenderResourceCompletedEventHandler GetRenderResourceCompleted {
             add {
-                this.acd = ((GetRenderResourceCompletedEventHandler)(System.Delegate.Combine(this.acd, value)));
+                this.getRenderResourceCompleted = ((GetRenderResourceCompletedEventHandler)(System.Delegate.Combine(this.getRenderResourceCompleted, value)));
             }
             remove {
-                this.acd = ((GetRenderResourceCompletedEventHandler)(System.Delegate.Remove(this.acd, value)));
+                this.getRenderResourceCompleted = ((GetRenderResourceCompletedEventHandler)(System.Delegate.Remove(this.getRenderResourceCompleted, value)));
             }
         }
         
@@ -155,46 +155,46 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
         /// </summary>
         public event SetExecutionOptionsCompletedEventHandler SetExecutionOptionsCompleted {
             add {
-                this.ace = ((SetExecutionOptionsCompletedEventHandler)(System.Delegate.Combine(this.ace, value)));
+                this.setExecutionOptionsCompleted = ((SetExecutionOptionsCompletedEventHandler)(System.Delegate.Combine(this.setExecutionOptionsCompleted, value)));
             }
             remove {
-                this.ace = ((SetExecutionOptionsCompletedEventHandler)(System.Delegate.Remove(this.ace, value)));
+                this.setExecutionOptionsCompleted = ((SetExecutionOptionsCompletedEventHandler)(System.Delegate.Remove(this.setExecutionOptionsCompleted, value)));
             }
         }
         
         public event GetExecutionOptionsCompletedEventHandler GetExecutionOptionsCompleted {
             add {
-                this.acf = ((GetExecutionOptionsCompletedEventHandler)(System.Delegate.Combine(this.acf, value)));
+                this.getExecutionOptionsCompleted = ((GetExecutionOptionsCompletedEventHandler)(System.Delegate.Combine(this.getExecutionOptionsCompleted, value)));
             }
             remove {
-                this.acf = ((GetExecutionOptionsCompletedEventHandler)(System.Delegate.Remove(this.acf, value)));
+                this.getExecutionOptionsCompleted = ((GetExecutionOptionsCompletedEventHandler)(System.Delegate.Remove(this.getExecutionOptionsCompleted, value)));
             }
         }
         
         public event SetCacheOptionsCompletedEventHandler SetCacheOptionsCompleted {
             add {
-                this.acg = ((SetCacheOptionsCompletedEventHandler)(System.Delegate.Combine(this.acg, value)));
+                this.setCacheOptionsCompleted = ((SetCacheOptionsCompletedEventHandler)(System.Delegate.Combine(this.setCacheOptionsCompleted, value)));
             }
             remove {
-                this.acg = ((SetCacheOptionsCompletedEventHandler)(System.Delegate.Remove(this.acg, value)));
+                this.setCacheOptionsCompleted = ((SetCacheOptionsCompletedEventHandler)(System.Delegate.Remove(this.setCacheOptionsCompleted, value)));
             }
         }
         
         public event GetCacheOptionsCompletedEventHandler GetCacheOptionsCompleted {
             add {
-                this.ach = ((GetCacheOptionsCompletedEventHandler)(System.Delegate.Combine(this.ach, value)));
+                this.getCacheOptionsCompleted = ((GetCacheOptionsCompletedEventHandler)(System.Delegate.Combine(this.getCacheOptionsCompleted, value)));
             }
             remove {
-                this.ach = ((GetCacheOptionsCompletedEventHandler)(System.Delegate.Remove(this.ach, value)));
+                this.getCacheOptionsCompleted = ((GetCacheOptionsCompletedEventHandler)(System.Delegate.Remove(this.getCacheOptionsCompleted, value)));
             }
         }
         
         public event UpdateReportExecutionSnapshotCompletedEventHandler UpdateReportExecutionSnapshotCompleted {
             add {
-                this.aci = ((UpdateReportExecutionSnapshotCompletedEventHandler)(System.Delegate.Combine(this.aci, value)));
+                this.updateReportExecutionSnapshotCompleted = ((UpdateReportExecutionSnapshotCompletedEventHandler)(System.Delegate.Combine(this.updateReportExecutionSnapshotCompleted, value)));
             }
             remove {
-                this.aci = ((UpdateReportExecutionSnapshotCompletedEventHandler)(System.Delegate.Remove(this.aci, value)));
+                this.updateReportExecutionSnapshotCompleted = ((UpdateReportExecutionSnapshotCompletedEventHandler)(System.Delegate.Remove(this.updateReportExecutionSnapshotCompleted, value)));
             }
         }
         
@@ -204,10 +204,10 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
         /// </summary>
         public event FlushCacheCompletedEventHandler FlushCacheCompleted {
             add {
-                this.acj = ((FlushCacheCompletedEventHandler)(System.Delegate.Combine(this.acj, value)));
+                this.flushCacheCompleted = ((FlushCacheCompletedEventHandler)(System.Delegate.Combine(this.flushCacheCompleted, value)));
             }
             remove {
-                this.acj = ((FlushCacheCompletedEventHandler)(System.Delegate.Remove(this.acj, value)));
+                this.flushCacheCompleted = ((FlushCacheCompletedEventHandler)(System.Delegate.Remove(this.flushCacheCompleted, value)));
             }
         }
         
@@ -216,19 +216,19 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
         /// </summary>
         public event ListJobsCompletedEventHandler ListJobsCompleted {
             add {
-                this.ack = ((ListJobsCompletedEventHandler)(System.Delegate.Combine(this.ack, value)));
+                this.listJobsCompleted = ((ListJobsCompletedEventHandler)(System.Delegate.Combine(this.listJobsCompleted, value)));
             }
             remove {
-                this.ack = ((ListJobsCompletedEventHandler)(System.Delegate.Remove(this.ack, value)));
+                this.listJobsCompleted = ((ListJobsCompletedEventHandler)(System.Delegate.Remove(this.listJobsCompleted, value)));
             }
         }
         
         public event CancelJobCompletedEventHandler CancelJobCompleted {
             add {
-                this.acl = ((CancelJobCompletedEventHandler)(System.Delegate.Combine(this.acl, value)));
+                this.cancelJobCompleted = ((CancelJobCompletedEventHandler)(System.Delegate.Combine(this.cancelJobCompleted, value)));
             }
             remove {
-                this.acl = ((CancelJobCompletedEventHandler)(System.Delegate.Remove(this.acl, value)));
+                this.cancelJobCompleted = ((CancelJobCompletedEventHandler)(System.Delegate.Remove(this.cancelJobCompleted, value)));
             }
         }
         
@@ -238,28 +238,28 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
         /// </summary>
         public event CreateDataSourceCompletedEventHandler CreateDataSourceCompleted {
             add {
-                this.acm = ((CreateDataSourceCompletedEventHandler)(System.Delegate.Combine(this.acm, value)));
+                this.createDataSourceCompleted = ((CreateDataSourceCompletedEventHandler)(System.Delegate.Combine(this.createDataSourceCompleted, value)));
             }
             remove {
-                this.acm = ((CreateDataSourceCompletedEventHandler)(System.Delegate.Remove(this.acm, value)));
+                this.createDataSourceCompleted = ((CreateDataSourceCompletedEventHandler)(System.Delegate.Remove(this.createDataSourceCompleted, value)));
             }
         }
         
         public event GetDataSourceContentsCompletedEventHandler GetDataSourceContentsCompleted {
             add {
-                this.acn = ((GetDataSourceContentsCompletedEventHandler)(System.Delegate.Combine(this.acn, value)));
+                this.getDataSourceContentsCompleted = ((GetDataSourceContentsCompletedEventHandler)(System.Delegate.Combine(this.getDataSourceContentsCompleted, value)));
             }
             remove {
-                this.acn = ((GetDataSourceContentsCompletedEventHandler)(System.Delegate.Remove(this.acn, value)));
+                this.getDataSourceContentsCompleted = ((GetDataSourceContentsCompletedEventHandler)(System.Delegate.Remove(this.getDataSourceContentsCompleted, value)));
             }
         }
         
         public event SetDataSourceContentsCompletedEventHandler SetDataSourceContentsCompleted {
             add {
-                this.aco = ((SetDataSourceContentsCompletedEventHandler)(System.Delegate.Combine(this.aco, value)));
+                this.setDataSourceContentsCompleted = ((SetDataSourceContentsCompletedEventHandler)(System.Delegate.Combine(this.setDataSourceContentsCompleted, value)));
             }
             remove {
-                this.aco = ((SetDataSourceContentsCompletedEventHandler)(System.Delegate.Remove(this.aco, value)));
+                this.setDataSourceContentsCompleted = ((SetDataSourceContentsCompletedEventHandler)(System.Delegate.Remove(this.setDataSourceContentsCompleted, value)));
             }
         }
         
@@ -269,19 +269,19 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
         /// </summary>
         public event EnableDataSourceCompletedEventHandler EnableDataSourceCompleted {
             add {
-                this.acp = ((EnableDataSourceCompletedEventHandler)(System.Delegate.Combine(this.acp, value)));
+                this.enableDataSourceCompleted = ((EnableDataSourceCompletedEventHandler)(System.Delegate.Combine(this.enableDataSourceCompleted, value)));
             }
             remove {
-                this.acp = ((EnableDataSourceCompletedEventHandler)(System.Delegate.Remove(this.acp, value)));
+                this.enableDataSourceCompleted = ((EnableDataSourceCompletedEventHandler)(System.Delegate.Remove(this.enableDataSourceCompleted, value)));
             }
         }
         
         public event DisableDataSourceCompletedEventHandler DisableDataSourceCompleted {
             add {
-                this.acq = ((DisableDataSourceCompletedEventHandler)(System.Delegate.Combine(this.acq, value)));
+                this.disableDataSourceCompleted = ((DisableDataSourceCompletedEventHandler)(System.Delegate.Combine(this.disableDataSourceCompleted, value)));
             }
             remove {
-                this.acq = ((DisableDataSourceCompletedEventHandler)(System.Delegate.Remove(this.acq, value)));
+                this.disableDataSourceCompleted = ((DisableDataSourceCompletedEventHandler)(System.Delegate.Remove(this.disableDataSourceCompleted, value)));
             }
         }
         
@@ -290,19 +290,19 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
         /// </summary>
         public event SetItemDataSourcesCompletedEventHandler SetItemDataSourcesCompleted {
             add {
-                this.acr = ((SetItemDataSourcesCompletedEventHandler)(System.Delegate.Combine(this.acr, value)));
+                this.setItemDataSourcesCompleted = ((SetItemDataSourcesCompletedEventHandler)(System.Delegate.Combine(this.setItemDataSourcesCompleted, value)));
             }
             remove {
-                this.acr = ((SetItemDataSourcesCompletedEventHandler)(System.Delegate.Remove(this.acr, value)));
+                this.setItemDataSourcesCompleted = ((SetItemDataSourcesCompletedEventHandler)(System.Delegate.Remove(this.setItemDataSourcesCompleted, value)));
             }
         }
         
         public event GetItemDataSourcesCompletedEventHandler GetItemDataSourcesCompleted {
             add {
-                this.acs = ((GetItemDataSourcesCompletedEventHandler)(System.Delegate.Combine(this.acs, value)));
+                this.getItemDataSourcesCompleted = ((GetItemDataSourcesCompletedEventHandler)(System.Delegate.Combine(this.getItemDataSourcesCompleted, value)));
             }
             remove {
-                this.acs = ((GetItemDataSourcesCompletedEventHandler)(System.Delegate.Remove(this.acs, value)));
+                this.getItemDataSourcesCompleted = ((GetItemDataSourcesCompletedEventHandler)(System.Delegate.Remove(this.getItemDataSourcesCompleted, value)));
             }
         }
         
@@ -312,10 +312,10 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
         /// </summary>
         public event GetItemDataSourcePromptsCompletedEventHandler GetItemDataSourcePromptsCompleted {
             add {
-                this.act = ((GetItemDataSourcePromptsCompletedEventHandler)(System.Delegate.Combine(this.act, value)));
+                this.getItemDataSourcePromptsCompleted = ((GetItemDataSourcePromptsCompletedEventHandler)(System.Delegate.Combine(this.getItemDataSourcePromptsCompleted, value)));
             }
             remove {
-                this.act = ((GetItemDataSourcePromptsCompletedEventHandler)(System.Delegate.Remove(this.act, value)));
+                this.getItemDataSourcePromptsCompleted = ((GetItemDataSourcePromptsCompletedEventHandler)(System.Delegate.Remove(this.getItemDataSourcePromptsCompleted, value)));
             }
         }
     }

@@ -7,61 +7,61 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008 {
     
     public partial class ReportingService {
         
-        private CreateReportCompletedEventHandler abs;
+        private CreateReportCompletedEventHandler createReportCompleted;
         
-        private GetReportDefinitionCompletedEventHandler abt;
+        private GetReportDefinitionCompletedEventHandler getReportDefinitionCompleted;
         
-        private SetReportDefinitionCompletedEventHandler abu;
+        private SetReportDefinitionCompletedEventHandler setReportDefinitionCompleted;
         
-        private CreateResourceCompletedEventHandler abv;
+        private CreateResourceCompletedEventHandler createResourceCompleted;
         
-        private SetResourceContentsCompletedEventHandler abw;
+        private SetResourceContentsCompletedEventHandler setResourceContentsCompleted;
         
-        private GetResourceContentsCompletedEventHandler abx;
+        private GetResourceContentsCompletedEventHandler getResourceContentsCompleted;
         
-        private GetReportParametersCompletedEventHandler aby;
+        private GetReportParametersCompletedEventHandler getReportParametersCompleted;
         
-        private SetReportParametersCompletedEventHandler abz;
+        private SetReportParametersCompletedEventHandler setReportParametersCompleted;
         
-        private CreateLinkedReportCompletedEventHandler aca;
+        private CreateLinkedReportCompletedEventHandler createLinkedReportCompleted;
         
-        private GetReportLinkCompletedEventHandler acb;
+        private GetReportLinkCompletedEventHandler getReportLinkCompleted;
         
-        private SetReportLinkCompletedEventHandler acc;
+        private SetReportLinkCompletedEventHandler setReportLinkCompleted;
         
-        private GetRenderResourceCompletedEventHandler acd;
+        private GetRenderResourceCompletedEventHandler getRenderResourceCompleted;
         
-        private SetExecutionOptionsCompletedEventHandler ace;
+        private SetExecutionOptionsCompletedEventHandler setExecutionOptionsCompleted;
         
-        private GetExecutionOptionsCompletedEventHandler acf;
+        private GetExecutionOptionsCompletedEventHandler getExecutionOptionsCompleted;
         
-        private SetCacheOptionsCompletedEventHandler acg;
+        private SetCacheOptionsCompletedEventHandler setCacheOptionsCompleted;
         
-        private GetCacheOptionsCompletedEventHandler ach;
+        private GetCacheOptionsCompletedEventHandler getCacheOptionsCompleted;
         
-        private UpdateReportExecutionSnapshotCompletedEventHandler aci;
+        private UpdateReportExecutionSnapshotCompletedEventHandler updateReportExecutionSnapshotCompleted;
         
-        private FlushCacheCompletedEventHandler acj;
+        private FlushCacheCompletedEventHandler flushCacheCompleted;
         
-        private ListJobsCompletedEventHandler ack;
+        private ListJobsCompletedEventHandler listJobsCompleted;
         
-        private CancelJobCompletedEventHandler acl;
+        private CancelJobCompletedEventHandler cancelJobCompleted;
         
-        private CreateDataSourceCompletedEventHandler acm;
+        private CreateDataSourceCompletedEventHandler createDataSourceCompleted;
         
-        private GetDataSourceContentsCompletedEventHandler acn;
+        private GetDataSourceContentsCompletedEventHandler getDataSourceContentsCompleted;
         
-        private SetDataSourceContentsCompletedEventHandler aco;
+        private SetDataSourceContentsCompletedEventHandler setDataSourceContentsCompleted;
         
-        private EnableDataSourceCompletedEventHandler acp;
+        private EnableDataSourceCompletedEventHandler enableDataSourceCompleted;
         
-        private DisableDataSourceCompletedEventHandler acq;
+        private DisableDataSourceCompletedEventHandler disableDataSourceCompleted;
         
-        private SetItemDataSourcesCompletedEventHandler acr;
+        private SetItemDataSourcesCompletedEventHandler setItemDataSourcesCompleted;
         
-        private GetItemDataSourcesCompletedEventHandler acs;
+        private GetItemDataSourcesCompletedEventHandler getItemDataSourcesCompleted;
         
-        private GetItemDataSourcePromptsCompletedEventHandler act;
+        private GetItemDataSourcePromptsCompletedEventHandler getItemDataSourcePromptsCompleted;
         
         private bool IsLocalFileSystemWebService(string url) {
             if (((url == null) 
