@@ -58,7 +58,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 			string path, IList parameters, SqlOutputFormat format,
 			TimeSample timer)
 		{
-            string mimeType, extension;
+            string encoding, mimeType;
             ParameterValue[] exParams;
             Warning[] warnings;
             string[] resourceIds;
@@ -76,7 +76,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 
             byte[] content = reportingService.Render(
                 path, format.RenderingExtension, null, format.DeviceInfo,
-                myParams, null, null, out mimeType, out extension, out exParams,
+                myParams, null, null, out encoding, out mimeType, out exParams,
                 out warnings, out resourceIds);
 
             // The session header returned by Render is kept so that RenderResource can send it to
@@ -95,7 +95,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
                 new SqlRenderedReport(
                     ServiceVersion,
                     new MemoryStream(content),
-                    content.LongLength, extension, timer);
+                    content.LongLength, mimeType, timer);
 
             // Each resource is only described here, with the path, parameters, format and adapter
             // it needs, and the adapter is used to fetch it later through RenderResource. Nothing
@@ -113,14 +113,14 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
             SqlOutputFormat format, string resourceId,
 			out string mimeType, out byte[] contents)
 		{
-            string extension;
+            string encoding;
 
             ReportingService reportingService = GetReportingService();
             reportingService.SessionHeaderValue = session;
             contents = reportingService.RenderStream(
                 path, format.RenderingExtension, resourceId,
                 null, format.DeviceInfo, ((List<ParameterValue>)parameters).ToArray(),
-                out extension, out mimeType);
+                out encoding, out mimeType);
 		}
 
 	    public override IList NewParameterValueList()

@@ -101,14 +101,14 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		
 		public override void RenderResource(string path, IList parameters, SqlOutputFormat format, string resourceId, out string mimeType, out byte[] contents)
 		{
-			string extension;
+			string encoding;
 			ExecService execService = this.GetReportExecutionService();
 			// RenderStream only finds the resource inside the execution that produced it, so
 			// SessionId must come from an earlier RenderReport.
 			execService.ExecutionHeaderValue.ExecutionID = SessionId;
 			
 			//Render the report
-			contents = execService.RenderStream(format.RenderingExtension, resourceId, format.DeviceInfo, out extension, out mimeType);
+			contents = execService.RenderStream(format.RenderingExtension, resourceId, format.DeviceInfo, out encoding, out mimeType);
 		}
 		
 		public override IList NewParameterValueList()
