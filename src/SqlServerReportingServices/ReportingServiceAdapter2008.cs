@@ -72,14 +72,14 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 			ExecService execService = this.GetReportExecutionService();
 			// The list must come from NewParameterValueList, since the cast fails on any other
 			// IList type.
-			OBSAVEL.Reporting.SqlServerReportingServices.ReportExecutionService2008.ParameterValue[] parametersx = ((List<OBSAVEL.Reporting.SqlServerReportingServices.ReportExecutionService2008.ParameterValue>)parameters).ToArray();
+			OBSAVEL.Reporting.SqlServerReportingServices.ReportExecutionService2008.ParameterValue[] parameterValues = ((List<OBSAVEL.Reporting.SqlServerReportingServices.ReportExecutionService2008.ParameterValue>)parameters).ToArray();
 
 			// The execution of the session, if any, is reused; else the report is loaded. Either
 			// way the parameters are set after, because SetExecutionParameters acts on that execution.
 			OBSAVEL.Reporting.SqlServerReportingServices.ReportExecutionService2008.ExecutionInfo info = null;
 			if (SessionId!=null) execService.ExecutionHeaderValue.ExecutionID = SessionId;
 			else info = execService.LoadReport(path, null);
-			execService.SetExecutionParameters(parametersx, null);
+			execService.SetExecutionParameters(parameterValues, null);
 			
 			byte[] contents = execService.Render(format.RenderingExtension, deviceInformation, out extension, out mimeType, out encoding, out warnings, out streamIDs);
 			
@@ -186,10 +186,10 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 				}
 			}
 			
-			OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.ReportParameter[] params_ = 
+			OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.ReportParameter[] serviceParams = 
 				service.GetReportParameters(report.Path, null, true, paramsToRefreshOrNull, null);
 			List<SqlReportParameter> paramList = new List<SqlReportParameter>();
-			foreach(OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.ReportParameter p in params_)
+			foreach(OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.ReportParameter p in serviceParams)
 			{
 				SqlReportParameter r;
 				// With no parameters to refresh, full parameter objects are built; otherwise only
@@ -225,8 +225,8 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 						foreach(OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.ValidValue v in p.ValidValues)
 							r.ValidValues.Add(v.Label, v.Value);
 					if (p.DefaultValues != null)
-						foreach(string v2 in p.DefaultValues)
-							r.Values.Add(null, v2);
+						foreach(string defaultValue in p.DefaultValues)
+							r.Values.Add(null, defaultValue);
 				}
 				else
 				{
@@ -243,8 +243,8 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 						r.Value = new ReportParameterValue(null);
 						r.Values.Clear();
 						if (p.DefaultValues != null)
-							foreach(string v2 in p.DefaultValues)
-								r.Values.Add(null, v2);
+							foreach(string defaultValue in p.DefaultValues)
+								r.Values.Add(null, defaultValue);
 					}
 				}
 				r.HasOutstandingDependencies = p.State == OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.ParameterStateEnum.HasOutstandingDependencies;
@@ -321,18 +321,18 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 			List<DownloadedReport> downloadedReports = new List<DownloadedReport>();
 			
 			ReportService2008Proxy service = GetReportingService();
-			OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.CatalogItem[] objs 
+			OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.CatalogItem[] items 
 				= service.FindItems(path, OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.BooleanOperatorEnum.Or, new OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.SearchCondition[0]);
-			if (objs != null)
+			if (items != null)
 			{
-				foreach (OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.CatalogItem o in objs)
+				foreach (OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.CatalogItem item in items)
 				{
 					// Only reports are downloaded; folders, data sources and other item types are
 					// skipped.
-					if (o.Type != OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.ItemTypeEnum.Report)
+					if (item.Type != OBSAVEL.Reporting.SqlServerReportingServices.ReportService2008.ItemTypeEnum.Report)
 						continue;
-					byte[]  reportDef = service.GetReportDefinition(o.Path);
-					downloadedReports.Add(new DownloadedReport(o.Name, reportDef));
+					byte[]  reportDef = service.GetReportDefinition(item.Path);
+					downloadedReports.Add(new DownloadedReport(item.Name, reportDef));
 				}
 			}
 			return downloadedReports;
