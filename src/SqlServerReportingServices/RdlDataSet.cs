@@ -27,24 +27,24 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 			DataSourceName = datasource.Name;
 			CommandText = query.ToSql();
 			
-			string s;
-			string[] stringArray;
+			string name;
+			string[] names;
 			int i;
 			
-			stringArray = query.GetParameterNames();
-			for (i = 0; i < stringArray.Length; i++) {
-				s = stringArray[i];
+			names = query.GetParameterNames();
+			for (i = 0; i < names.Length; i++) {
+				name = names[i];
 				// Each query parameter "x" is bound to the report parameter of the same name, e.g.
 				// "@x" gets "=Parameters!x.Value".
-				AddParameter("@" + s, "=Parameters!" + s + ".Value");
+				AddParameter("@" + name, "=Parameters!" + name + ".Value");
 			}
 			
-			stringArray = query.GetColumnAliases();
-			for (i = 0; i < stringArray.Length; i++) {
-				s = stringArray[i];
+			names = query.GetColumnAliases();
+			for (i = 0; i < names.Length; i++) {
+				name = names[i];
 				// Field names equal the column aliases, so expressions must refer to fields by
 				// alias.
-				AddField(s);
+				AddField(name);
 			}
 		}
 		

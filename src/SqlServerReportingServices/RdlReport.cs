@@ -217,16 +217,16 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 				validValuesDataSet.DataSourceName = validValuesDataSource.Name;	
 			}
 
-			RdlReportParameter param2 = new RdlReportParameter(this, AddElement("sql:ReportParameters/sql:ReportParameter"));
-			param2.Name = paramName;
-			param2.Prompt = column.QualifiedName + " " + column.Operator.Name;
-			param2.DataType = RdlReportParameter.GetDataType(column.Column.DataType);
-			param2.Nullable = column.Nullable;
+			RdlReportParameter parameter = new RdlReportParameter(this, AddElement("sql:ReportParameters/sql:ReportParameter"));
+			parameter.Name = paramName;
+			parameter.Prompt = column.QualifiedName + " " + column.Operator.Name;
+			parameter.DataType = RdlReportParameter.GetDataType(column.Column.DataType);
+			parameter.Nullable = column.Nullable;
 
 			if (validValuesDataSet != null)
-				param2.SetValidValues(validValuesDataSet, "Value", "Label");
+				parameter.SetValidValues(validValuesDataSet, "Value", "Label");
 
-			return param2;
+			return parameter;
 		}
 
 		internal static string GetSubparameterQuery(string columnName, Hashtable parameters, string query)
