@@ -45,7 +45,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
             // The part after the last '/' is the item name and the part before it is the parent
             // folder. "/Sales/Q1" gives "Q1" in "/Sales", and a root item such as "/Q1" gives "/".
             int i = path.LastIndexOf('/');
-            string @name = path.Substring(i + 1);
+            string name = path.Substring(i + 1);
             string folder = i == 0 ? "/" : path.Substring(0, i);
             ReportingService service = GetReportingService();
             Warning[] warnings =
