@@ -17,8 +17,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
     
         public RdlMatrixColumnGrouping Create()
         {
-            RdlMatrixColumnGrouping dynamicColumn = new RdlMatrixColumnGrouping(Report, CreateElement());
-            return dynamicColumn;
+            return new RdlMatrixColumnGrouping(Report, CreateElement());
         }
     }
 

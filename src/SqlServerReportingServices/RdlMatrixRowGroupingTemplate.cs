@@ -14,12 +14,8 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 		//--------------------------------------------------------------------------
 		public RdlMatrixRowGrouping Create()
 		{
-			RdlMatrixRowGrouping group;
-			
 			// No renaming follows; only the names CreateElement produces apply.
-			group = new RdlMatrixRowGrouping(Report, CreateElement());
-            
-            return group;
+			return new RdlMatrixRowGrouping(Report, CreateElement());
         }
 	}
 }
