@@ -188,7 +188,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
                     foreach (SqlReportParameter param in rparams)
                         if (param.Name != "ctx__reportid")
                         {
-                            if ((((SqlReportParameter)param).IsContextual))
+                            if (param.IsContextual)
                             {
                                 // Contextual values are evaluated once, at load time, from
                                 // ContextExpression against the context instance.

@@ -191,7 +191,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
                 node = el;
             }
             
-            return (XmlElement)node;
+            return node;
         }
 
         protected XmlElement AddElement(XmlElement node, string name, string value)

@@ -73,7 +73,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
             ReportColumnList columns = GetTableColumns(report);
             BuildColumns(table, columns);
             BuildCells(table, columns, query);
-            BuildSorting((IRdlSortableElement)table, report.OrderColumns, query);
+            BuildSorting(table, report.OrderColumns, query);
         }
         
         protected virtual RdlTableRow GetHeaderRow(RdlTable table)
