@@ -10,7 +10,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 	/// </summary>
 	public class RdlRectangle : RdlElementWithName
 	{
-		public RdlRectangle(RdlReport report, XmlElement cellEl) : base(report, cellEl)
+		public RdlRectangle(RdlReport report, XmlElement rectangleEl) : base(report, rectangleEl)
         {
         }
 	}

@@ -9,7 +9,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 	/// </summary>
 	public class RdlTableColumn : RdlElement
 	{		
-		public RdlTableColumn(RdlReport report, XmlElement rowEl) : base(report, rowEl)
+		public RdlTableColumn(RdlReport report, XmlElement columnEl) : base(report, columnEl)
         {
         }
         

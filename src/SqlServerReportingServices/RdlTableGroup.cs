@@ -10,7 +10,7 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 	/// </summary>
 	public class RdlTableGroup : RdlElement, IRdlSortableElement
 	{		
-		public RdlTableGroup(RdlReport report, XmlElement sortByEl) : base(report, sortByEl)
+		public RdlTableGroup(RdlReport report, XmlElement tableGroupEl) : base(report, tableGroupEl)
         {
         }
         
