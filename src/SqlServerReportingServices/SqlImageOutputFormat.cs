@@ -17,14 +17,14 @@ namespace OBSAVEL.Reporting.SqlServerReportingServices
 
 		public int Columns
 		{
-			get { return GetInt32("Columns", -1); }
-			set { SetInt32("Columns", value, -1); }
+			get { return GetInt32("Columns", DontOverride); }
+			set { SetInt32("Columns", value, DontOverride); }
 		}
 
 		public int ColumnSpacing
 		{
-			get { return GetInt32("ColumnSpacing", -1); }
-			set { SetInt32("ColumnSpacing", value, -1); }
+			get { return GetInt32("ColumnSpacing", DontOverride); }
+			set { SetInt32("ColumnSpacing", value, DontOverride); }
 		}
 
 		public int DpiX
