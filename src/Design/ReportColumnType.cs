@@ -55,13 +55,11 @@ namespace OBSAVEL.Reporting.Design
     /// </summary>
     static ReportColumnType()
     {
-        // The literals here repeat the Id constants above, so a changed constant must be changed
-        // here too.
-        Select = GetInstance('S');
-        Group = GetInstance('G');
-        Order = GetInstance('O');
-        Filter = GetInstance('F');
-        Parameter = GetInstance('P');
+        Select = GetInstance(SelectId);
+        Group = GetInstance(GroupId);
+        Order = GetInstance(OrderId);
+        Filter = GetInstance(FilterId);
+        Parameter = GetInstance(ParameterId);
     }
 
     [GeneratedAttribute(KeepComments=true)]
@@ -182,7 +180,7 @@ namespace OBSAVEL.Reporting.Design
         /// This is a readonly field, unlike the other five instances, which are properties with
         /// private setters filled in by the static constructor.
         /// </summary>
-        public static readonly ReportColumnType ColumnGroup = GetInstance('Y');
+        public static readonly ReportColumnType ColumnGroup = GetInstance(ColumnGroupId);
 
         #endregion
 
