@@ -4,7 +4,7 @@ namespace OBSAVEL.Reporting.Design {
 
 
 
-    [Serializable, TypeIdAttribute('Y')]
+    [Serializable, TypeIdAttribute(ReportColumnType.ColumnGroupId)]
     public class ReportColumnGroupColumn : ReportOrderColumn {
         
         private ReportColumnGroupColumn() {}

@@ -16,7 +16,7 @@ namespace OBSAVEL.Reporting.Design
     /// Represents a filter (AKA "IN") column inside a report.
     /// </summary>
     [Serializable]
-    [TypeId('F')]
+    [TypeId(ReportColumnType.FilterId)]
     [Generated(KeepComments=true)]
     public class ReportFilterColumn : ReportParameterColumn
     {

@@ -14,7 +14,7 @@ namespace OBSAVEL.Reporting.Design
     /// Represents a group by column inside a report.
     /// </summary>
     [Serializable]
-    [TypeId('G')]
+    [TypeId(ReportColumnType.GroupId)]
     public class ReportGroupColumn : ReportOrderColumn
     {
         private ReportGroupingList groupings;

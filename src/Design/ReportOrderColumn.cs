@@ -3,7 +3,7 @@ namespace OBSAVEL.Reporting.Design {
 	using OBSAVEL.ComponentModel;
 	using OBSAVEL.Reporting.Design.Data;
 
-	[Serializable, TypeId( (char)'O' )]
+	[Serializable, TypeId( ReportColumnType.OrderId )]
 	public partial class ReportOrderColumn : ReportColumn {
 
 		protected ReportOrderColumn() {

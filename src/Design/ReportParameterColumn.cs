@@ -9,7 +9,7 @@ namespace OBSAVEL.Reporting.Design
 	/// Represents the ReportParameterColumn class.
 	/// </summary>
 	[System.Serializable()]
-	[OBSAVEL.ComponentModel.TypeId('P')]
+	[OBSAVEL.ComponentModel.TypeId(ReportColumnType.ParameterId)]
 	public class ReportParameterColumn : ReportColumn
 	{
 

@@ -7,7 +7,7 @@ namespace OBSAVEL.Reporting.Design {
 	/// A column shown in the report under its label, with an optional summary in the footer. The column
 	/// record is kept by <see cref="ReportColumn"/>, the summary function through its association records.
 	/// </summary>
-	[Serializable, TypeId( (char)'S' )]
+	[Serializable, TypeId( ReportColumnType.SelectId )]
 	public class ReportSelectColumn : ReportColumn {
 
 		private ReportSchemaSummaryFunction summaryFunction;
