@@ -267,7 +267,7 @@ namespace OBSAVEL.Reporting.Design {
 		public int Sequence {
 			get {
 				this.OnPropertyGet();
-				return (int) sequence;
+				return sequence;
 			}
 			set {
 				// The value passes through OnPropertySet, and the stored value is whatever that
@@ -283,7 +283,7 @@ namespace OBSAVEL.Reporting.Design {
 		public Report Report {
 			get {
 				this.OnPropertyGet();
-				return (Report) report;
+				return report;
 			}
 			set {
 				report = (Report) this.OnPropertySet("Report", value);
@@ -297,7 +297,7 @@ namespace OBSAVEL.Reporting.Design {
 		public ReportColumnType Type {
 			get {
 				this.OnPropertyGet();
-				return (ReportColumnType) type;
+				return type;
 			}
 			set {
 				type = (ReportColumnType) this.OnPropertySet("Type", value);
@@ -308,7 +308,7 @@ namespace OBSAVEL.Reporting.Design {
 		public ReportTypeTable Table {
 			get {
 				this.OnPropertyGet();
-				return (ReportTypeTable) table;
+				return table;
 			}
 			set {
 				table = (ReportTypeTable) this.OnPropertySet("Table", value);
@@ -321,7 +321,7 @@ namespace OBSAVEL.Reporting.Design {
 		public ReportSchemaColumn Column {
 			get {
 				this.OnPropertyGet();
-				return (ReportSchemaColumn) column;
+				return column;
 			}
 			set {
 				column = (ReportSchemaColumn) this.OnPropertySet("Column", value);

@@ -266,7 +266,7 @@ namespace OBSAVEL.Reporting.Design
         void IComposed<IGraphInstance>.SetImplementation(InstanceCredentials credentials, IGraphInstance implementation)
         {
             GetInstanceCredentials().AssertEquals(credentials);
-            iGraphInstance = (IGraphInstance)implementation;
+            iGraphInstance = implementation;
         }
 
         private void InitializeGraphInstance()

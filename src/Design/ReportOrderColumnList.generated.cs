@@ -47,7 +47,7 @@ namespace OBSAVEL.Reporting.Design {
 		public new virtual ReportOrderColumn this[int index] {
 			// Throws an invalid cast if the underlying list holds a column of another type at this
 			// index.
-			get { return (ReportOrderColumn)( (ReportColumn)base[index] ); }
+			get { return (ReportOrderColumn)base[index]; }
 			set { ((BusinessObjectList)this)[index] = value; }
 		}
 

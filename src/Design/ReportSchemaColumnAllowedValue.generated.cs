@@ -147,9 +147,9 @@ namespace OBSAVEL.Reporting.Design
             // Fields are set directly here, bypassing OnPropertySet, so loading a record is not
             // counted as a change. GetString and GetBoolean throw on a database NULL, so the name,
             // value and isDynamic columns must not be NULL.
-            this.name = ((string)(data.GetString(data.GetOrdinal("name"))));
-            this.value = ((string)(data.GetString(data.GetOrdinal("value"))));
-            this.isDynamic = ((bool)(data.GetBoolean(data.GetOrdinal("isDynamic"))));
+            this.name = data.GetString(data.GetOrdinal("name"));
+            this.value = data.GetString(data.GetOrdinal("value"));
+            this.isDynamic = data.GetBoolean(data.GetOrdinal("isDynamic"));
             // Only the column's id is read here; the ReportSchemaColumn object comes from its own
             // GetInstance.
             this.schemaColumn = global::OBSAVEL.Reporting.Design.ReportSchemaColumn.GetInstance(data.GetGuid(data.GetOrdinal("schemaColumn")));
@@ -160,7 +160,7 @@ namespace OBSAVEL.Reporting.Design
         {
             // An unset SchemaColumn is sent as DataConverter.GuidNull instead of failing on .Id.
             // The id returned by the insert procedure becomes this object's Id.
-            base.Id = global::OBSAVEL.Reporting.Design.Data.ReportSchemaColumnAllowedValueData.InsertRecord(((global::OBSAVEL.Reporting.Design.ReportSchemaColumn)(this.schemaColumn)) == null ? global::OBSAVEL.ComponentModel.DataConverter.GuidNull : ((global::OBSAVEL.Reporting.Design.ReportSchemaColumn)(this.schemaColumn)).Id, ((string)(this.name)), ((string)(this.value)), ((bool)(this.isDynamic)));
+            base.Id = global::OBSAVEL.Reporting.Design.Data.ReportSchemaColumnAllowedValueData.InsertRecord(this.schemaColumn == null ? global::OBSAVEL.ComponentModel.DataConverter.GuidNull : this.schemaColumn.Id, this.name, this.value, this.isDynamic);
         }
         
         [global::OBSAVEL.ComponentModel.GeneratedAttribute()]
@@ -168,7 +168,7 @@ namespace OBSAVEL.Reporting.Design
         {
             // The same null mapping as in OnInsert applies, so clearing SchemaColumn saves
             // GuidNull rather than throwing.
-            global::OBSAVEL.Reporting.Design.Data.ReportSchemaColumnAllowedValueData.UpdateRecord(base.Id, ((global::OBSAVEL.Reporting.Design.ReportSchemaColumn)(this.schemaColumn)) == null ? global::OBSAVEL.ComponentModel.DataConverter.GuidNull : ((global::OBSAVEL.Reporting.Design.ReportSchemaColumn)(this.schemaColumn)).Id, ((string)(this.name)), ((string)(this.value)), ((bool)(this.isDynamic)));
+            global::OBSAVEL.Reporting.Design.Data.ReportSchemaColumnAllowedValueData.UpdateRecord(base.Id, this.schemaColumn == null ? global::OBSAVEL.ComponentModel.DataConverter.GuidNull : this.schemaColumn.Id, this.name, this.value, this.isDynamic);
         }
     }
 }

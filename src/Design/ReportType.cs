@@ -408,13 +408,13 @@ InitializeComposition();
 
 	[System.Diagnostics.DebuggerNonUserCode]
 	IGraphInstance IComposed<IGraphInstance>.GetImplementation(InstanceCredentials credentials) {
-		((InstanceCredentials)this._instanceCredentials).AssertEquals(credentials);
+		this._instanceCredentials.AssertEquals(credentials);
 		return _injectionGraphInstance;
 	}
 
 	[System.Diagnostics.DebuggerNonUserCode]
 	void IComposed<IGraphInstance>.SetImplementation( InstanceCredentials credentials, IGraphInstance implementation ) {
-		((InstanceCredentials)this._instanceCredentials).AssertEquals(credentials);
+		this._instanceCredentials.AssertEquals(credentials);
 		_injectionGraphInstance = implementation;
 	}
 	#endregion

@@ -109,7 +109,7 @@ namespace OBSAVEL.Reporting.Design.Data
         public static IDataReader GetRecords(IdentifierList ids)
         {
             IDbDataParameter[] parameters = new IDbDataParameter[1];
-            parameters[0] = current.CreateParameter("@ids", ((IdentifierList)(ids)));
+            parameters[0] = current.CreateParameter("@ids", ids);
             return current.ExecuteReader("VC3Reporting.ReportSchemaTableParameter_GetRecords", parameters);
         }
         #endregion
@@ -144,7 +144,7 @@ namespace OBSAVEL.Reporting.Design.Data
         public static IDataReader GetRecordsBySchemaTable(IdentifierList ids)
         {
             IDbDataParameter[] parameters = new IDbDataParameter[1];
-            parameters[0] = current.CreateParameter("@ids", ((IdentifierList)(ids)));
+            parameters[0] = current.CreateParameter("@ids", ids);
             return current.ExecuteReader("VC3Reporting.ReportSchemaTableParameter_GetRecordsBySchemaTable", parameters);
         }
 
