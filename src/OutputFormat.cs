@@ -18,8 +18,7 @@ namespace OBSAVEL.Reporting {
         }
 
         public virtual object Clone() {
-            OutputFormat result = (OutputFormat) ObjectCloner.Clone(this, true);
-            return result;
+            return ObjectCloner.Clone(this, true);
         }
     }
 }

@@ -121,8 +121,7 @@ namespace OBSAVEL.Reporting.Design
                     // The lookup expects the returned dictionary to contain this table. If it does
                     // not, the indexer throws KeyNotFoundException. The list is cached on first
                     // read.
-                    Dictionary<ReportTypeTable, ReportTypeColumnList> tmpColumns = ReportColumnList.GetAllAvailableColumns(this);
-                    allLogicalColumns = tmpColumns[this];
+                    allLogicalColumns = ReportColumnList.GetAllAvailableColumns(this)[this];
                 }
 			    return allLogicalColumns;
              }
