@@ -799,28 +799,28 @@ namespace OBSAVEL.Reporting.Design
 			
 			foreach( QueryTable queryTable in partition.FromClausePartition.Tables )
 			{
-				foreach( QueryColumn queryColumn2 in queryTable.Columns )
+				foreach( QueryColumn column in queryTable.Columns )
 				{
-					outputList.AppendItem( "{0} {1}", queryColumn2.SqlExpression, queryColumn2.Alias );
+					outputList.AppendItem( "{0} {1}", column.SqlExpression, column.Alias );
 					if( totalsList != null )
 					{
-						if( ! queryColumn2.IsAggregated )
-							totalsList.AppendItem( "null {0}", queryColumn2.Alias );
+						if( ! column.IsAggregated )
+							totalsList.AppendItem( "null {0}", column.Alias );
 						else
-							totalsList.AppendItem( "{0} {1}", queryColumn2.SqlExpression, queryColumn2.Alias );
+							totalsList.AppendItem( "{0} {1}", column.SqlExpression, column.Alias );
 					}
 				}
 			}
 			
-			foreach( QueryColumn queryColumn2 in this.tablelessColumns )
+			foreach( QueryColumn column in this.tablelessColumns )
 			{
-				outputList.AppendItem( "{0} {1}", queryColumn2.SqlExpression, queryColumn2.Alias );
+				outputList.AppendItem( "{0} {1}", column.SqlExpression, column.Alias );
 				if( totalsList != null )
 				{
-					if( ! queryColumn2.IsAggregated )
-						totalsList.AppendItem( "null {0}", queryColumn2.Alias );
+					if( ! column.IsAggregated )
+						totalsList.AppendItem( "null {0}", column.Alias );
 					else
-						totalsList.AppendItem( "{0} {1}", queryColumn2.SqlExpression, queryColumn2.Alias );
+						totalsList.AppendItem( "{0} {1}", column.SqlExpression, column.Alias );
 				}
 			}
 			
@@ -849,34 +849,34 @@ namespace OBSAVEL.Reporting.Design
 			/* Build group by clause */
 			if( this.isAggregated )
 			{
-				foreach( QueryTable queryTable2 in partition.FromClausePartition.Tables )
+				foreach( QueryTable queryTable in partition.FromClausePartition.Tables )
 				{
-					foreach( QueryColumn queryColumn3 in queryTable2.Columns )
+					foreach( QueryColumn column in queryTable.Columns )
 					{
-						if( !String.IsNullOrEmpty( queryColumn3.GroupBySqlExpression ) )
-							if( !groupBySqlList.Contains( queryColumn3.GroupBySqlExpression ) )
-								groupBySqlList.Add( queryColumn3.GroupBySqlExpression );
+						if( !String.IsNullOrEmpty( column.GroupBySqlExpression ) )
+							if( !groupBySqlList.Contains( column.GroupBySqlExpression ) )
+								groupBySqlList.Add( column.GroupBySqlExpression );
 					}
 				}
-				foreach( QueryColumn queryColumn3 in this.tablelessColumns )
+				foreach( QueryColumn column in this.tablelessColumns )
 				{
-					if( !String.IsNullOrEmpty( queryColumn3.GroupBySqlExpression ) )
-						if( !groupBySqlList.Contains( queryColumn3.GroupBySqlExpression ) )
-							groupBySqlList.Add( queryColumn3.GroupBySqlExpression );
+					if( !String.IsNullOrEmpty( column.GroupBySqlExpression ) )
+						if( !groupBySqlList.Contains( column.GroupBySqlExpression ) )
+							groupBySqlList.Add( column.GroupBySqlExpression );
 				}
-				foreach( QueryOrdering ordering2 in this.orderByExpressions )
+				foreach( QueryOrdering ordering in this.orderByExpressions )
 				{
-					if( !String.IsNullOrEmpty( ordering2.GroupBySqlExpression ) )
-						if( !groupBySqlList.Contains( ordering2.GroupBySqlExpression ) )
-							groupBySqlList.Add( ordering2.GroupBySqlExpression );
+					if( !String.IsNullOrEmpty( ordering.GroupBySqlExpression ) )
+						if( !groupBySqlList.Contains( ordering.GroupBySqlExpression ) )
+							groupBySqlList.Add( ordering.GroupBySqlExpression );
 				}
 				groupList.AppendItems( groupBySqlList );
 			}
 
 			/* Build sort clause */
-			foreach( QueryOrdering ordering2 in this.orderByExpressions )
+			foreach( QueryOrdering ordering in this.orderByExpressions )
 			{
-				orderList.AppendItem( ordering2.ToSql( this.tablelessColumns ) );
+				orderList.AppendItem( ordering.ToSql( this.tablelessColumns ) );
 			}
 			
 			// The header records the local time of generation, so two calls produce different SQL
