@@ -43,11 +43,11 @@ namespace OBSAVEL.Reporting.Design {
                     foreach (QueryTable t in this.List) {
                         if ((t.Table == table)) {
                             bool found = true;
-                            foreach (ReportColumnParameterValue pv1 in t.Parameters) {
+                            foreach (ReportColumnParameterValue ownValue in t.Parameters) {
                                 found = false;
-                                foreach (ReportColumnParameterValue pv2 in parameters) {
-                                    if (((pv1.Parameter == pv2.Parameter) 
-                                                && (pv1.ValueExpression == pv2.ValueExpression))) {
+                                foreach (ReportColumnParameterValue givenValue in parameters) {
+                                    if (((ownValue.Parameter == givenValue.Parameter) 
+                                                && (ownValue.ValueExpression == givenValue.ValueExpression))) {
                                         found = true;
                                         break;
                                     }
