@@ -43,13 +43,13 @@ namespace OBSAVEL.Reporting.Tests.Design
 			ReportSelectColumn name = (ReportSelectColumn)report.SelectColumns.Add("Name");
 			ReportSelectColumn total = (ReportSelectColumn)report.SelectColumns.Add("Total");
 			report.SelectColumns.Add(fixture.Type.PrimaryTable.Columns[1]);
-			total.SummaryFunction = (ReportSchemaSummaryFunction)total.Column.DataType.SummaryFunctions[0];
+			total.SummaryFunction = total.Column.DataType.SummaryFunctions[0];
 			total.Label = "Order total";
 			total.ParameterValues[0].ValueExpression = "60";
-			ReportFilterColumn state = (ReportFilterColumn)report.FilterColumns[report.FilterColumns.Add(fixture.Type.PrimaryTable.Columns["State"])];
+			ReportFilterColumn state = report.FilterColumns[report.FilterColumns.Add(fixture.Type.PrimaryTable.Columns["State"])];
 			state.Values.Add("WA");
 			state.Values.Add("OR");
-			state.Operator = (ReportSchemaOperator)state.Column.DataType.Operators[1];
+			state.Operator = state.Column.DataType.Operators[1];
 			ReportParameterColumn status = (ReportParameterColumn)report.ParameterColumns.Add("Status");
 			Assert.Same(status.Column.DataType.Operators[0], status.Operator);
 			report.GroupColumns.Add("State");
@@ -69,13 +69,13 @@ namespace OBSAVEL.Reporting.Tests.Design
 			Assert.NotSame(report, loaded);
 			Assert.Equal(new[] { "Order total", "Name" }, loaded.SelectColumns.Cast<ReportColumn>().Select(c => c.Label));
 			Assert.Equal("60", loaded.SelectColumns[0].ParameterValues[0].ValueExpression);
-			Assert.Equal(total.SummaryFunction.Id, ((ReportSelectColumn)loaded.SelectColumns[0]).SummaryFunction.Id);
-			Assert.Equal(new[] { "WA", "OR" }, ((ReportFilterColumn)loaded.FilterColumns[0]).Values.Cast<ReportFilterValue>().Select(v => v.ValueExpression));
-			Assert.Same(state.Operator, ((ReportFilterColumn)loaded.FilterColumns[0]).Operator);
+			Assert.Equal(total.SummaryFunction.Id, loaded.SelectColumns[0].SummaryFunction.Id);
+			Assert.Equal(new[] { "WA", "OR" }, loaded.FilterColumns[0].Values.Cast<ReportFilterValue>().Select(v => v.ValueExpression));
+			Assert.Same(state.Operator, loaded.FilterColumns[0].Operator);
 			Assert.Equal("Status", loaded.ParameterColumns[0].Name);
 			Assert.IsType<ReportGroupColumn>(loaded.GroupColumns[0]);
 			Assert.IsType<ReportColumnGroupColumn>(loaded.ColumnGroupColumns[0]);
-			Assert.False(((ReportOrderColumn)loaded.OrderColumns[0]).IsAscending);
+			Assert.False(loaded.OrderColumns[0].IsAscending);
 			Assert.Equal(new[] { "Name", "Total" }, loaded.OrderColumns.Cast<ReportColumn>().Select(c => c.Name));
 			Assert.Contains(report.Id, Report.GetReports().Cast<Report>().Select(r => r.Id));
 			Assert.Contains(report.Id, loaded.Type.Reports.Cast<Report>().Select(r => r.Id));
@@ -87,7 +87,7 @@ namespace OBSAVEL.Reporting.Tests.Design
 			Report copied = Report.GetInstance(copy.Id);
 			Assert.NotEqual(report.Id, copied.Id);
 			Assert.Equal(new[] { "Total", "Name" }, copied.SelectColumns.Cast<ReportColumn>().Select(c => c.Name));
-			Assert.Equal(2, ((ReportFilterColumn)copied.FilterColumns[0]).Values.Count);
+			Assert.Equal(2, copied.FilterColumns[0].Values.Count);
 
 			Guid columnId = copied.SelectColumns[0].Id;
 			copied.Delete();

@@ -54,7 +54,7 @@ namespace OBSAVEL.Reporting.Tests.Design
 			minTotal.Name = "MinTotal";
 			minTotal.Table = orders;
 			minTotal.Column = total;
-			minTotal.Operator = (ReportSchemaOperator)total.DataType.Operators[0];
+			minTotal.Operator = total.DataType.Operators[0];
 			orders.Parameters.Add(minTotal);
 			minTotal.CommitChanges();
 

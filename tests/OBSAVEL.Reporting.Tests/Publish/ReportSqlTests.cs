@@ -25,7 +25,7 @@ namespace OBSAVEL.Reporting.Tests.Publish
 		public void BuildsTheSqlOfADesign()
 		{
 			Report report = CustomerDesign.Create(fixture, 'T');
-			ReportSelectColumn total = (ReportSelectColumn)report.SelectColumns[1];
+			ReportSelectColumn total = report.SelectColumns[1];
 			QueryBuilder query = new QueryBuilder();
 			query.AddDisplayColumn(report.SelectColumns[0]);
 			query.AddDisplayColumn(total, total.SummaryFunction);
