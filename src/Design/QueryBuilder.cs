@@ -452,7 +452,7 @@ namespace OBSAVEL.Reporting.Design
 			// summary column per grouping.
 			return summary.ToSql(
 				String.Format( "case when {0} then {1} else null end",
-					GetTable( ( ReportColumn ) grouping.Column ).ToSql( grouping.ValueExpression ),
+					GetTable( grouping.Column ).ToSql( grouping.ValueExpression ),
 					GetTable( column ).ToSql( column.Column.ValueExpression ) )
 			);
 		}
@@ -622,7 +622,7 @@ namespace OBSAVEL.Reporting.Design
 			
 		
 			WhereClauseTermGroup termGroup = new WhereClauseTermGroup();
-			this.whereBuilder.Term( ( WhereClauseTerm ) termGroup );
+			this.whereBuilder.Term( termGroup );
 
 			return new WhereClauseBuilder( this, termGroup, FilterLocation.WhereClause );
 		}

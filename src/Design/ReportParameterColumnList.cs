@@ -211,7 +211,7 @@ namespace OBSAVEL.Reporting.Design
 				// Values are consumed in tuples of ArgumentCount - 1, so their count must be a
 				// multiple of that. Example: an operator with three arguments and four values
 				// gives two conditions joined by ConcatExpression.
-				if (((OBSAVEL.ComponentModel.BusinessObjectList)filter.Values).Count % (args.Length - 1) != 0)
+				if (filter.Values.Count % (args.Length - 1) != 0)
 					throw new System.ApplicationException("Incorrect number of filter values. Column: " + filter.Name + ", Operator: " + filter.Operator.Name + ", Value Count:" + filter.Values.Count);
 				for (int i = 0; i < filter.Values.Count; i++)
 				{
